@@ -1,0 +1,18 @@
+using System;
+
+namespace Mitanor.MelnoRen.Exceptions
+{
+	/// <summary>
+	/// Exception de résultat invalide
+	/// </summary>
+	public class InvalidResultException: InvalidEntryException
+	{
+		public InvalidResultException():
+            base()
+		{
+            this.SysarelErrorNumber   = ERROR_INVALID_RESULT;
+            if (RessMgr != null)
+                this.LocalizedMessage = RessMgr.GetRessource("Exceptions.Invalid.Result");
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Mitanor.MelnoRen.SysarelObjects
+{
+	/// <summary>
+	/// Points a loop at one scenario object, by its ID and its object type, both serialized as XML
+	/// attributes.
+	/// </summary>
+	public class LoopTarget
+	{
+		private string id;
+		private SysarelObjectType type;
+
+		[XmlAttribute("id")]
+		public string ID
+		{
+			get
+			{
+				return this.id;
+			}
+			set
+			{
+				this.id = value;
+			}
+		}		
+
+		[XmlAttribute("ObjectType")]
+		public SysarelObjectType ObjectType
+		{
+			get
+			{
+				return this.type;
+			}
+			set
+			{
+				this.type = value;
+			}
+		}
+
+		public LoopTarget()
+		{
+		}
+
+		/// <summary>
+		/// The parameterless constructor is kept for XML deserialization.
+		/// </summary>
+		public LoopTarget(string ID, SysarelObjectType type)
+		{
+			this.id = ID;
+			this.type = type;
+		}
+	}
+}
