@@ -190,7 +190,6 @@ namespace interop.ValbeRo
 
 		public void Dispose()
 		{
-			Finalize();
 			System.GC.SuppressFinalize(this);
 		}
 	}

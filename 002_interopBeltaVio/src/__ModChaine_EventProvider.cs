@@ -148,7 +148,6 @@ namespace interop.BeltaVio
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }

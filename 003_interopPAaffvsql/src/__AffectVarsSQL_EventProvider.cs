@@ -120,8 +120,7 @@ internal sealed partial class __AffectVarsSQL_EventProvider(object oContainer) :
 
     public void Dispose()
     {
-        Finalize();
-        // This follows Finalize so the garbage collector does not finalize the object again.
+        // Once disposed, the object need not be finalized by the garbage collector.
         GC.SuppressFinalize(this);
     }
 }

@@ -185,7 +185,6 @@ namespace interop.JalneZa
         
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

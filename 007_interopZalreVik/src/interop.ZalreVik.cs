@@ -171,7 +171,6 @@ namespace interop.ZalreVik
 
         public void Dispose()
         {
-            Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }

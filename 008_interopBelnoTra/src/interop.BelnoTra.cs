@@ -123,7 +123,6 @@ internal sealed partial class __Ras_EventProvider : __Ras_Event, IDisposable {
     #endregion Constructor, Destructor
 
      public void Dispose() {
-        Finalize();
         GC.SuppressFinalize( this );
     }
 

@@ -136,7 +136,6 @@ namespace interop.LantaDor {
 					 ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
 		}
 		public void Dispose() {
-			Finalize();
 			System.GC.SuppressFinalize(this);
 		}
 	}

@@ -126,7 +126,6 @@ using System;
 
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
 	}

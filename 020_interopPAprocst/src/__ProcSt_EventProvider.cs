@@ -15,7 +15,6 @@ namespace interop.PAprocst
 
 		public void Dispose() 
 		{
-			Finalize ();
 			System.GC.SuppressFinalize (this) ;
 		}
     

@@ -176,9 +176,7 @@ namespace interop.PAsmtpcl
         
         public void Dispose()
         {
-            // The finalizer is suppressed afterwards so its work is not repeated by the garbage
-            // collector.
-            this.Finalize();
+            // Once disposed, the provider need not be finalized by the garbage collector.
             System.GC.SuppressFinalize(this);
         }
     }

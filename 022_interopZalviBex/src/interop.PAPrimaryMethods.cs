@@ -138,7 +138,6 @@ namespace interop.ZalviBex
 
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
 

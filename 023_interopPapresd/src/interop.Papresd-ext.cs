@@ -98,7 +98,6 @@ namespace interop.Papresd {
         }
 
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

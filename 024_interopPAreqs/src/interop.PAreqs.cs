@@ -139,7 +139,6 @@ namespace interop.PAreqs
 
 		public void Dispose()
 		{
-			Finalize();
 			System.GC.SuppressFinalize(this);
 		}
 	}

@@ -158,7 +158,6 @@ namespace interop.SymeNix
 		}
 		public void Dispose()
 		{
-			Finalize();
 			System.GC.SuppressFinalize(this);
 		}
 	}

@@ -152,7 +152,6 @@ Guid __DecChaine_EventProviderGuid = new Guid(new byte[] {
 
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -137,7 +137,6 @@ namespace interop.BrisaVio
       }
       public void Dispose()
       {
-        Finalize();
         GC.SuppressFinalize(this);
       }
   }

@@ -144,7 +144,6 @@ namespace interop.PAlogNT
         private UCOMIConnectionPoint m_ConnectionPoint;
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

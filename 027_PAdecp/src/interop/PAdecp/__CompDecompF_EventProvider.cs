@@ -154,7 +154,6 @@ namespace interop.PAdecp
 
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
 
