@@ -11,7 +11,6 @@ using Mitanor.MelnoRen.XML;
 using Mitanor.MelnoRen.ToolBox;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.PaseoWrappers;
-using PaseoDebug;
 
 namespace Mitanor.MelnoRen.Catalog
 {

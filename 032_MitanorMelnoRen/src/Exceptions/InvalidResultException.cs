@@ -10,7 +10,7 @@ namespace Mitanor.MelnoRen.Exceptions
 		public InvalidResultException():
             base()
 		{
-            this.SysarelErrorNumber   = ERROR_INVALID_RESULT;
+            this.PaseoErrorNumber   = ERROR_INVALID_RESULT;
             if (RessMgr != null)
                 this.LocalizedMessage = RessMgr.GetRessource("Exceptions.Invalid.Result");
 		}

@@ -14,7 +14,7 @@ namespace Mitanor.MelnoRen.Exceptions
 		{
 			// Error number 240 is set in both constructors. The message is filled in only when a
 			// resource manager is available; otherwise LocalizedMessage is left unchanged.
-			SysarelErrorNumber = 240;
+			PaseoErrorNumber = 240;
 			if(RessMgr != null)
 			{
 				LocalizedMessage = RessMgr.GetRessource("Exceptions.Invalid.Type");
@@ -27,7 +27,7 @@ namespace Mitanor.MelnoRen.Exceptions
 		/// <param name="expression">L'expression comprenant le type invalide</param>
 		public InvalidTypeException(string expression)
 		{
-			SysarelErrorNumber = 240;
+			PaseoErrorNumber = 240;
 			if(RessMgr != null)
 			{
 				// The resource text acts as a format string, and {0} receives the expression that

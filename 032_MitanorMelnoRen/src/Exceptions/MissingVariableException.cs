@@ -1,4 +1,3 @@
-using PaseoDebug;
 
 namespace Mitanor.MelnoRen.Exceptions
 {

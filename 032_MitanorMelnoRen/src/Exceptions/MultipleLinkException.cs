@@ -1,13 +1,13 @@
 namespace Mitanor.MelnoRen.Exceptions
 {
-	public class MultipleLinkException : SysarelException
+	public class MultipleLinkException : PaseoException
 	{
 		public MultipleLinkException() : base()
 		{
 			#region Error Code
 
 			// Fixed error number for this exception type.
-			SysarelErrorNumber = 120;
+			PaseoErrorNumber = 120;
 
 			#endregion
 

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Mitanor.MelnoRen.PaseoTreeView;
 using Mitanor.MelnoRen.PaseoObjects;
 
 namespace Mitanor.MelnoRen.PaseoObjects

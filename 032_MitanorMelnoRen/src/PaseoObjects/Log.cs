@@ -68,4 +68,14 @@ namespace Mitanor.MelnoRen.PaseoObjects
         #endregion
 
     }
+    /// <summary>
+    /// Represention of an information log entry.
+    /// </summary>
+    public class Information : LogItem
+    {
+        #region Methodes
+        public Information() { }
+        public Information(string information) : base(information) { }
+        #endregion
+    }
 }

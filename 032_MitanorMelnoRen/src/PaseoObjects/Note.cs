@@ -5,8 +5,8 @@ using System.Xml.Serialization;
 namespace Mitanor.MelnoRen.PaseoObjects
 {
     /// <summary>
-    /// Note with a new GUID ID, attached by LinkedTo to a treatment. It has no parameterless
-    /// constructor.
+    /// Note with a new GUID ID, attached by LinkedTo to a treatment. The parameterless
+    /// constructor, needed by XmlSerializer, gives an empty System note linked to nothing.
     /// </summary>
     [Serializable()]
     public class Note
@@ -58,6 +58,10 @@ namespace Mitanor.MelnoRen.PaseoObjects
         #endregion
 
         #region Public Methods
+        public Note() : this(String.Empty, NoteType.System, null)
+        {
+        }
+
         public Note(string label, NoteType type, string link)
         {
             this.id = Guid.NewGuid().ToString();

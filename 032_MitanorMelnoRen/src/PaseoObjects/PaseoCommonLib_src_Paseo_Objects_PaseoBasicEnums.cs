@@ -48,7 +48,17 @@ namespace Mitanor.MelnoRen.PaseoObjects
         [XmlEnum(Name = "Standby")] Standby = 2,
         [XmlEnum(Name = "Running")] Running = 3,
         [XmlEnum(Name = "Complete")] Complete = 4,
-        [XmlEnum(Name = "Error")] Error = 5
+        [XmlEnum(Name = "Error")] Error = 5,
+        /// <summary>
+        /// The engine got no answer for the job; it ends the job like Complete and Error.
+        /// </summary>
+        [XmlEnum(Name = "NoResponse")] NoResponse = 6,
+        /// <summary>
+        /// Statuses a .NET runtime plug-in reports: parameters set, started, finished.
+        /// </summary>
+        [XmlEnum(Name = "ReadyForExecution")] ReadyForExecution = 7,
+        [XmlEnum(Name = "Executing")] Executing = 8,
+        [XmlEnum(Name = "Ended")] Ended = 9
     }
     public enum Technology
     {
@@ -73,7 +83,8 @@ namespace Mitanor.MelnoRen.PaseoObjects
         [XmlEnum(Name = "ProfileManager")] ProfileManager=8,
         [XmlEnum(Name = "ScenarioInfoFile")] ScenarioInfoFile=9,
         [XmlEnum(Name = "UserFolder")] UserFolder=10,
-        [XmlEnum(Name = "CatalogEntry")] CatalogEntry = 11
+        [XmlEnum(Name = "CatalogEntry")] CatalogEntry = 11,
+        [XmlEnum(Name = "DataFile")] DataFile = 12
     }
 
     /// <summary>
@@ -89,5 +100,49 @@ namespace Mitanor.MelnoRen.PaseoObjects
         [XmlEnum("Hours")]
         Hours,
     }
+
+    /// <summary>
+    /// Type of a variable or property. The numbers are the "Type" codes that RegistryManager
+    /// writes (Text 0 to System 5); Text is 0 so that a new Variable accepts its empty value.
+    /// All is only a filter ("every type") and is refused as a value type.
+    /// </summary>
+    public enum PaseoCustomType
+    {
+        Text = 0,
+        Numeric = 1,
+        Boolean = 2,
+        Password = 3,
+        Date = 4,
+        System = 5,
+        All = 6,
+        /// <summary>
+        /// Integer property of a plug-in (the timer stores its code as the "type" property).
+        /// </summary>
+        PInteger = 7
+    }
+    /// <summary>
+    /// Editions are ordered: a wrapper is available when the product edition is at least the
+    /// catalog entry's edition. The registry value "Edition" holds the number.
+    /// </summary>
+    public enum PaseoEditions
+    {
+        Free = 0,
+        StandardEdition = 1,
+        Professional = 2
+    }
+    /// <summary>
+    /// Text files travel as text; Binary files as their bytes joined by the file's separator.
+    /// </summary>
+    public enum PaseoFileType { Text, Binary }
+    public enum NoteType { Information, Warning, Error, Input, Output, Label, System }
+    public enum LogMedia { Console }
+    /// <summary>
+    /// Link models; each system model stands for one condition on the previous treatment (see
+    /// FormulaManipulation). None has no condition, Custom is a user-defined formula, and Unknown
+    /// is a link the formula parser could not recognise.
+    /// </summary>
+    public enum LinkModelType { None, Success, Error, Finish, Trigger, UnTrigger, Unknown, Custom, Compensate, CompensatelIndent }
+    public enum LinkGraphicalType { Bezier, Line }
+    public enum ExecutionMode { Drived, StepByStep }
     #endregion
 }

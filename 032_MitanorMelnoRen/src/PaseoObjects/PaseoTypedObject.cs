@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Mitanor.MelnoRen.Collections;
-using Mitanor.MelnoRen.Xml;
 using System.Globalization;
 using System.Windows.Forms;
 using Mitanor.MelnoRen.Exceptions;

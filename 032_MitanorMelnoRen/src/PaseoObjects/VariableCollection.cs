@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Mitanor.MelnoRen.ToolBox;
-using PaseoDebug;
 
 namespace Mitanor.MelnoRen.PaseoObjects
 {

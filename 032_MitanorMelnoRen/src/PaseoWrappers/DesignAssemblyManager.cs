@@ -1,5 +1,4 @@
 using System;
-using PaseoDebug;
 
 namespace Mitanor.MelnoRen.PaseoWrappers
 {

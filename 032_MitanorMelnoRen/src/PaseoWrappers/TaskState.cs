@@ -11,6 +11,9 @@ namespace Mitanor.MelnoRen.PaseoWrappers
         Initialized = 2,
         ParametersErrors = 4,
         InProgress=8,
-        Done = 16
+        Done = 16,
+        Halt = 32,
+        Normal = 64,
+        Wait = 128
     }
 }

@@ -33,7 +33,7 @@ namespace Mitanor.MelnoRen.SettingsObjects
         private ArrayList groups                = null;
 
         #region Ressources manager
-        private SysarelRessourcesManager resMgr = null;
+        private PaseoRessourcesManager resMgr = null;
         #endregion
 
         #region Indexers
@@ -134,7 +134,7 @@ namespace Mitanor.MelnoRen.SettingsObjects
 
         public ProfileManager(bool setDefaultGroups)
         {
-            this.resMgr = new SysarelRessourcesManager();
+            this.resMgr = new PaseoRessourcesManager();
             this.groups = new ArrayList();
             this.administratorsGroupName    = this.resMgr.GetRessource("SecurityManager.Administrators.Name");
             this.usersGroupName             = this.resMgr.GetRessource("SecurityManager.Users.Name");
@@ -288,7 +288,7 @@ namespace Mitanor.MelnoRen.SettingsObjects
             RegistryManager rMgr    = new RegistryManager();
 
             // Récupération du fichier de profils
-            object profileManagerFilePath = rMgr.GetValue(String.Empty, PROFILEMANAGER_REGISTRY_VALUE_NAME, SysarelKeys.Configuration);
+            object profileManagerFilePath = rMgr.GetValue(String.Empty, PROFILEMANAGER_REGISTRY_VALUE_NAME, PaseoKeys.Configuration);
             if (profileManagerFilePath != null && profileManagerFilePath.ToString() != "Clé de registre non trouvé")
             {
                 return profileManagerFilePath.ToString();

@@ -1,4 +1,4 @@
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// A log entry with the user-facing text in the base message and an optional raw system

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using Mitanor.MelnoRen.RegistryOps;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// La classe ExecutionEngine correspond a un moteur d'exécution distant sur lequel le client est connecté

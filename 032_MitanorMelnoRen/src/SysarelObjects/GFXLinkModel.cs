@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Drawing;
 using Mitanor.MelnoRen.RegistryOps;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// La classe modèle de lien GFX

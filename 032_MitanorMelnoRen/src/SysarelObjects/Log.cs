@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Collections;
 using Mitanor.MelnoRen.Ressources;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// Execution record of one run: start and end times and three lists of messages by severity.
@@ -108,7 +108,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 			// BeginExecution.
 			TimeSpan tVal = this.endExecution - this.beginExecution;
 
-			SysarelRessourcesManager ressmgr = new SysarelRessourcesManager();
+			PaseoRessourcesManager ressmgr = new PaseoRessourcesManager();
 			// The duration is given in seconds rounded to two places, e.g. a run of 1.2345 s is
 			// reported as 1.23. Each call adds one more Information entry.
 			string infoMessage = String.Format(ressmgr.GetRessource("Execution.Info.ExecutionTime"), Math.Round(tVal.TotalSeconds, 2));

@@ -1,9 +1,9 @@
 using System;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	[Serializable()]
-	public sealed class LoopCollection : SysarelObjectCollection
+	public sealed class LoopCollection : PaseoObjectCollection
 	{
 		/// <summary>
 		/// Throws if the index is out of range, and an invalid cast if the entry is not a Loop.

@@ -1,4 +1,4 @@
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	public sealed class LoopCondition : Condition
 	{

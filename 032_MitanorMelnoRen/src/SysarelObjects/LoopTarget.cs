@@ -1,7 +1,7 @@
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// Points a loop at one scenario object, by its ID and its object type, both serialized as XML
@@ -10,7 +10,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 	public class LoopTarget
 	{
 		private string id;
-		private SysarelObjectType type;
+		private PaseoObjectType type;
 
 		[XmlAttribute("id")]
 		public string ID
@@ -26,7 +26,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 		}		
 
 		[XmlAttribute("ObjectType")]
-		public SysarelObjectType ObjectType
+		public PaseoObjectType ObjectType
 		{
 			get
 			{
@@ -45,7 +45,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 		/// <summary>
 		/// The parameterless constructor is kept for XML deserialization.
 		/// </summary>
-		public LoopTarget(string ID, SysarelObjectType type)
+		public LoopTarget(string ID, PaseoObjectType type)
 		{
 			this.id = ID;
 			this.type = type;

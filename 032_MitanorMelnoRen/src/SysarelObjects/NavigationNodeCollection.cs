@@ -1,13 +1,13 @@
 using System;
 using System.Xml.Serialization;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	///  Collection de Nodes
 	/// </summary>
     [Serializable]
-    public class NavigationNodeCollection : SysarelObjectCollection
+    public class NavigationNodeCollection : PaseoObjectCollection
     {
         #region Indexeurs
         public NavigationNode this[int index]
@@ -59,7 +59,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
         #endregion
 
         #region Methods
-        public void Add(string name, SysarelObjectType type, string id)
+        public void Add(string name, PaseoObjectType type, string id)
         {
             NavigationNode navNode = new NavigationNode(name, type, id);
             this.Add(navNode);

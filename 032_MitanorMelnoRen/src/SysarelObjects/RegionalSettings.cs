@@ -2,10 +2,8 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Globalization;
-using Mitanor.MelnoRen.SysarelObjects.SysarelVariableProperties;
-using sysarel.Localization;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// La classe RegionalSettings contient les informations differenciant un pays/langage du standard Sysarel

@@ -5,7 +5,7 @@ using System.Collections;
 
 using Mitanor.MelnoRen.Events;
 
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// Métadonnées décrivant le scénario
@@ -20,7 +20,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 		private bool validated;
 		private float version;
 		private string description;
-		private SysarelStatus status;
+		private PaseoStatus status;
 		private Technology technology;
 		private string id;
 		private string group;
@@ -112,7 +112,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 		}
 
 		[XmlAttribute("status")]
-		public SysarelStatus Status
+		public PaseoStatus Status
 		{
 			get
 			{
@@ -126,7 +126,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 
 		
 		[XmlElement("Technology")]
-		public SysarelObjects.Technology Technology
+		public Technology Technology
 		{
 			get
 			{
@@ -339,7 +339,7 @@ namespace Mitanor.MelnoRen.SysarelObjects
 			// Defaults: standby status, a fresh GUID as ID, a 5-second auto refresh, a lifetime of
 			// 0 seconds, and Bezier links.
 			this.name = "undefined";
-			this.status = SysarelStatus.Standby;
+			this.status = PaseoStatus.Standby;
 			this.id = Guid.NewGuid().ToString();
 			
 			this.version = 0;

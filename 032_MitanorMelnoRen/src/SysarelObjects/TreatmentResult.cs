@@ -1,7 +1,7 @@
 using System.Xml;
 using System.Xml.Serialization;
 using Mitanor.MelnoRen.RegistryOps;
-namespace Mitanor.MelnoRen.SysarelObjects
+namespace Mitanor.MelnoRen.PaseoObjects
 {
 	/// <summary>
 	/// Cette classe permet de stocker le résultat d'un traitement

@@ -4,9 +4,9 @@ using System.IO;
 using Mitanor.MelnoRen.Catalog;
 using Mitanor.MelnoRen.Events;
 using Mitanor.MelnoRen.ToolBox;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 
-namespace Mitanor.MelnoRen.SysarelWrappers
+namespace Mitanor.MelnoRen.PaseoWrappers
 {	
 	/// <summary>
 	/// Loads wrapper assemblies from AssemblyPath and decides whether each is available in a given
@@ -122,7 +122,7 @@ namespace Mitanor.MelnoRen.SysarelWrappers
 			}			
 		}		
 		
-		public bool IsWrapperAvailable(int code, SysarelEditions edition) 
+		public bool IsWrapperAvailable(int code, PaseoEditions edition) 
 		{
 			if (wrappers.ContainsKey(code)) 
 			{		

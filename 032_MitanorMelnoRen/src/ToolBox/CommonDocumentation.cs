@@ -1,6 +1,6 @@
 using System;
 using Mitanor.MelnoRen.Ressources;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 
 namespace Mitanor.MelnoRen.ToolBox
 {
@@ -209,7 +209,7 @@ namespace Mitanor.MelnoRen.ToolBox
 		/// </summary>
 		public CommonDocumentation()
 		{
-			SysarelRessourcesManager resman = new SysarelRessourcesManager();
+			PaseoRessourcesManager resman = new PaseoRessourcesManager();
 	
 			scenario= resman.GetRessource("Common.Info.Scenario");
 			treatments= resman.GetRessource("Common.Info.Treatments");
@@ -235,12 +235,12 @@ namespace Mitanor.MelnoRen.ToolBox
 			yes= resman.GetRessource("Common.Infos.Yes");
 			no= resman.GetRessource("Common.Infos.No");
 			properties = resman.GetRessource("Common.Info.Properties");
-			disable= resman.GetRessource("SysarelStatus.Disable");
-			waiting= resman.GetRessource("SysarelStatus.Waiting");
-			standby= resman.GetRessource("SysarelStatus.Standby");
-			running= resman.GetRessource("SysarelStatus.Running");
-			complete= resman.GetRessource("SysarelStatus.Complete");
-			error= resman.GetRessource("SysarelStatus.Error");
+			disable= resman.GetRessource("PaseoStatus.Disable");
+			waiting= resman.GetRessource("PaseoStatus.Waiting");
+			standby= resman.GetRessource("PaseoStatus.Standby");
+			running= resman.GetRessource("PaseoStatus.Running");
+			complete= resman.GetRessource("PaseoStatus.Complete");
+			error= resman.GetRessource("PaseoStatus.Error");
 			// The paused status label is taken from the process controller resources, not from
 			// SysarelStatus.
 			pause= resman.GetRessource("ProcessController.Info.StatusPaused");
@@ -292,23 +292,23 @@ namespace Mitanor.MelnoRen.ToolBox
         /// Statuses with no label fall back to the enum name, so a new status still shows
         /// something.
         /// </summary>
-        public string GetStatus(SysarelStatus status)
+        public string GetStatus(PaseoStatus status)
         {
             switch (status)
             {
-                case SysarelStatus.Complete:
+                case PaseoStatus.Complete:
                     return this.Complete;
-                case SysarelStatus.Disable:
+                case PaseoStatus.Disable:
                     return this.Disable;
-                case SysarelStatus.Error:
+                case PaseoStatus.Error:
                     return this.Error;
-                case SysarelStatus.Pause:
+                case PaseoStatus.Pause:
                     return this.Pause;
-                case SysarelStatus.Running:
+                case PaseoStatus.Running:
                     return this.Running;
-                case SysarelStatus.Standby:
+                case PaseoStatus.Standby:
                     return this.Standby;
-                case SysarelStatus.Waiting:
+                case PaseoStatus.Waiting:
                     return this.Waiting;
                 default:
                     return status.ToString();

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.Exceptions;
 
 namespace Mitanor.MelnoRen.ToolBox
@@ -73,7 +73,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					endResult = (stringLeftMember != stringRightMember);
 					return endResult.ToString();		
 				default:
-					throw new InvalidOperatorException(_operator, SysarelObjects.SysarelCustomType.Text.ToString());	
+					throw new InvalidOperatorException(_operator, PaseoCustomType.Text.ToString());	
 			}
 
 			// Only "+" and "-" get here, and their result is wrapped in double quotes so it still
@@ -130,7 +130,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					endResult = (d1 >= d2);
 					return endResult.ToString();
 				default:
-					throw new InvalidOperatorException(_operator, SysarelObjects.SysarelCustomType.Numeric.ToString());	
+					throw new InvalidOperatorException(_operator, PaseoCustomType.Numeric.ToString());	
 			}
 
 			// Only division by zero reaches this line.
@@ -164,7 +164,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					endResult = !(leftBool == rightBool);
 					break;
 				default:
-					throw new InvalidOperatorException(_operator, SysarelObjects.SysarelCustomType.Boolean.ToString());	
+					throw new InvalidOperatorException(_operator, PaseoCustomType.Boolean.ToString());	
 			}
 
 			return endResult.ToString();
@@ -173,8 +173,8 @@ namespace Mitanor.MelnoRen.ToolBox
 		public static string ComputeSystem(string leftMember, string _operator, string rightMember)
 		{
 			// Status names are parsed ignoring case; an unknown name throws ArgumentException.
-			SysarelStatus leftStat = (SysarelStatus) Enum.Parse(typeof(SysarelStatus), leftMember, true);
-			SysarelStatus rightStat = (SysarelStatus) Enum.Parse(typeof(SysarelStatus), rightMember, true);
+			PaseoStatus leftStat = (PaseoStatus) Enum.Parse(typeof(PaseoStatus), leftMember, true);
+			PaseoStatus rightStat = (PaseoStatus) Enum.Parse(typeof(PaseoStatus), rightMember, true);
 			bool endResult = false;				// default return value
 			
 			switch (_operator)
@@ -187,7 +187,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					endResult = !(leftStat == rightStat);
 					break;
 				case ">":
-					// Ordering compares the enum's underlying numbers, so declaring SysarelStatus
+					// Ordering compares the enum's underlying numbers, so declaring PaseoStatus
 					// members in a new order changes these results.
 					endResult = ((int) leftStat > (int) rightStat);
 					break;
@@ -201,7 +201,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					endResult = ((int) leftStat <= (int) rightStat);
 					break;
 				default:
-					throw new InvalidOperatorException(_operator, SysarelObjects.SysarelCustomType.System.ToString());	
+					throw new InvalidOperatorException(_operator, PaseoCustomType.System.ToString());	
 			}
 
 			return endResult.ToString();
@@ -222,7 +222,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					endResult = (leftMember != rightMember);
 					break;
 				default:
-					throw new InvalidOperatorException(_operator, SysarelObjects.SysarelCustomType.Password.ToString());	
+					throw new InvalidOperatorException(_operator, PaseoCustomType.Password.ToString());	
 			}
 
 			return endResult.ToString();
@@ -257,7 +257,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					break;
 				default:
 					// This message names the Password type, not a date type.
-					throw new InvalidOperatorException(_operator, SysarelObjects.SysarelCustomType.Password.ToString());	
+					throw new InvalidOperatorException(_operator, PaseoCustomType.Password.ToString());	
 			}
 
 			return endResult.ToString();

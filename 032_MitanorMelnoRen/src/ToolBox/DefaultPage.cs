@@ -116,37 +116,37 @@ namespace Mitanor.MelnoRen.ToolBox
             this.di_img = di;
 
             Image img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_PASEO);
-            SaveImg(img, String.Format("{0}.bmp", DefaultPage.IMG_PASEO), ImageFormat.Bmp);
+            SaveImg(img, String.Format("{0}.bmp", DefaultPage.IMG_PASEO), System.Drawing.Imaging.ImageFormat.Bmp);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_LINE);
-            SaveImg(img, String.Format("{0}.jpg", DefaultPage.IMG_LINE), ImageFormat.Jpeg);
+            SaveImg(img, String.Format("{0}.jpg", DefaultPage.IMG_LINE), System.Drawing.Imaging.ImageFormat.Jpeg);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_SCENARIO);
-            SaveImg(img, String.Format("{0}.png", DefaultPage.IMG_SCENARIO), ImageFormat.Png);
+            SaveImg(img, String.Format("{0}.png", DefaultPage.IMG_SCENARIO), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_LOOP);
-            SaveImg(img, String.Format("{0}.png", DefaultPage.IMG_LOOP), ImageFormat.Png);
+            SaveImg(img, String.Format("{0}.png", DefaultPage.IMG_LOOP), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_ALL);
-            SaveImg(img, GetTypeImgName(PaseoCustomType.All), ImageFormat.Png);
+            SaveImg(img, GetTypeImgName(PaseoCustomType.All), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_BOOLEAN);
-            SaveImg(img, GetTypeImgName(PaseoCustomType.Boolean), ImageFormat.Png);
+            SaveImg(img, GetTypeImgName(PaseoCustomType.Boolean), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_DATE);
-            SaveImg(img, GetTypeImgName(PaseoCustomType.Date), ImageFormat.Png);
+            SaveImg(img, GetTypeImgName(PaseoCustomType.Date), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_NUMERIC);
-            SaveImg(img, GetTypeImgName(PaseoCustomType.Numeric), ImageFormat.Png);
+            SaveImg(img, GetTypeImgName(PaseoCustomType.Numeric), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_PASSWORD);
-            SaveImg(img, GetTypeImgName(PaseoCustomType.Password), ImageFormat.Png);
+            SaveImg(img, GetTypeImgName(PaseoCustomType.Password), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_SYSTEM);
-            SaveImg(img, GetTypeImgName(PaseoCustomType.System), ImageFormat.Png);
+            SaveImg(img, GetTypeImgName(PaseoCustomType.System), System.Drawing.Imaging.ImageFormat.Png);
 
             img = IconsToolbox.LoadImageFromGallery(DefaultPage.IMG_TEXT);
-            SaveImg(img, GetTypeImgName(PaseoCustomType.Text), ImageFormat.Png);
+            SaveImg(img, GetTypeImgName(PaseoCustomType.Text), System.Drawing.Imaging.ImageFormat.Png);
 
             nameDirectory = new Hashtable();
             idParent = new Hashtable();
@@ -627,7 +627,7 @@ namespace Mitanor.MelnoRen.ToolBox
         /// <summary>
         /// Enregistrement d'une image dans le dossier du scenario
         /// </summary>
-        public void SaveImg(Image img, String nameImg, ImageFormat format)
+        public void SaveImg(Image img, String nameImg, System.Drawing.Imaging.ImageFormat format)
         {
             img.Save(String.Format("{0}/{1}", di_img.FullName, nameImg), format);
         }
@@ -646,7 +646,7 @@ namespace Mitanor.MelnoRen.ToolBox
             Image img = (Image)graphics[id];
 
             string name = GetPngImgName(id);
-            this.SaveImg(img, name, ImageFormat.Png);
+            this.SaveImg(img, name, System.Drawing.Imaging.ImageFormat.Png);
 
             StringBuilder sb = new StringBuilder();
             sb.Append(this.Head());

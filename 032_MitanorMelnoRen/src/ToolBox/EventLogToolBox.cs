@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Schema;
 using System.Security.Permissions;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.Exceptions;
 using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.Catalog;

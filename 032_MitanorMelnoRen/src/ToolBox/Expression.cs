@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using Mitanor.MelnoRen.Exceptions;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 
 namespace Mitanor.MelnoRen.ToolBox
 {
@@ -14,7 +14,7 @@ namespace Mitanor.MelnoRen.ToolBox
 		#region Constructeurs
 		public Expression(Match expressionMatch)
 		{
-			regexEngine						= new SysarelRegexObjects();
+			regexEngine						= new PaseoRegexObjects();
 
 			originalExpression				= expressionMatch.ToString();					
 			// Groups never returns null for a named group, so an unmatched member yields an empty
@@ -46,24 +46,24 @@ namespace Mitanor.MelnoRen.ToolBox
 		/// <summary>
 		/// Obtient le type de cha卬e pass饠en param鑼re. Ex: texte par defaut, syst鑝e pour ${sys:identifiant}, dateetheure/dateouheure/heure pour ${date:format} etc...
 		/// </summary>
-		public SysarelCustomType GetMemberType(string memberValue)
+		public PaseoCustomType GetMemberType(string memberValue)
 		{			
 			// An empty member counts as Text so that an absent side does not throw.
 			if (memberValue == string.Empty)
-				return SysarelCustomType.Text;
+				return PaseoCustomType.Text;
 
 			// Order matters: the first matching pattern wins, so Text is tested before System,
 			// Date, Boolean and Numeric, and a value matching several gets the earliest type.
 			if (regexEngine.Text.IsMatch(memberValue))
-				return SysarelCustomType.Text;
+				return PaseoCustomType.Text;
 			else if (regexEngine.SystemEnumeration.IsMatch(memberValue))
-				return SysarelCustomType.System;
+				return PaseoCustomType.System;
 			else if (regexEngine.Date.IsMatch(memberValue))
-				return SysarelCustomType.Date;
+				return PaseoCustomType.Date;
 			else if (regexEngine.Boolean.IsMatch(memberValue))
-				return SysarelCustomType.Boolean;
+				return PaseoCustomType.Boolean;
 			else if (regexEngine.Number.IsMatch(memberValue))
-				return SysarelCustomType.Numeric;
+				return PaseoCustomType.Numeric;
 
 			// Any value no pattern accepts is rejected here rather than given a default type.
 			throw new InvalidTypeException(memberValue);
@@ -75,65 +75,65 @@ namespace Mitanor.MelnoRen.ToolBox
 		public bool TestMembersCompatibility()
 		{			
 			/// Si left membre est de type numeric				
-			if (leftMemberType == SysarelCustomType.Numeric)
+			if (leftMemberType == PaseoCustomType.Numeric)
 			{
 				// A typed left member pairs only with the same type or with Text, so Numeric with
 				// Date is refused.
 				switch (rightMemberType)  
 				{
-					case SysarelCustomType.Text	:							
-					case SysarelCustomType.Numeric :							
+					case PaseoCustomType.Text	:							
+					case PaseoCustomType.Numeric :							
 														return true;
 
 					default :														return false;						
 				}
 			}
 				/// Si left membre est de type boolean
-			else if (leftMemberType == SysarelCustomType.Boolean)
+			else if (leftMemberType == PaseoCustomType.Boolean)
 			{
 				switch (rightMemberType)  
 				{
-					case SysarelCustomType.Text		:							
-					case SysarelCustomType.Boolean	:							
+					case PaseoCustomType.Text		:							
+					case PaseoCustomType.Boolean	:							
 															return true;
 
 					default :															return false;						
 					}
 			}				
 				/// Si left membre est de type Date
-			else if (leftMemberType == SysarelCustomType.Date)
+			else if (leftMemberType == PaseoCustomType.Date)
 			{
 				switch (rightMemberType)  
 				{
-					case SysarelCustomType.Text :							
-					case SysarelCustomType.Date :							
+					case PaseoCustomType.Text :							
+					case PaseoCustomType.Date :							
 												return true;
 
 					default :													return false;
 				}
 			}
 			/// Si left membre est de type System
-			else if (leftMemberType == SysarelCustomType.System)
+			else if (leftMemberType == PaseoCustomType.System)
 			{
 				switch (rightMemberType)  
 				{
-					case SysarelCustomType.Text :							
-					case SysarelCustomType.System :							
+					case PaseoCustomType.Text :							
+					case PaseoCustomType.System :							
 													return true;
 
 					default :														return false;
 				}
 			}
 			/// Si left ou right membre est de type Text et qu'aucun n'est de type Password
-			else if (leftMemberType == SysarelCustomType.Text || rightMemberType == SysarelCustomType.Text)
+			else if (leftMemberType == PaseoCustomType.Text || rightMemberType == PaseoCustomType.Text)
 			{
 				// Text combines with any type except Password; Text with Text also lands here.
-				if (leftMemberType != SysarelCustomType.Password && rightMemberType != SysarelCustomType.Password)
+				if (leftMemberType != PaseoCustomType.Password && rightMemberType != PaseoCustomType.Password)
 					return true;
 			}				
 
 			/// Si left membre est de type password et que le right membre est de type password
-			if (leftMemberType == SysarelCustomType.Password && rightMemberType == SysarelCustomType.Password)
+			if (leftMemberType == PaseoCustomType.Password && rightMemberType == PaseoCustomType.Password)
 				return false;
 
 			return false;
@@ -144,11 +144,11 @@ namespace Mitanor.MelnoRen.ToolBox
 		#region D閑larations des variables
 		private string originalExpression;
 		private string leftMember;
-		private SysarelCustomType leftMemberType;
+		private PaseoCustomType leftMemberType;
 		private string rightMember;
-		private SysarelCustomType rightMemberType;
+		private PaseoCustomType rightMemberType;
 		private Operator _operator;
-		private SysarelRegexObjects regexEngine;
+		private PaseoRegexObjects regexEngine;
 		#endregion
 		#region Propri閠閟
 		/// <summary>
@@ -158,11 +158,11 @@ namespace Mitanor.MelnoRen.ToolBox
 		public  object			ComputedValue		{	get	{	return ComputeExpression(); }}		
 		public  string			OriginalExpression	{	get	{	return originalExpression; }}
 		public  string			LeftMember			{	get	{	return leftMember; }}		
-		public SysarelCustomType LeftMemberType		{	get	{	return leftMemberType; }}
+		public PaseoCustomType LeftMemberType		{	get	{	return leftMemberType; }}
 		public  Operator		Operator			{	get	{	return _operator; }}
 		public  string			RightMember			{	get	{	return rightMember; }
 														set	{	rightMember	= value; }}		
-		public SysarelCustomType RightMemberType		{	get	{	return rightMemberType; }}
+		public PaseoCustomType RightMemberType		{	get	{	return rightMemberType; }}
 		#endregion
 		#region M閜odes priv闯s
 		private string ComputeExpression()
@@ -176,9 +176,9 @@ namespace Mitanor.MelnoRen.ToolBox
 			{
 				// Text on either side forces string computation, even when the other side is
 				// Numeric or Date.
-				if (leftMemberType == SysarelCustomType.Text	|| rightMemberType == SysarelCustomType.Text)
+				if (leftMemberType == PaseoCustomType.Text	|| rightMemberType == PaseoCustomType.Text)
 				{
-					if (leftMemberType != SysarelCustomType.Password && rightMemberType != SysarelCustomType.Password)
+					if (leftMemberType != PaseoCustomType.Password && rightMemberType != PaseoCustomType.Password)
 						return ComputationalTools.ComputeString(leftMember, Operator.BinaryOperator, rightMember);
 				}
 				
@@ -188,12 +188,12 @@ namespace Mitanor.MelnoRen.ToolBox
 				{
 					switch (LeftMemberType)  
 					{
-						case SysarelCustomType.Text		:	return ComputationalTools.ComputeString(leftMember, Operator.BinaryOperator, rightMember);							
-						case SysarelCustomType.Numeric	:	return ComputationalTools.ComputeNumber(leftMember, Operator.BinaryOperator, rightMember);							
-						case SysarelCustomType.Boolean	:	return ComputationalTools.ComputeBoolean(leftMember, Operator.BinaryOperator, rightMember);
-						case SysarelCustomType.Password	:	return ComputationalTools.ComputePassword(leftMember, Operator.BinaryOperator, rightMember);							
-						case SysarelCustomType.System		:	return ComputationalTools.ComputeSystem(leftMember, Operator.BinaryOperator, rightMember);
-						case SysarelCustomType.Date		:	return ComputationalTools.ComputeDate(leftMember, Operator.BinaryOperator, rightMember);
+						case PaseoCustomType.Text		:	return ComputationalTools.ComputeString(leftMember, Operator.BinaryOperator, rightMember);							
+						case PaseoCustomType.Numeric	:	return ComputationalTools.ComputeNumber(leftMember, Operator.BinaryOperator, rightMember);							
+						case PaseoCustomType.Boolean	:	return ComputationalTools.ComputeBoolean(leftMember, Operator.BinaryOperator, rightMember);
+						case PaseoCustomType.Password	:	return ComputationalTools.ComputePassword(leftMember, Operator.BinaryOperator, rightMember);							
+						case PaseoCustomType.System		:	return ComputationalTools.ComputeSystem(leftMember, Operator.BinaryOperator, rightMember);
+						case PaseoCustomType.Date		:	return ComputationalTools.ComputeDate(leftMember, Operator.BinaryOperator, rightMember);
 						default							:	return string.Empty;
 					}						
 				}

@@ -2,8 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Collections;
 
-using Mitanor.MelnoRen.SysarelObjects;
-using Mitanor.MelnoRen.SysarelObjects.SysarelVariableProperties;
+using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.RegistryOps;
 using Mitanor.MelnoRen.Exceptions;
 
@@ -16,7 +15,7 @@ namespace Mitanor.MelnoRen.ToolBox
 	{
 		private string scenarioName;
 		private DateTime startDate;
-		private SysarelRegexObjects regexEngine;
+		private PaseoRegexObjects regexEngine;
 
 		#region ScenarioName
 		/// <summary>
@@ -36,7 +35,7 @@ namespace Mitanor.MelnoRen.ToolBox
 		public FormulaComputor(string scenarioName)
 		{
 			this.scenarioName = scenarioName;
-			regexEngine = new SysarelRegexObjects();
+			regexEngine = new PaseoRegexObjects();
 		}
 
 		/// <summary>
@@ -145,7 +144,7 @@ namespace Mitanor.MelnoRen.ToolBox
 
 			#region résolution des éléments de base                            
 			int operatorLength = 0;
-			operatorLength = SysarelRegexObjects.Operators.Length;
+			operatorLength = PaseoRegexObjects.Operators.Length;
 				
 			// The order of Expressions follows Operators, so this index order sets operator
 			// precedence.
@@ -188,7 +187,7 @@ namespace Mitanor.MelnoRen.ToolBox
 			if(expression != null)
 			{
 				string newString = expression; 
-				Match varMatch = regexEngine.SysarelVariable.Match(expression);
+				Match varMatch = regexEngine.PaseoVariable.Match(expression);
 
 				//Problème d'affichage de dates en retour de calcul, on
 				// remplace le "/" (interprété operateur) par un '¤'
@@ -207,19 +206,19 @@ namespace Mitanor.MelnoRen.ToolBox
 						Capture currentCapture = fullNameGroup.Captures[0];
 						switch(currentVariable.Type)
 						{
-							case SysarelCustomType.Text:
+							case PaseoCustomType.Text:
 								// Text values are put in double quotes so that the operator rules
 								// treat them as a single literal.
 								newString = newString.Replace(currentCapture.ToString(), string.Format("\"{0}\"", currentVariable.GetStringValue()));
 								break;
-							case SysarelCustomType.Date:
+							case PaseoCustomType.Date:
 								newString = newString.Replace(currentCapture.ToString(), 
 									currentVariable.GetStringValue().Replace("/", "¤"));
 								break;
-							case SysarelCustomType.Numeric:
-							case SysarelCustomType.Boolean:
-							case SysarelCustomType.Password:
-							case SysarelCustomType.System:
+							case PaseoCustomType.Numeric:
+							case PaseoCustomType.Boolean:
+							case PaseoCustomType.Password:
+							case PaseoCustomType.System:
 								newString = newString.Replace(currentCapture.ToString(), currentVariable.GetStringValue());
 								break;
 						}
@@ -254,7 +253,7 @@ namespace Mitanor.MelnoRen.ToolBox
 
 			if(expression != null)
 			{
-				Match varMatch = regexEngine.SysarelVariable.Match(expression);
+				Match varMatch = regexEngine.PaseoVariable.Match(expression);
 				while(varMatch.Success)
 				{
 					if(!matchCollection.Contains(varMatch.Groups["VarName"].Value))
@@ -331,40 +330,40 @@ namespace Mitanor.MelnoRen.ToolBox
 			// Each found link is removed from the working copy so that a later link pattern does
 			// not match the same text again.
 			string toAnalyse = formula;
-			Match linkMatch = SysarelRegexObjects.LinkFinish.Match(toAnalyse);
+			Match linkMatch = PaseoRegexObjects.LinkFinish.Match(toAnalyse);
 			while(linkMatch.Success)
 			{
 				ExtractLink(linkMatch, LinkModelType.Finish, ref results);
 				toAnalyse = toAnalyse.Replace(linkMatch.ToString(), string.Empty);
-				linkMatch = SysarelRegexObjects.LinkFinish.Match(toAnalyse);
+				linkMatch = PaseoRegexObjects.LinkFinish.Match(toAnalyse);
 			}
-			linkMatch = SysarelRegexObjects.LinkTrigger.Match(toAnalyse);
+			linkMatch = PaseoRegexObjects.LinkTrigger.Match(toAnalyse);
 			while(linkMatch.Success)
 			{
 				ExtractLink(linkMatch, LinkModelType.Trigger, ref results);
 				toAnalyse = toAnalyse.Replace(linkMatch.ToString(), string.Empty);
-				linkMatch = SysarelRegexObjects.LinkTrigger.Match(toAnalyse);
+				linkMatch = PaseoRegexObjects.LinkTrigger.Match(toAnalyse);
 			}
-			linkMatch = SysarelRegexObjects.LinkUnTrigger.Match(toAnalyse);
+			linkMatch = PaseoRegexObjects.LinkUnTrigger.Match(toAnalyse);
 			while(linkMatch.Success)
 			{
 				ExtractLink(linkMatch, LinkModelType.UnTrigger, ref results);
 				toAnalyse = toAnalyse.Replace(linkMatch.ToString(), string.Empty);
-				linkMatch = SysarelRegexObjects.LinkUnTrigger.Match(toAnalyse);
+				linkMatch = PaseoRegexObjects.LinkUnTrigger.Match(toAnalyse);
 			}
-			linkMatch = SysarelRegexObjects.LinkSuccess.Match(toAnalyse);
+			linkMatch = PaseoRegexObjects.LinkSuccess.Match(toAnalyse);
 			while(linkMatch.Success)
 			{
 				ExtractLink(linkMatch, LinkModelType.Success, ref results);
 				toAnalyse = toAnalyse.Replace(linkMatch.ToString(), string.Empty);
-				linkMatch = SysarelRegexObjects.LinkSuccess.Match(toAnalyse);
+				linkMatch = PaseoRegexObjects.LinkSuccess.Match(toAnalyse);
 			}
-			linkMatch = SysarelRegexObjects.LinkError.Match(toAnalyse);
+			linkMatch = PaseoRegexObjects.LinkError.Match(toAnalyse);
 			while(linkMatch.Success)
 			{
 				ExtractLink(linkMatch, LinkModelType.Error, ref results);
 				toAnalyse = toAnalyse.Replace(linkMatch.ToString(), string.Empty);
-				linkMatch = SysarelRegexObjects.LinkError.Match(toAnalyse);
+				linkMatch = PaseoRegexObjects.LinkError.Match(toAnalyse);
 			}
 			return results;
 		}

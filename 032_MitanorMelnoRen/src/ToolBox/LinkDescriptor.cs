@@ -8,11 +8,11 @@ namespace Mitanor.MelnoRen.ToolBox
 		/// <summary>
 		/// Holds one link found in a formula: its kind and the step it starts from.
 		/// </summary>
-		private SysarelObjects.LinkModelType model;
+		private PaseoObjects.LinkModelType model;
 		private string origin;
 
 		/// <summary>Modèle du lien</summary>
-		public SysarelObjects.LinkModelType Model
+		public PaseoObjects.LinkModelType Model
 		{
 			get
 			{
@@ -40,13 +40,13 @@ namespace Mitanor.MelnoRen.ToolBox
 		public LinkDescriptor()
 		{
 			// With no arguments the model is None and Origin stays null.
-			model = SysarelObjects.LinkModelType.None;
+			model = PaseoObjects.LinkModelType.None;
  		}
 
 		/// <summary>Constructeur spécifique : Type et origine</summary>
 		/// <param name="type">Le type du lien</param>
 		/// <param name="sourceTreatment">Le nom de la vue sur laquelle le lien est défini</param>
-		public LinkDescriptor(SysarelObjects.LinkModelType type, string sourceTreatment)
+		public LinkDescriptor(PaseoObjects.LinkModelType type, string sourceTreatment)
 		{
 			model = type;
 			origin = sourceTreatment;

@@ -33,10 +33,10 @@ namespace Mitanor.MelnoRen.ToolBox
 			iTextSharp.text.Font linkFont = scenarioPdf.GetFont( ScenarioToPdf.FontKey.InformationLink);
 
 			// Each loop starts a new page, and its name becomes a link target "id" + name.
-			scenarioPdf.Doc.newPage();
+			scenarioPdf.Doc.NewPage();
 			Paragraph paragraph = new Paragraph("", scenarioPdf.GetFont( ScenarioToPdf.FontKey.Loop ));
 			Chunk chunk = new Chunk(loop.Name);
-			chunk.setLocalDestination("id" + loop.Name);
+			chunk.SetLocalDestination("id" + loop.Name);
 			paragraph.Add(chunk);
 			Section section = scenarioPdf.AddSection(level, paragraph);
 			scenarioPdf.Doc.Add(section);

@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 
 namespace Mitanor.MelnoRen.ToolBox
 {
@@ -39,7 +39,7 @@ namespace Mitanor.MelnoRen.ToolBox
 			chapters					= null;
 			numberDepth					= 0;
 			fonts						= new Hashtable();
-			defaultFont					= FontFactory.getFont(FontFactory.HELVETICA, 10, Font.NORMAL);
+			defaultFont					= FontFactory.GetFont(FontFactory.HELVETICA, 10, Font.NORMAL);
 
 			AddFont(FontKey.Scenario,		FontFactory.HELVETICA, 18, Font.BOLD);
 			AddFont(FontKey.Partie,			FontFactory.HELVETICA, 16, Font.UNDERLINE);
@@ -52,9 +52,9 @@ namespace Mitanor.MelnoRen.ToolBox
 			AddFont(FontKey.Log,			FontFactory.HELVETICA, 12, Font.BOLD);
 			// The overload that takes a color is public, so callers can restyle any key after
 			// construction.
-			AddFont(FontKey.LogError,		FontFactory.HELVETICA, 12, Font.BOLD, new Color(System.Drawing.Color.Red));
+			AddFont(FontKey.LogError,		FontFactory.HELVETICA, 12, Font.BOLD, new BaseColor(System.Drawing.Color.Red));
 			AddFont(FontKey.Informations,	FontFactory.HELVETICA, 10, Font.BOLD);
-			AddFont(FontKey.Errors,			FontFactory.HELVETICA, 10, Font.BOLD, new Color(System.Drawing.Color.Red));
+			AddFont(FontKey.Errors,			FontFactory.HELVETICA, 10, Font.BOLD, new BaseColor(System.Drawing.Color.Red));
 			AddFont(FontKey.Warnings,		FontFactory.HELVETICA, 10, Font.BOLD);
 
 			common						= new CommonDocumentation();
@@ -62,13 +62,13 @@ namespace Mitanor.MelnoRen.ToolBox
 
 		private void AddFont(FontKey key, string fontName, float size, int type)
 		{
-			Font font					= FontFactory.getFont(fontName, size, type);
+			Font font					= FontFactory.GetFont(fontName, size, type);
 			fonts[ key ]				= font;
 		}
 
-		public void AddFont(FontKey key, string fontName, float size, int type, Color color)
+		public void AddFont(FontKey key, string fontName, float size, int type, BaseColor color)
 		{
-			iTextSharp.text.Font font	= FontFactory.getFont(fontName, size, type, color);
+			iTextSharp.text.Font font	= FontFactory.GetFont(fontName, size, type, color);
 			fonts[key]					= font;
 		}
 
@@ -106,9 +106,9 @@ namespace Mitanor.MelnoRen.ToolBox
 				conditionParsed		= common.ExtractNameVariable(conditionOrigin);
 				c					= new Chunk(String.Format("@ {0} @", conditionOrigin), fLink);
 				if (this.name_link.Contains(conditionParsed))
-					c.setLocalGoto("id" + conditionParsed);
+					c.SetLocalGoto("id" + conditionParsed);
 				else
-					c.setLocalGoto("id" + common.Variables);
+					c.SetLocalGoto("id" + common.Variables);
 				p.Add(c);
 				indexEnd++;
 				aAfter				= indexEnd;				
@@ -128,7 +128,7 @@ namespace Mitanor.MelnoRen.ToolBox
 
 			Paragraph desPartie		= new Paragraph("",GetFont(FontKey.Partie));
 			Chunk chunk				= new Chunk(common.Scenario);
-			chunk.setLocalDestination("id"+common.Scenario);
+			chunk.SetLocalDestination("id"+common.Scenario);
 			desPartie.Add(chunk);
 			Section section			= AddSection(0, desPartie);
 			Doc.Add(section);
@@ -169,19 +169,19 @@ namespace Mitanor.MelnoRen.ToolBox
 
 			// Each part starts on a new page and carries an "id"+title anchor that condition links
 			// jump to.
-			Doc.newPage();
+			Doc.NewPage();
 			desPartie				= new Paragraph("",GetFont(FontKey.Partie));			
 			chunk					= new Chunk(common.Treatments);
-			chunk.setLocalDestination("id"+common.Treatments);
+			chunk.SetLocalDestination("id"+common.Treatments);
 			desPartie.Add(chunk);
 			section					= AddSection(0,desPartie);
 			Doc.Add(section);
 			tToPdf.List(this.scenario);
 
-			Doc.newPage();
+			Doc.NewPage();
 			desPartie				= new Paragraph("",GetFont(FontKey.Partie));			
 			chunk					= new Chunk(common.Variables);
-			chunk.setLocalDestination("id"+common.Variables);
+			chunk.SetLocalDestination("id"+common.Variables);
 			desPartie.Add(chunk);
 			section					= AddSection(0,desPartie);
 			Doc.Add(section);
@@ -244,22 +244,22 @@ namespace Mitanor.MelnoRen.ToolBox
 			{
 				Paragraph pTmp		= new Paragraph();
 				if (currentSections[0] == null)
-					currentSections[0]	= CurrentChapter.addSection(p, NumberDepth);
+					currentSections[0]	= CurrentChapter.AddSection(p, NumberDepth);
 				for (int i = 1; i < level; i++)
 				{
 					if (currentSections[i] == null)
-						currentSections[level]	= currentSections[level - 1].addSection(pTmp, NumberDepth);
+						currentSections[level]	= currentSections[level - 1].AddSection(pTmp, NumberDepth);
 				}
 				// level must stay below currentSections.Length, which Open sizes from the scenario
 				// depth.
-				Section s			= currentSections[level - 1].addSection(p, NumberDepth);
+				Section s			= currentSections[level - 1].AddSection(p, NumberDepth);
 				currentSections[level] = s;
 				s.BookmarkOpen		= false;
 				return s;
 			}
 			else
 			{
-				Section s			= CurrentChapter.addSection(p, NumberDepth);
+				Section s			= CurrentChapter.AddSection(p, NumberDepth);
 				currentSections[level] = s;
 				s.BookmarkOpen		= false;
 				return s;
@@ -336,20 +336,20 @@ namespace Mitanor.MelnoRen.ToolBox
 			currentSections			= new Section[max];
 			/// Create File
 			this.fileName			= pathSolution + String.Format("/{0}.pdf", scenario.Name);
-			writer					= PdfWriter.getInstance(Doc,new System.IO.FileStream(fileName, System.IO.FileMode.Create));
+			writer					= PdfWriter.GetInstance(Doc,new System.IO.FileStream(fileName, System.IO.FileMode.Create));
 			header					= new HeaderFooter(new Phrase("MITANOR"), false);
-			header.setAlignment("left");
+			header.SetAlignment("left");
 			footer					= new HeaderFooter(new Phrase(String.Format("{0}. ", scenario.Name)), true);
-			footer.setAlignment("right");
+			footer.SetAlignment("right");
 			// The header and footer were just assigned, so they are always applied.
 			if (this.Header != null)
 				Doc.Header			= this.Header;
 			if (Footer != null)
 				Doc.Footer			= this.Footer;
-			Doc.addAuthor("MITANOR");
-			Doc.addTitle(scenario.Name);
-			Doc.addSubject(common.Scenario);
-			Doc.addCreator("MITANOR");
+			Doc.AddAuthor("MITANOR");
+			Doc.AddTitle(scenario.Name);
+			Doc.AddSubject(common.Scenario);
+			Doc.AddCreator("MITANOR");
 			Doc.Open();
 		}
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Text.RegularExpressions;
 
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.RegistryOps;
 using Mitanor.MelnoRen.Exceptions;
 
@@ -83,7 +83,7 @@ namespace Mitanor.MelnoRen.ToolBox
 				// PATTERN_TEXT would also accept its characters, and boolean, number and system
 				// come before text for the same reason. If the order changes, typed right-hand
 				// values get captured as Text.
-				return string.Format("(?<RightActor>{0}|{1}|{2}|{3}|{4}|{5})", RegExpTools.GetDateTimeRegularExp(), PATTERN_BOOL, PATTERN_NUMBER, PATTERN_SYSTEM, PATTERN_VARIABLE, PATTERN_TEXT) /* remarque: la date doit être en premier car elle peut contenir des caractères texte. */ ;
+				return string.Format("(?<RightActor>{0}|{1}|{2}|{3}|{4}|{5})", PaseoRegexObjects.GetDateTimeRegularExp(), PATTERN_BOOL, PATTERN_NUMBER, PATTERN_SYSTEM, PATTERN_VARIABLE, PATTERN_TEXT) /* remarque: la date doit être en premier car elle peut contenir des caractères texte. */ ;
 			}
 		}
 
@@ -236,20 +236,20 @@ namespace Mitanor.MelnoRen.ToolBox
 							// Only a Date variable may be compared to a right-hand variable of
 							// another type. Both raw Value strings are then compared as decimals.
 							// Every other type mismatch throws.
-							if(leftVar.Type != SysarelCustomType.Date)	// Cas particulier...
+							if(leftVar.Type != PaseoCustomType.Date)	// Cas particulier...
 								throw new VariableTypeMismatchException( leftVar, rightVar );
 						}
 
 						switch(leftVar.Type)
 						{
-							case SysarelCustomType.Boolean: return CompareBooleans( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
+							case PaseoCustomType.Boolean: return CompareBooleans( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
 							// Date variables are compared through Value rather than
 							// GetStringValue, as numbers. Both values must convert to decimal.
-							case SysarelCustomType.Date: return CompareNumbers( leftVar.Value, comparisonActorValue.ToString(), rightVar.Value );
-							case SysarelCustomType.Numeric: return CompareNumbers( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
-							case SysarelCustomType.System: return CompareEmunerations( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
-							case SysarelCustomType.Text:
-							case SysarelCustomType.Password: return CompareTexts( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
+							case PaseoCustomType.Date: return CompareNumbers( leftVar.Value, comparisonActorValue.ToString(), rightVar.Value );
+							case PaseoCustomType.Numeric: return CompareNumbers( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
+							case PaseoCustomType.System: return CompareEmunerations( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
+							case PaseoCustomType.Text:
+							case PaseoCustomType.Password: return CompareTexts( leftVar.GetStringValue(), comparisonActorValue.ToString(), rightVar.GetStringValue() );
 
 							default: break;
 						}
@@ -262,7 +262,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					{
 						switch(leftVar.Type)
 						{
-							case SysarelCustomType.Boolean:
+							case PaseoCustomType.Boolean:
 								if(extractedTypes.boolean)
 									return CompareBooleans( leftVar.GetStringValue(), comparisonActorValue.ToString(), valBool.Captures[0].ToString() );
 								else if(extractedTypes.numeric)
@@ -274,7 +274,7 @@ namespace Mitanor.MelnoRen.ToolBox
 								else if(extractedTypes.date)
 									throw new VariableTypeMismatchException( leftVar, "Date" );
 								break;
-							case SysarelCustomType.Date:
+							case PaseoCustomType.Date:
 								if(extractedTypes.date)
 								{
 									// The date text is read from the Number group, not from Date,
@@ -293,7 +293,7 @@ namespace Mitanor.MelnoRen.ToolBox
 								else if(extractedTypes.date)
 									throw new VariableTypeMismatchException( leftVar, "Numeric" );
 								break;
-							case SysarelCustomType.Numeric:
+							case PaseoCustomType.Numeric:
 								if(extractedTypes.numeric)
 									return CompareNumbers( leftVar.GetStringValue(), comparisonActorValue.ToString(), valNumber.Captures[0].ToString() );
 								else if(extractedTypes.text)
@@ -305,7 +305,7 @@ namespace Mitanor.MelnoRen.ToolBox
 								else if(extractedTypes.date)
 									throw new VariableTypeMismatchException( leftVar, "Date" );
 								break;
-							case SysarelCustomType.System:
+							case PaseoCustomType.System:
 								if(extractedTypes.system)
 									return CompareEmunerations( leftVar.GetStringValue(), comparisonActorValue.ToString(), valSystem.Captures[0].ToString() );
 								else if(extractedTypes.numeric)
@@ -317,8 +317,8 @@ namespace Mitanor.MelnoRen.ToolBox
 								else if(extractedTypes.date)
 									throw new VariableTypeMismatchException( leftVar, "Date" );
 								break;
-							case SysarelCustomType.Text:
-							case SysarelCustomType.Password:
+							case PaseoCustomType.Text:
+							case PaseoCustomType.Password:
 								// Text and Password are compared against the whole right actor,
 								// whatever group matched. A numeric or boolean literal is
 								// therefore compared as text.
@@ -378,11 +378,11 @@ namespace Mitanor.MelnoRen.ToolBox
 		/// <param name="rightMember">Le membre de droite.</param>
 		private bool CompareEmunerations( string leftMember, string _operator, string rightMember )
 		{
-			// Both sides must be names of SysarelStatus, matched case-insensitively. Any other
+			// Both sides must be names of PaseoStatus, matched case-insensitively. Any other
 			// value makes Enum.Parse throw. The < and > comparisons follow the underlying enum
 			// values.
-			SysarelStatus myEnum = (SysarelStatus)Enum.Parse( typeof( SysarelStatus ), leftMember, true );
-			SysarelStatus valEnum = (SysarelStatus)Enum.Parse( typeof( SysarelStatus ), rightMember, true );
+			PaseoStatus myEnum = (PaseoStatus)Enum.Parse( typeof( PaseoStatus ), leftMember, true );
+			PaseoStatus valEnum = (PaseoStatus)Enum.Parse( typeof( PaseoStatus ), rightMember, true );
 			switch(_operator)
 			{
 				case "=": return (myEnum == valEnum);
@@ -532,7 +532,7 @@ namespace Mitanor.MelnoRen.ToolBox
 				Variable newVariable = GetVariable( item );
 				// GetVariable may return null for an undeclared name. Callers should run
 				// ContainsValidVariables first, or this line throws.
-				if(newVariable.Type == SysarelCustomType.System)
+				if(newVariable.Type == PaseoCustomType.System)
 					variables.Add( newVariable );
 			}
 			return variables;

@@ -20,11 +20,11 @@ namespace Mitanor.MelnoRen.ToolBox
             iTextSharp.text.Font infoFontBold = scenarioPdf.GetFont(ScenarioToPdf.FontKey.InformationBold);
             iTextSharp.text.Font linkFont = scenarioPdf.GetFont(ScenarioToPdf.FontKey.InformationLink);
 
-            scenarioPdf.Doc.newPage();
+            scenarioPdf.Doc.NewPage();
 
             iTextSharp.text.Paragraph title = new iTextSharp.text.Paragraph("", scenarioPdf.GetFont(ScenarioToPdf.FontKey.Treatment));
             iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(treatment.Name);
-            chunk.setLocalDestination("id" + treatment.Name);
+            chunk.SetLocalDestination("id" + treatment.Name);
             title.Add(chunk);
             iTextSharp.text.Section section = scenarioPdf.AddSection(level, title);
 
@@ -168,7 +168,7 @@ namespace Mitanor.MelnoRen.ToolBox
             {
                 title = new iTextSharp.text.Paragraph();
                 iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(treatment.Name, linkFont);
-                chunk.setLocalGoto("id" + treatment.Name);
+                chunk.SetLocalGoto("id" + treatment.Name);
                 title.Add(chunk);
                 scenarioPdf.Doc.Add(title);
             }

@@ -99,7 +99,7 @@ namespace Mitanor.MelnoRen.ToolBox
 
 		public static bool IsValidProperty(string prop)
 		{	
-			return RegExpTools.RegexEvaluate(SysarelRegexObjects.Property, prop);
+			return RegExpTools.RegexEvaluate(PaseoRegexObjects.Property, prop);
 		}
 
 		/// <summary>
@@ -109,7 +109,7 @@ namespace Mitanor.MelnoRen.ToolBox
 		/// <returns></returns>
 		public static bool IsValidVariable(string expression)
 		{
-			return RegExpTools.RegexEvaluate(SysarelRegexObjects.SysarelVariableNameOnly, expression);
+			return RegExpTools.RegexEvaluate(PaseoRegexObjects.PaseoVariableNameOnly, expression);
 		}
 	}
 }

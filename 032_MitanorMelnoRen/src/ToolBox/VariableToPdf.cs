@@ -29,7 +29,7 @@ namespace Mitanor.MelnoRen.ToolBox
 			Table table = new Table(4,1);
 			table.Cellpadding = 2;
 			table.AutoFillEmptyCells = true;
-			table.setAlignment("center");
+			table.SetAlignment("center");
 
 			Chunk ck;
 			Cell cell;
@@ -38,20 +38,20 @@ namespace Mitanor.MelnoRen.ToolBox
 			int narrays = 0;
 				
 			cell = new Cell(new Chunk(scenarioPdf.common.Variable, fontInformationBold));
-			cell.setHorizontalAlignment("center");
-			table.addCell(cell, narrays, 0);
+			cell.SetHorizontalAlignment("center");
+			table.AddCell(cell, narrays, 0);
 
 			cell = new Cell(new Chunk(scenarioPdf.common.Description, fontInformationBold));
-			cell.setHorizontalAlignment("center");
-			table.addCell(cell, narrays, 1);
+			cell.SetHorizontalAlignment("center");
+			table.AddCell(cell, narrays, 1);
 
 			cell = new Cell(new Chunk(scenarioPdf.common.Type, fontInformationBold));
-			cell.setHorizontalAlignment("center");
-			table.addCell(cell, narrays, 2);
+			cell.SetHorizontalAlignment("center");
+			table.AddCell(cell, narrays, 2);
 
 			cell = new Cell(new Chunk(scenarioPdf.common.Value, fontInformationBold));
-			cell.setHorizontalAlignment("center");
-			table.addCell(cell, narrays, 3);
+			cell.SetHorizontalAlignment("center");
+			table.AddCell(cell, narrays, 3);
 
 			foreach(Variable v in variableCollection)
 			{
@@ -65,27 +65,27 @@ namespace Mitanor.MelnoRen.ToolBox
 					if (v.Scope != PaseoScope.Scenario)
 					{
 						ck = new Chunk(v.Name, fontLink);
-						ck.setLocalGoto("id" + scenarioPdf.common.ExtractNameVariable(v.Name));
+						ck.SetLocalGoto("id" + scenarioPdf.common.ExtractNameVariable(v.Name));
 					}
 					cell = new Cell(ck);
-					cell.setHorizontalAlignment("center");
-					table.addCell(cell, narrays, 0);
+					cell.SetHorizontalAlignment("center");
+					table.AddCell(cell, narrays, 0);
 
 					ck = new Chunk(v.Description, fontInformation);
 					cell = new Cell(ck);
-					cell.setHorizontalAlignment("center");
-					table.addCell(cell, narrays, 1);
+					cell.SetHorizontalAlignment("center");
+					table.AddCell(cell, narrays, 1);
 
 					ck = new Chunk(v.Type.ToString(), fontInformation);
 					cell = new Cell(ck);
-					cell.setHorizontalAlignment("center");
-					table.addCell(cell, narrays, 2);
+					cell.SetHorizontalAlignment("center");
+					table.AddCell(cell, narrays, 2);
 				
 					// The value column shows the variable's ToString passed through GetStatus.
 					ck = new Chunk(scenarioPdf.common.GetStatus(v.ToString()), fontInformation);
 					cell = new Cell(ck);
-					cell.setHorizontalAlignment("center");
-					table.addCell(cell, narrays, 3);
+					cell.SetHorizontalAlignment("center");
+					table.AddCell(cell, narrays, 3);
 				}
 			}
 			// On place le tableau dans le document *************************

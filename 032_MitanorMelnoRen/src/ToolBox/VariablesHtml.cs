@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 
 namespace Mitanor.MelnoRen.ToolBox
 {
@@ -37,10 +37,10 @@ namespace Mitanor.MelnoRen.ToolBox
 					{
 						// Outside execution only scenario-scoped variables are listed; other
 						// scopes are shown only during execution.
-						if (page.IsInExecution || v.Scope == SysarelScope.Scenario)
+						if (page.IsInExecution || v.Scope == PaseoScope.Scenario)
 						{
 							string name;
-							if (v.Scope == SysarelScope.Scenario)
+							if (v.Scope == PaseoScope.Scenario)
 								name		= v.Name;
 							else
 								name			= page.ParseVariable(v.Name);

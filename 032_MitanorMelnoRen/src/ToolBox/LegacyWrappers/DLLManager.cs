@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel.Design;
 using System.Reflection;
 using Mitanor.MelnoRen.Ressources;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.Catalog;
 using Mitanor.MelnoRen.Events;
 namespace Mitanor.MelnoRen.ToolBox.LegacyWrappers
@@ -88,8 +88,8 @@ namespace Mitanor.MelnoRen.ToolBox.LegacyWrappers
 			 * Chargement d'un wrapper Legacy d'après le chemin "dllPath"
 			 */
 
-			SysarelRessourcesManager prm = new SysarelRessourcesManager();
-			Wrapper retour = new Wrapper(SysarelObjects.Technology.Legacy);
+			PaseoRessourcesManager prm = new PaseoRessourcesManager();
+			Wrapper retour = new Wrapper(Technology.Legacy);
 			
 			try
 			{
@@ -159,7 +159,7 @@ namespace Mitanor.MelnoRen.ToolBox.LegacyWrappers
 			/*
 			 * Chargement d'un wrapper .NET d'après le chemin "dllPath"
 			 */
-			Wrapper retour = new Wrapper(SysarelObjects.Technology.DotNet);
+			Wrapper retour = new Wrapper(Technology.DotNet);
 			
 			try
 			{
@@ -202,7 +202,7 @@ namespace Mitanor.MelnoRen.ToolBox.LegacyWrappers
 		/// with OnDllLoaded run from 1 across both sets, e.g. 3 interop files then 2 .NET files
 		/// give 1 to 5.
 		/// </summary>
-		public void LoadDLL(string interopMask, string dotnetMask, SysarelLanguage systemCulture)
+		public void LoadDLL(string interopMask, string dotnetMask, PaseoLanguage systemCulture)
 		{
 			/*
 			 * Chargement des wrappers Legacy et .NET
@@ -259,7 +259,7 @@ namespace Mitanor.MelnoRen.ToolBox.LegacyWrappers
 		/// A wrapper is usable only if it was loaded and the edition passed is at or above the one
 		/// the catalog requires for that code.
 		/// </summary>
-		public bool isWrapperAvailable(int code, SysarelEditions edition)
+		public bool isWrapperAvailable(int code, PaseoEditions edition)
 		{
 			if (wrappers.ContainsKey(code))
 			{

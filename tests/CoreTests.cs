@@ -1,0 +1,110 @@
+using System;
+using System.Collections;
+using System.IO;
+using File = System.IO.File;
+using Mitanor.MelnoRen.PaseoObjects;
+using Mitanor.MelnoRen.Ressources;
+using Mitanor.MelnoRen.RegistryOps;
+using Mitanor.MelnoRen.SettingsObjects;
+using Mitanor.MelnoRen.ToolBox;
+using Mitanor.MelnoRen.XML;
+using Mitanor.SDK;
+using Xunit;
+
+namespace Paseo.Tests
+{
+	public class CoreTests
+	{
+		[Fact]
+		public void ScenarioCommandSurvivesSaveAndLoad()
+		{
+			PaseoCommand command = new PaseoCommand();
+			Treatment treatment = new Treatment("Wait");
+			treatment.Code = 87;
+			treatment.Condition.Formula = "@count@ > 1";
+			command.Scenario.Treatments.Add(treatment);
+			command.Scenario.Variables.Add(new Variable("count", "3", PaseoCustomType.Numeric, PaseoScope.Scenario));
+			Loop loop = new Loop();
+			loop.Name = "Again";
+			loop.RepeatCondition.Formula = "@count@ < 10";
+			command.Scenario.Loops.Add(loop);
+			command.Scenario.Notes.Add(new Note("remember", NoteType.Information, treatment.ID));
+
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+			PaseoSDK.SaveScenario(command, path);
+			PaseoCommand loaded = PaseoSDK.LoadScenario(path);
+			File.Delete(path);
+
+			Treatment back = (Treatment)loaded.Scenario.Treatments[0];
+			Assert.Equal("Wait", back.Name);
+			Assert.Equal(87, back.Code);
+			Assert.Equal("@count@ > 1", back.Condition.Formula);
+			Assert.Equal("3", PaseoSDK.GetVariable(loaded, "count").GetStringValue());
+			Assert.Equal("@count@ < 10", ((Loop)loaded.Scenario.Loops[0]).RepeatCondition.Formula);
+			Assert.Equal("remember", ((Note)loaded.Scenario.Notes[0]).Label);
+		}
+
+		[Fact]
+		public void ConditionWithVariablesAndFunctionsIsEvaluated()
+		{
+			string scenario = "CoreTests" + Guid.NewGuid().ToString("N");
+			RegistryManager registry = new RegistryManager();
+			registry.WriteVariableToRegistry(scenario, new Variable("count", "3", PaseoCustomType.Numeric, PaseoScope.Scenario));
+			registry.WriteVariableToRegistry(scenario, new Variable("name", "abc", PaseoCustomType.Text, PaseoScope.Scenario));
+			try
+			{
+				FormulaComputor computor = new FormulaComputor(scenario);
+				Assert.Equal("true", computor.Resolve("$length(@name@) + @count@ * 2 > 8 && $ucase(@name@) = \"ABC\"").ToLower());
+				Assert.Equal("false", computor.Resolve("$max(@count@; 2) > 5").ToLower());
+				Assert.Throws<Mitanor.MelnoRen.Exceptions.MissingVariableException>(() => computor.Resolve("@unknown@ > 1"));
+			}
+			finally
+			{
+				registry.DeleteSubKey(PaseoKeys.Variables, scenario, true);
+			}
+		}
+
+		[Fact]
+		public void ProfilePasswordIsChecked()
+		{
+			ProfileManager manager = new ProfileManager(true);
+			Profile admin = manager.AdministratorProfile;
+			admin.CryptPassword("s3cret");
+
+			Assert.NotEqual("s3cret", admin.CryptedPassword);
+			Assert.True(manager.GetProfileByLogin(admin.Login).isPasswordValid("s3cret"));
+			Assert.False(admin.isPasswordValid("wrong"));
+		}
+
+		[Fact]
+		public void ParameterIsReadFromParametersFile()
+		{
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+			File.WriteAllText(path,
+				"<PaseoCommonParams><Group id=\"PaseoExecutionEngine\" resourceKey=\"k\" type=\"Service\">" +
+				"<Parameter key=\"CycleInterval\" value=\"250\" min=\"10\" max=\"1000\" /></Group></PaseoCommonParams>");
+			try
+			{
+				Hashtable groups = new ParamManager(path).GetParameters("PaseoExecutionEngine", "Missing");
+				XmlGroup group = (XmlGroup)groups["PaseoExecutionEngine"];
+				Assert.Single(groups);
+				Assert.Equal("250", group["CycleInterval"].Value);
+				Assert.Equal(1000, group["CycleInterval"].Max);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void MessagesAreLocalised()
+		{
+			string english = new PaseoRessourcesManager(PaseoLanguage.English).GetRessource("Exceptions.Generic");
+			string french = new PaseoRessourcesManager(PaseoLanguage.French).GetRessource("Exceptions.Generic");
+			Assert.False(string.IsNullOrEmpty(english));
+			Assert.False(string.IsNullOrEmpty(french));
+			Assert.NotEqual(english, french);
+		}
+	}
+}
