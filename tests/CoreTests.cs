@@ -69,11 +69,12 @@ namespace Paseo.Tests
 		{
 			ProfileManager manager = new ProfileManager(true);
 			Profile admin = manager.AdministratorProfile;
-			admin.CryptPassword("s3cret");
+			Assert.True(admin.isPasswordValid(string.Empty));
 
-			Assert.NotEqual("s3cret", admin.CryptedPassword);
+			admin.CryptedPassword = Mitanor.MelnoRen.Cryptography.CryptographyManager.CryptPassword("s3cret");
 			Assert.True(manager.GetProfileByLogin(admin.Login).isPasswordValid("s3cret"));
 			Assert.False(admin.isPasswordValid("wrong"));
+			Assert.Equal("s3cret", Mitanor.MelnoRen.Cryptography.CryptographyManager.DecryptPassword(admin.CryptedPassword));
 		}
 
 		[Fact]

@@ -24,14 +24,19 @@ namespace Mitanor.MelnoRen.Cryptography
 		private static readonly byte[] IV = {
 			0x50, 0x41, 0x53, 0x45, 0x4F, 0x2D, 0x49, 0x56, 0x2A, 0x7C, 0x13, 0xE5, 0x68, 0xB2, 0x0D, 0x9F };
 
+		/// <summary>
+		/// Passwords are stored as "nnnnn#password", the form Profile.isPasswordValid splits; the
+		/// prefix is fixed here so that the same password always gives the same text.
+		/// </summary>
 		public static string CryptPassword(string password)
 		{
-			return Encrypt(password, CryptographyDisplayMode.NumericString);
+			return Encrypt("00000#" + password, CryptographyDisplayMode.NumericString);
 		}
 
 		public static string DecryptPassword(string cryptedPassword)
 		{
-			return Decrypt(cryptedPassword, CryptographyDisplayMode.NumericString);
+			string password = Decrypt(cryptedPassword, CryptographyDisplayMode.NumericString);
+			return password == null ? null : password.Substring(password.IndexOf('#') + 1);
 		}
 
 		public static string Encrypt(string source, CryptographyDisplayMode mode)
