@@ -109,7 +109,16 @@ namespace ZalreVan
             Mitanor.MelnoRen.ToolBox.ExtractSystemIcon ExtractedIcons = new Mitanor.MelnoRen.ToolBox.ExtractSystemIcon();
 
             // Récupération des services sous Windows.
-            ServiceController[] _services = ServiceController.GetServices();
+            // Mono on Unix cannot list services (NotImplementedException): the lists stay empty.
+            ServiceController[] _services;
+            try
+            {
+                _services = ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                _services = new ServiceController[0];
+            }
 
             // Initialisation de la Hashtable contenant la liste des index des icones pour les services.
             this.indexCollection = new Hashtable();

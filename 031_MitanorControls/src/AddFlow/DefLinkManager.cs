@@ -114,12 +114,12 @@ namespace Mitanor.Controls.AddFlow
 		{
 			#region Graphical Definitions
 
-			PaseoDefLink paseoActiveLink = new PaseoDefLink(LinkModelType.Active, "@$PRV_TRT$.Status@ = Complete");
-			PaseoDefLink paseoPreviousIsCompletedLink = new PaseoDefLink(LinkModelType.PreviousIsCompleted, "(@$PRV_TRT$.Status@ = Complete || @$PRV_TRT$.Status@ = Error)");
-			PaseoDefLink paseoPreviousIsErrorLink = new PaseoDefLink(LinkModelType.PreviousIsError, "@$PRV_TRT$.Status@ = Error");
-			PaseoDefLink paseoActIfCompletedAndResultIsNullLink = new PaseoDefLink(LinkModelType.ActIfCompletedAndResultIsNull, "(@$PRV_TRT$.Status@ = Complete && @$PRV_TRT$.HasResult@ = false)");
-			PaseoDefLink paseoActIfCompletedAndResultIsNotNullLink = new PaseoDefLink(LinkModelType.ActIfCompletedAndResultIsNotNull, "(@$PRV_TRT$.Status@ = Complete && @$PRV_TRT$.HasResult@ = true)");
-			PaseoDefLink paseoStandardLink = new PaseoDefLink(LinkModelType.Standard, string.Empty);
+			PaseoDefLink paseoActiveLink = new PaseoDefLink(LinkModelType.Success, "@$PRV_TRT$.Status@ = Complete");
+			PaseoDefLink paseoPreviousIsCompletedLink = new PaseoDefLink(LinkModelType.Finish, "(@$PRV_TRT$.Status@ = Complete || @$PRV_TRT$.Status@ = Error)");
+			PaseoDefLink paseoPreviousIsErrorLink = new PaseoDefLink(LinkModelType.Error, "@$PRV_TRT$.Status@ = Error");
+			PaseoDefLink paseoActIfCompletedAndResultIsNullLink = new PaseoDefLink(LinkModelType.UnTrigger, "(@$PRV_TRT$.Status@ = Complete && @$PRV_TRT$.HasResult@ = false)");
+			PaseoDefLink paseoActIfCompletedAndResultIsNotNullLink = new PaseoDefLink(LinkModelType.Trigger, "(@$PRV_TRT$.Status@ = Complete && @$PRV_TRT$.HasResult@ = true)");
+			PaseoDefLink paseoStandardLink = new PaseoDefLink(LinkModelType.None, string.Empty);
 
 			paseoActiveLink.DrawColor = Color.Lime;
 			paseoPreviousIsCompletedLink.DrawColor = Color.Black;

@@ -4,8 +4,7 @@ using System.Drawing;
 using System.Xml.Serialization;
 using Lassalle.Flow;
 using Mitanor.Controls.Toolbox;
-using Mitanor.MelnoRen.SysarelObjects;
-using ValidationError = Mitanor.MelnoRen.SysarelObjects.ValidationError;
+using Mitanor.MelnoRen.PaseoObjects;
 
 namespace Mitanor.Controls.AddFlow
 {
@@ -24,7 +23,7 @@ namespace Mitanor.Controls.AddFlow
 
 		private LoopCondition		triggerCondition;
 		private LoopCondition		repeatCondition;
-		private SysarelStatus			status;
+		private PaseoStatus			status;
 
 		#endregion  
 
@@ -78,7 +77,7 @@ namespace Mitanor.Controls.AddFlow
 			set { repeatCondition = value; }
 		}
 
-		public SysarelStatus	Status
+		public PaseoStatus	Status
 		{
 			get				{ return status;	}
 			set				{ status = value;	}

@@ -1,16 +1,5 @@
 namespace Mitanor.Controls.Buttons
 {
-    #region Delegates
-
-    /// <summary>
-    /// A delegate to notify that the selected names have changed
-    /// </summary>
-    /// <param name="sender">the sender</param>
-    /// <param name="e">the event arguments</param>
-    public delegate void SelectedNamesChanged(object sender, PaseoEllipsisButtonEventArgs e);
-
-    #endregion
-
     #region Enums
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace Mitanor.Controls.Buttons
         /// <summary>
         /// Turns the title and filter resource keys into display text each time a dialog opens.
         /// </summary>
-        private SysarelRessourcesManager RessMgr;
+        private PaseoRessourcesManager RessMgr;
 
         /// <summary>
         /// Raised for OpenFile, SaveFile and SelectDirectory only after the user confirms. It is
@@ -240,7 +240,7 @@ namespace Mitanor.Controls.Buttons
 			// Wired to the control's own Click, so every click opens the dialog chosen by
 			// CommonDialogType.
 			this.Click += new EventHandler(OnClick);
-			RessMgr = new SysarelRessourcesManager();
+			RessMgr = new PaseoRessourcesManager();
 		}
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace Mitanor.Controls.Buttons
                         }
 					}
 					break;
-				// Only SysarelException from the browser form is caught and shown. Any other
+				// Only PaseoException from the browser form is caught and shown. Any other
 				// exception leaves this Click handler.
 				case CommonDialogSelection.NetworkBrowser :
 					try
@@ -352,7 +352,7 @@ namespace Mitanor.Controls.Buttons
 							selectedComputerName = vFrmNetBrowser.SelectedComputerName;
 						}
 					}
-					catch(SysarelException exc)
+					catch(PaseoException exc)
 					{
 						ExceptionBox.Show(exc);
 					}

@@ -118,7 +118,7 @@ namespace Mitanor.Controls.ComboBox
 		#region Metodi Pubblici
 
 		/// <summary>
-		/// Lists every enum value. Null is kept out unless ShowTheAllItem is true.
+		/// Lists every enum value. All is kept out unless ShowTheAllItem is true.
 		/// </summary>
 		public void FillCombo()
 		{
@@ -136,7 +136,7 @@ namespace Mitanor.Controls.ComboBox
 			
 			foreach(PaseoCustomType aType in types)
 			{
-				if(aType == PaseoCustomType.Null)
+				if(aType == PaseoCustomType.All)
 				{
 					if(this.showTheAllItem)
 						this.Items.Add(this.CreateVariableTypeItem(aType, this.showImages));

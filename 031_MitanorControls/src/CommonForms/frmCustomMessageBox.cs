@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using Mitanor.Controls.Button;
 using Janus.Windows.EditControls;
 using Mitanor.MelnoRen.ToolBox;
 

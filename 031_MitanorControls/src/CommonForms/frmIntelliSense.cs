@@ -24,7 +24,7 @@ namespace Mitanor.Controls.CommonForms
 		private PaseoRessourcesManager resMgr = new PaseoRessourcesManager();
 		private string selectedExpression = null;
 		private string scenarioName = null;
-		private PaseoCustomType variableFilterType = PaseoCustomType.Undefined;
+		private PaseoCustomType variableFilterType = PaseoCustomType.All;
 		private VariableCollection variables = new VariableCollection();
 		/// <summary> 
 		/// Required designer variable.
@@ -47,7 +47,7 @@ namespace Mitanor.Controls.CommonForms
 		/// <summary>
 		/// Defaults to no type filter, with the built-in functions listed.
 		/// </summary>
-		public frmIntelliSense(string scenarioName) : this(scenarioName, PaseoCustomType.Undefined, true)
+		public frmIntelliSense(string scenarioName) : this(scenarioName, PaseoCustomType.All, true)
 		{
 		}
 		

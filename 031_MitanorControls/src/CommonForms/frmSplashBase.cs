@@ -135,7 +135,7 @@ namespace Mitanor.Controls.CommonForms
 			// Any edition value other than Professional, including a missing one, shows the
 			// community edition text.
 			PaseoEditions edition
-				= (PaseoEditions)registry.GetIntValue(String.Empty, "Edition", PaseoKeys.LocalMachine);
+				= (PaseoEditions)registry.GetIntValue(String.Empty, "Edition", PaseoKeys.Configuration);
 			switch(edition)
 			{
 				case PaseoEditions.Professional:

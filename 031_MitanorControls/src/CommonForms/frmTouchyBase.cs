@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Mitanor.PaseoObjects;
-using Mitanor.PaseoCommonLib;
 namespace Mitanor.Controls.CommonForms
 {
     public partial class frmTouchyBase : frmBase

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using Mitanor.PaseoCommonLib;
 using Mitanor.MelnoRen.Interfaces;
 using Mitanor.MelnoRen.PaseoObjects;
-using Janus.Windows.GridEX;
 namespace Mitanor.Controls.CommonForms
 {
     public partial class frmWrapperBase : frmTouchyBase, IDesignWrapper, ICommonWrapper

@@ -7,7 +7,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Mitanor.Controls.ComboBox;
 using Mitanor.Controls.EditBox.Advanced;
-using Mitanor.Controls.Logic;
 
 namespace Mitanor.Controls.ListView
 {
@@ -36,7 +35,7 @@ namespace Mitanor.Controls.ListView
         private PaseoEditingStyle comboStyle;
         private Mitanor.MelnoRen.PaseoObjects.PaseoCustomType variableBoxType;
 
-        private PaseoAdvancedEditBox advancedEditBox;
+        private SysarelAdvancedEditBox advancedEditBox;
 
         //************************************************
         // EVENTS
@@ -283,9 +282,9 @@ namespace Mitanor.Controls.ListView
                     PaseoVariableTypes paseoVariable = new PaseoVariableTypes();
                     paseoVariable.ShowTheAllItem = false;
                     paseoVariable.FillCombo();
-                    // Unknown is removed only after FillCombo has filled the list, so it is never
+                    // All is removed only after FillCombo has filled the list, so it is never
                     // offered as a choice.
-                    paseoVariable.Remove(Mitanor.MelnoRen.PaseoObjects.PaseoCustomType.Unknown);
+                    paseoVariable.Remove(Mitanor.MelnoRen.PaseoObjects.PaseoCustomType.All);
                     this.OnComboStyleChanged(paseoVariable, new EventArgs());
                     this.OnVisualStyleChanged(paseoVariable, new EventArgs());
                     this.editingControl = paseoVariable;
@@ -327,7 +326,7 @@ namespace Mitanor.Controls.ListView
                     // The box is also kept in advancedEditBox so that VariableBoxType and
                     // ScenarioName can reach it. For every other editor type this field stays
                     // null, and ScenarioName then reads as an empty string and ignores writes.
-                    this.advancedEditBox = new PaseoAdvancedEditBox();
+                    this.advancedEditBox = new SysarelAdvancedEditBox();
                     this.advancedEditBox.ShowEllipsisButton = false;
                     this.advancedEditBox.ShowResolveButton = false;
                     this.advancedEditBox.MultiLine = false;

@@ -8,14 +8,12 @@ using Mitanor.Controls.ListView;
 using Mitanor.Controls.Toolbox;
 using Mitanor.MelnoRen.Cryptography;
 using Mitanor.MelnoRen.Exceptions;
-using Mitanor.MelnoRen.Image_Manager;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.ToolBox;
 using Janus.Windows.UI;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
-using PaseoCommon = Mitanor.MelnoRen.Base.Common;
 using PaseoException = Mitanor.MelnoRen.Exceptions.PaseoException;
 
 namespace Mitanor.Controls.PaseoUserControls
@@ -242,7 +240,7 @@ namespace Mitanor.Controls.PaseoUserControls
         /// </summary>
         [Category("PaseoVariableManager Parameters")]
         [Description("Obtient ou définit le style de bordure du contrôle.")]
-        public BorderStyle BorderStyle
+        public System.Windows.Forms.BorderStyle BorderStyle
         {
             get { return this.lvVariables.BorderStyle; }
             set { this.lvVariables.BorderStyle = value; }
@@ -576,7 +574,7 @@ namespace Mitanor.Controls.PaseoUserControls
             {
                 PaseoScope scope = (PaseoScope)selectedNode.Tag;
                 // New variables are only allowed on the scenario node; process and loop nodes
-                // carry the Process or Loop scope and disable the command.
+                // carry the Treatment or Loop scope and disable the command.
                 this.mnuNewVariable.Enabled = ControlTools.ConvertToInheritableBoolean(scope == PaseoScope.Scenario);
             }
             else
@@ -893,7 +891,7 @@ namespace Mitanor.Controls.PaseoUserControls
                             parentNode = this.loopsNode;
                             imageKey = "Loop";
                             break;
-                        case PaseoScope.Process:
+                        case PaseoScope.Treatment:
                             parentNode = this.treatmentsNode;
                             imageKey = "Process";
                             break;
@@ -937,7 +935,7 @@ namespace Mitanor.Controls.PaseoUserControls
             this.treatmentsNode = new TreeNode(resMgr.GetRessource("Controls.VariableManager.TreatmentNode"));
             this.treatmentsNode.ImageKey = "Folder";
             this.treatmentsNode.SelectedImageKey = "OpenFolder";
-            this.treatmentsNode.Tag = PaseoScope.Process;
+            this.treatmentsNode.Tag = PaseoScope.Treatment;
 
             // The loops folder is cloned from the processes folder to reuse its folder image keys,
             // then its text and scope are replaced; the clone is taken before any child nodes are
@@ -1261,7 +1259,7 @@ namespace Mitanor.Controls.PaseoUserControls
                     newVar.Value = DateTime.Now.ToString();
                     break;
                 case PaseoCustomType.System:
-                    newVar.Value = PaseoStatus.Default.ToString();
+                    newVar.Value = PaseoStatus.Standby.ToString();
                     break;
                 default:
                     throw new VariableTypeMismatchException(newVar, variableType.ToString());
@@ -1638,7 +1636,7 @@ namespace Mitanor.Controls.PaseoUserControls
                 {
                     try
                     {
-                        if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.Macro, e.NewText))
+                        if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.Name, e.NewText))
                         {
                             throw new InvalidNameException();
                         }

@@ -174,7 +174,7 @@ namespace Mitanor.Controls.Toolbox
 			String profileAddFlowFile  = String.Format("{0}.{1}.xml" , layoutFilePrefix, connectedProfile.ID);
 			String addFlowFilePath = Path.Combine(Preferences.GetPreferencesFolderPath(), profileAddFlowFile);
 			
-			if (File.Exists(addFlowFilePath))
+			if (System.IO.File.Exists(addFlowFilePath))
 			{
 				FileStream fs = null;
 				try
@@ -303,7 +303,7 @@ namespace Mitanor.Controls.Toolbox
 			}
 		}
 
-		public static void UpdateSmallFlow(PaseoSmallFlow smallFlow, Image addFlowImage, 
+		public static void UpdateSmallFlow(SysarelSmallFlow smallFlow, Image addFlowImage, 
 			Color backColor, Size clientSize, Point scrollPosition, float zoomFactor)
 		{
 			// Nothing is changed while the overview is already updating.

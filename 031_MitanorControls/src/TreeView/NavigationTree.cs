@@ -840,7 +840,7 @@ namespace Mitanor.Controls.TreeView
       else if(nn.Type == PaseoObjectType.Treatment || nn.Type == PaseoObjectType.Loop) 
       {
         PaseoStatus ns = nn.Status;
-        if (ns == PaseoStatus.Disabled) 
+        if (ns == PaseoStatus.Disable) 
         {
           // Disabled treatments and loops are drawn struck through. The status is read only here,
           // when the node is created.

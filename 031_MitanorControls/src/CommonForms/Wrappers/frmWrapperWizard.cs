@@ -4,11 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
-using Mitanor.Traces.Writer;
-using Mitanor.MelnoRen.Scenario.Steps;
-using Mitanor.MelnoRen.PaseoObjects.Events;
-using Mitanor.Controls.DBGridRowSelector;
-
 namespace Mitanor.Controls.CommonForms.Wrappers
 {
 	public class frmWrapperWizard : Mitanor.Controls.CommonForms.frmBase
@@ -69,7 +64,7 @@ namespace Mitanor.Controls.CommonForms.Wrappers
             this.pbLogo = new System.Windows.Forms.PictureBox();
             this.btnNext = new Janus.Windows.EditControls.UIButton();
             this.btnPrevious = new Janus.Windows.EditControls.UIButton();
-            this.panelTopFrame = new Mitanor.Controls.Panel.PaseoPanel();
+            this.panelTopFrame = new Mitanor.Controls.Panel.SysarelPanel();
             this.panelTopFrame.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -142,7 +137,7 @@ namespace Mitanor.Controls.CommonForms.Wrappers
             this.panelTopFrame.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Horizontal;
             this.panelTopFrame.Location = new System.Drawing.Point(0, 0);
             this.panelTopFrame.Name = "panelTopFrame";
-            this.panelTopFrame.PanelStyle = Mitanor.Controls.Panel.PaseoPanel.XPStyle.Standard;
+            this.panelTopFrame.PanelStyle = Mitanor.Controls.Panel.SysarelPanel.XPStyle.Standard;
             this.panelTopFrame.Size = new System.Drawing.Size(594, 67);
             this.panelTopFrame.TabIndex = 25;
             // 
@@ -201,7 +196,7 @@ namespace Mitanor.Controls.CommonForms.Wrappers
 
 		#endregion
         protected System.Windows.Forms.Label lblInfoWizardMessage;
-        private Mitanor.Controls.Panel.PaseoPanel panelTopFrame;
+        private Mitanor.Controls.Panel.SysarelPanel panelTopFrame;
         protected System.Windows.Forms.PictureBox pbLogo;
         protected Janus.Windows.EditControls.UIButton btnNext;
         protected Janus.Windows.EditControls.UIButton btnPrevious;

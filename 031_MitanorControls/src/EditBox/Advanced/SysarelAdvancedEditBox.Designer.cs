@@ -11,7 +11,7 @@ namespace Mitanor.Controls.EditBox.Advanced
         private System.ComponentModel.IContainer components = null;
 
         private ImageList ilVariableImages;
-        private Panel panelButton;
+        private System.Windows.Forms.Panel panelButton;
         private Mitanor.Controls.Buttons.SysarelEllipsisButton btnChoose;
         private Janus.Windows.EditControls.UIButton btnResolve;
         private Janus.Windows.GridEX.EditControls.EditBox txtResultPath;

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using Mitanor.MelnoRen.ToolBox;
 using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.RegistryOps;
-using Mitanor.MelnoRen.SysarelObjects;
+using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.Exceptions;
 using Mitanor.Controls.CommonForms;
 
@@ -58,12 +58,12 @@ namespace Mitanor.Controls.EditBox.Advanced
         private frmIntelliSense iSense;
         private frmCalendarPopup calendarPopup;
         private FormulaComputor analyzer;
-        private SysarelRessourcesManager resMgr;
-        private SysarelVisualStyle controlVisualStyle;
+        private PaseoRessourcesManager resMgr;
+        private PaseoVisualStyle controlVisualStyle;
         private SizeF textSize;
         private Point intelliSensePadding;
         private string scenarioName;
-        private SysarelCustomType variableTypeAllowed;
+        private PaseoCustomType variableTypeAllowed;
 
         /// <summary>
         /// Hides the inherited Control.TextChanged; raised after the inner text box changes and
@@ -153,10 +153,10 @@ namespace Mitanor.Controls.EditBox.Advanced
 
         #region "UIControl"
 
-        [DefaultValue(typeof(SysarelVisualStyle), "Office2003")]
+        [DefaultValue(typeof(PaseoVisualStyle), "Office2003")]
         [Category("SysarelAdvancedEditBox Parameters")]
         [Description("Specifies the visual style to use.")]
-        public SysarelVisualStyle ControlVisualStyle
+        public PaseoVisualStyle ControlVisualStyle
         {
             get { return controlVisualStyle; }
             set { controlVisualStyle = value; SetVisualStyle(); }
@@ -378,10 +378,10 @@ namespace Mitanor.Controls.EditBox.Advanced
             set { showFunctions = value; }
         }
 
-        [DefaultValue(typeof(SysarelCustomType), "-1")]
+        [DefaultValue(typeof(PaseoCustomType), "All")]
         [Category("IntelliSense Parameters")]
         [Description("Specifies the type of variable allow in the field.")]
-        public SysarelCustomType VariableTypeAllowed
+        public PaseoCustomType VariableTypeAllowed
         {
             // Choosing Boolean makes the field single-line, masked, and shrinks it to the minimal
             // height; any other type restores multiline and clears the mask character.
@@ -389,7 +389,7 @@ namespace Mitanor.Controls.EditBox.Advanced
             set
             {
                 variableTypeAllowed = value;
-                if (variableTypeAllowed == SysarelCustomType.BooleanType)
+                if (variableTypeAllowed == PaseoCustomType.Boolean)
                 {
                     this.txtResultPath.Multiline = false;
                     this.PasswordChar = '*';
@@ -449,7 +449,7 @@ namespace Mitanor.Controls.EditBox.Advanced
                     DialogResult drForVar = MessageBox.Show(string.Format(resMgr.GetRessource("Controls.IntelliSense.CreateVariable"), Varname), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (drForVar == DialogResult.Yes)
                     {
-                        frmVariableEditor dlg = new frmVariableEditor(Varname, SysarelCustomType.NoType);
+                        frmVariableEditor dlg = new frmVariableEditor(Varname, PaseoCustomType.All);
                         dlg.ShowDialog();
 
                         if (dlg.VariableResult != null)
@@ -490,7 +490,7 @@ namespace Mitanor.Controls.EditBox.Advanced
         /// </summary>
         private void InitializeControls()
         {
-            resMgr = new SysarelRessourcesManager();
+            resMgr = new PaseoRessourcesManager();
 
             this.intelliSensePadding = new Point(5, 1);
 
@@ -515,7 +515,7 @@ namespace Mitanor.Controls.EditBox.Advanced
             this.btnChoose.TabIndex = 3;
 
             // Goes through the property so SetVisualStyle is applied to the buttons.
-            this.ControlVisualStyle = SysarelVisualStyle.Office2003;
+            this.ControlVisualStyle = PaseoVisualStyle.Office2003;
             this.detectNewVariables = true;
             this.focusColor = SystemColors.HotTrack;
             this.ShowFocusColor = true;
@@ -524,12 +524,12 @@ namespace Mitanor.Controls.EditBox.Advanced
             this.ShowResolveButton = true;
             this.ShowOnlyFileName = false;
             this.showFunctions = true;
-            this.variableTypeAllowed = SysarelCustomType.NoType;
+            this.variableTypeAllowed = PaseoCustomType.All;
         }
 
         /// <summary>
         /// Returns the resolved value as text, or an empty string when resolving throws a
-        /// SysarelException or a FormatException; other exceptions propagate.
+        /// PaseoException or a FormatException; other exceptions propagate.
         /// </summary>
         public string ResolveExpression()
         {
@@ -542,7 +542,7 @@ namespace Mitanor.Controls.EditBox.Advanced
             {
                 result = analyzer.Resolve(this.txtResultPath.Text);
             }
-            catch (SysarelException ex)
+            catch (PaseoException ex)
             {
                 ExceptionBox.Show(ex);
             }
@@ -569,7 +569,7 @@ namespace Mitanor.Controls.EditBox.Advanced
                 // The converted value is discarded; only whether Convert.ToBoolean throws matters.
                 Convert.ToBoolean(analyzer.Resolve(this.txtResultPath.Text));
             }
-            catch (SysarelException ex)
+            catch (PaseoException ex)
             {
                 result = false;
                 ExceptionBox.Show(ex);
@@ -591,7 +591,7 @@ namespace Mitanor.Controls.EditBox.Advanced
         private void SetControlSize()
         {
             int ControlHeight = GetMinimalHeight();
-            if (variableTypeAllowed == SysarelCustomType.BooleanType || this.Height < ControlHeight)
+            if (variableTypeAllowed == PaseoCustomType.Boolean || this.Height < ControlHeight)
             {
                 this.Height = ControlHeight;
             }
@@ -647,15 +647,15 @@ namespace Mitanor.Controls.EditBox.Advanced
 
             switch (controlVisualStyle)
             {
-                case SysarelVisualStyle.Default:
+                case PaseoVisualStyle.Default:
                     this.btnChoose.VisualStyle = Janus.Windows.UI.VisualStyle.Standard;
                     this.btnResolve.VisualStyle = Janus.Windows.UI.VisualStyle.Standard;
                     break;
-                case SysarelVisualStyle.Office2003:
+                case PaseoVisualStyle.Office2003:
                     this.btnChoose.VisualStyle = Janus.Windows.UI.VisualStyle.Office2003;
                     this.btnResolve.VisualStyle = Janus.Windows.UI.VisualStyle.Office2003;
                     break;
-                case SysarelVisualStyle.Standard:
+                case PaseoVisualStyle.Standard:
                     this.btnChoose.VisualStyle = Janus.Windows.UI.VisualStyle.VS2005;
                     this.btnResolve.VisualStyle = Janus.Windows.UI.VisualStyle.VS2005;
                     break;
@@ -932,7 +932,7 @@ namespace Mitanor.Controls.EditBox.Advanced
                     }
                     break;
                 case Keys.D:
-                    if (e.Control && (this.variableTypeAllowed == SysarelCustomType.DateType))
+                    if (e.Control && (this.variableTypeAllowed == PaseoCustomType.Date))
                     {
                         this.ShowCalendarPopup();
                     }

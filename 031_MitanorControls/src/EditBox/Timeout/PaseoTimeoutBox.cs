@@ -180,7 +180,7 @@ namespace Mitanor.Controls.EditBox.Timeout
         /// <summary>
         /// Get or Set the Frame Style of this TimeoutBox.
         /// </summary>
-        public FrameStyle FrameStyle
+        public Janus.Windows.EditControls.FrameStyle FrameStyle
         {
             get
             {
@@ -392,9 +392,9 @@ namespace Mitanor.Controls.EditBox.Timeout
             TimeUnit type = (TimeUnit)cbxUnit.SelectedItem.Value;
             switch (type)
             {
-                case TimeUnit.mn:
+                case TimeUnit.Minutes:
                     return Value * 60;
-                case TimeUnit.h:
+                case TimeUnit.Hours:
                     return Value * 3600;
                 default:
                     return Value;
@@ -417,22 +417,22 @@ namespace Mitanor.Controls.EditBox.Timeout
                     items = Enum.GetNames(typeof(TimeUnit));
                     break;
                 case TimeUnitsDisplayed.SecondsAndHours:
-                    items = new string[] {TimeUnit.s.ToString(), TimeUnit.h.ToString()};
+                    items = new string[] {TimeUnit.Seconds.ToString(), TimeUnit.Hours.ToString()};
                     break;
                 case TimeUnitsDisplayed.SecondsAndMinutes:
-                    items = new string[] { TimeUnit.s.ToString(), TimeUnit.mn.ToString() };
+                    items = new string[] { TimeUnit.Seconds.ToString(), TimeUnit.Minutes.ToString() };
                     break;
                 case TimeUnitsDisplayed.MinutesAndHours:
-                    items = new string[] { TimeUnit.mn.ToString(), TimeUnit.h.ToString() };
+                    items = new string[] { TimeUnit.Minutes.ToString(), TimeUnit.Hours.ToString() };
                     break;
                 case TimeUnitsDisplayed.OnlyHours:
-                    items = new string[] { TimeUnit.h.ToString() };
+                    items = new string[] { TimeUnit.Hours.ToString() };
                     break;
                 case TimeUnitsDisplayed.OnlyMinutes:
-                    items = new string[] { TimeUnit.mn.ToString() };
+                    items = new string[] { TimeUnit.Minutes.ToString() };
                     break;
                 case TimeUnitsDisplayed.OnlySeconds:
-                    items = new string[] { TimeUnit.s.ToString() };
+                    items = new string[] { TimeUnit.Seconds.ToString() };
                     break;
                 default:
                     break;
@@ -441,7 +441,7 @@ namespace Mitanor.Controls.EditBox.Timeout
             for (int i=0; i<items.Length; i++)
             {
                 TimeUnit timeUnit = (TimeUnit)Enum.Parse(typeof(TimeUnit), items[i]);
-                // The resource key is built from the enum name, e.g. "ScenarioDesigner.Info.mn".
+                // The resource key is built from the enum name, e.g. "ScenarioDesigner.Info.Minutes".
                 // The parsed TimeUnit is kept as the item value, so Unit and GetValueInSeconds can
                 // cast it back.
                 UIComboBoxItem item = new UIComboBoxItem(commonResMgr.GetRessource("ScenarioDesigner.Info." + items[i]), timeUnit);
