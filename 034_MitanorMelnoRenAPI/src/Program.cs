@@ -70,7 +70,7 @@ namespace Mitanor.MelnoRen.API
                 if (pl_processes.Length == 0)
                 {
                     string pasHome = RegistryManager.GetPaseoHome();
-                    ProcessStartInfo info = new ProcessStartInfo(pasHome + @"\bin\PaseoScenarioListener.exe");
+                    ProcessStartInfo info = new ProcessStartInfo(Path.Combine(pasHome, "bin", "PaseoScenarioListener.exe"));
 
                     Process listenerProcess = new Process();
                     listenerProcess.StartInfo = info;
@@ -152,7 +152,7 @@ namespace Mitanor.MelnoRen.API
 
                     // Vérification des informations d'identification
                     string profilesFilePath = ProfileManager.GetProfileManagerFilePath();
-                    if (File.Exists(profilesFilePath))
+                    if (System.IO.File.Exists(profilesFilePath))
                     {
 
                         ProfileManager pm = SerializationTools.DeserializeProfileManager(profilesFilePath);
@@ -218,7 +218,7 @@ namespace Mitanor.MelnoRen.API
 
             if (matches.Success)
             {
-                Group groupMatches = matches.Groups["FileName"];
+                System.Text.RegularExpressions.Group groupMatches = matches.Groups["FileName"];
                 Capture captureMatches = groupMatches.Captures[0];
                 filePath = captureMatches.ToString();
 
@@ -233,7 +233,7 @@ namespace Mitanor.MelnoRen.API
 
             if (matches.Success)
             {
-                Group groupMatches = matches.Groups["FileName"];
+                System.Text.RegularExpressions.Group groupMatches = matches.Groups["FileName"];
                 Capture captureMatches = groupMatches.Captures[0];
                 filePath = captureMatches.ToString();
 
@@ -248,7 +248,7 @@ namespace Mitanor.MelnoRen.API
 
             if (matches.Success)
             {
-                Group groupMatches = matches.Groups["Text"];
+                System.Text.RegularExpressions.Group groupMatches = matches.Groups["Text"];
                 Capture captureMatches = groupMatches.Captures[0];
                 login = captureMatches.ToString();
 
@@ -263,7 +263,7 @@ namespace Mitanor.MelnoRen.API
 
             if (matches.Success)
             {
-                Group groupMatches = matches.Groups["Text"];
+                System.Text.RegularExpressions.Group groupMatches = matches.Groups["Text"];
                 Capture captureMatches = groupMatches.Captures[0];
                 password = captureMatches.ToString();
 
@@ -278,8 +278,8 @@ namespace Mitanor.MelnoRen.API
 
             if (matches.Success)
             {
-                Group groupMatchesIP = matches.Groups["IP"];
-                Group groupMatchesPort = matches.Groups["Port"];
+                System.Text.RegularExpressions.Group groupMatchesIP = matches.Groups["IP"];
+                System.Text.RegularExpressions.Group groupMatchesPort = matches.Groups["Port"];
 
                 Capture captureMatchIP = groupMatchesIP.Captures[0];
                 Capture captureMatchPort = groupMatchesPort.Captures[0];

@@ -30,6 +30,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 		private EventLog eventLog;
 		private bool verbose;
 		private bool stopRequested;
+		private bool changed;
 		private Timer refreshTimer;
 		private Hashtable initialStatus = new Hashtable();
 		private FormulaComputor computor;
@@ -113,8 +114,10 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 				{
 					LogInformation(ex.Message);
 				}
-				manager.DeleteSubKey(PaseoKeys.Variables, scenario.ID, true);
-				manager.DeleteSubKey(PaseoKeys.Scenarios, scenario.ID, true);
+				if (scenario.Variables.Count > 0)
+					manager.DeleteSubKey(PaseoKeys.Variables, scenario.ID, true);
+				if (manager.OpenKey(scenario.ID, PaseoKeys.Scenarios) != null)
+					manager.DeleteSubKey(PaseoKeys.Scenarios, scenario.ID, true);
 			}
 			LogInformation(string.Format("Job {0}: scenario '{1}' finished, status {2}", command.Header.JobID, scenario.Name, scenario.Status));
 
@@ -124,11 +127,13 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 
 		/// <summary>
 		/// Un cycle : suivi des traitements en cours, lancement de ceux dont la condition est vraie,
-		/// fin ou répétition des boucles. Retourne false quand le job est terminé.
+		/// fin ou répétition des boucles. Retourne false quand le job est terminé (rien en cours, rien
+		/// de changé).
 		/// </summary>
 		private bool Cycle()
 		{
 			bool busy = false;
+			changed = false;
 			foreach (Treatment t in scenario.Treatments)
 			{
 				if (t.Status != PaseoStatus.Running)
@@ -165,10 +170,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 			foreach (Treatment t in scenario.Treatments)
 			{
 				if (IsWaiting(t.Status, t.ID) && Holds(t.Condition, t))
-				{
 					StartTreatment(t);
-					busy |= t.Status == PaseoStatus.Running;
-				}
 			}
 
 			foreach (Loop l in scenario.Loops)
@@ -176,7 +178,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 				if (IsWaiting(l.Status, l.ID) && Holds(l.TriggerCondition, null))
 				{
 					l.Status = PaseoStatus.Running;
-					busy = true;
+					changed = true;
 				}
 				else if (l.Status == PaseoStatus.Running)
 				{
@@ -188,13 +190,16 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 						l.Iteration++;
 						foreach (LoopTarget target in l.Targets)
 							ResetTarget(target.ID);
-						busy = true;
+						changed = true;
 					}
 					else
+					{
 						l.Status = PaseoStatus.Complete;
+						changed = true;
+					}
 				}
 			}
-			return busy;
+			return busy || changed;
 		}
 
 		private void StartTreatment(Treatment t)
@@ -207,6 +212,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 			}
 			LogInformation(string.Format("Job {0}: treatment '{1}' started", command.Header.JobID, t.Name));
 			t.Status = PaseoStatus.Running;
+			changed = true;
 			t.TimeOut.StartTime = DateTime.Now;
 			wrapper.SetParams(t.Properties, scenario.ID, t.Name, (int)new PaseoRessourcesManager().SelectedLanguage);
 			wrapper.Execute(scenario.ID, t.Name);
@@ -229,6 +235,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 			log.UpdateExecutionTime();
 			t.TreatmentLogs.Add(log);
 			t.Status = status;
+			changed = true;
 			t.Result = new TreatmentResult(status == PaseoStatus.Complete, status.ToString());
 			if (wrappersManager.Wrappers[t.Code] != null)
 				((RuntimeWrapper)wrappersManager.Wrappers[t.Code]).ReleaseInstance(scenario.ID, t.Name);

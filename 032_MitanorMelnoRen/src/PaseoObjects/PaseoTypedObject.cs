@@ -242,6 +242,7 @@ namespace Mitanor.MelnoRen.PaseoObjects
 							paseoValue = DateTime.Now.ToOADate().ToString(CultureInfo.InvariantCulture);
                             break;
 						}
+					case PaseoCustomType.PInteger :
 					case PaseoCustomType.Numeric :
 						{
 							// Values that fail the pattern check are ignored and the previous

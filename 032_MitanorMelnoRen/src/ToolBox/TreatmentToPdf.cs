@@ -183,7 +183,7 @@ namespace Mitanor.MelnoRen.ToolBox
             {
                 iTextSharp.text.Paragraph propParagraph = new iTextSharp.text.Paragraph();
                 propParagraph.Add(new iTextSharp.text.Chunk(string.Format("{0} : ", p.Name), infoFontBold));
-                propParagraph.Add(new iTextSharp.text.Chunk(p.ToString(), infoFont));
+                propParagraph.Add(new iTextSharp.text.Chunk(p.GetStringValue(), infoFont));
                 scenarioPdf.Doc.Add(propParagraph);
             }
         }

@@ -81,8 +81,8 @@ namespace Mitanor.MelnoRen.ToolBox
 					cell.SetHorizontalAlignment("center");
 					table.AddCell(cell, narrays, 2);
 				
-					// The value column shows the variable's ToString passed through GetStatus.
-					ck = new Chunk(scenarioPdf.common.GetStatus(v.ToString()), fontInformation);
+					// The value column shows the variable's value passed through GetStatus.
+					ck = new Chunk(scenarioPdf.common.GetStatus(v.GetStringValue()), fontInformation);
 					cell = new Cell(ck);
 					cell.SetHorizontalAlignment("center");
 					table.AddCell(cell, narrays, 3);
