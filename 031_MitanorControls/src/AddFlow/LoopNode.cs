@@ -117,12 +117,11 @@ namespace Mitanor.Controls.AddFlow
 
 		public object Clone()
 		{
-			// The copy keeps the same unique identifier, and the two conditions below are shared
-			// instances rather than copies, so editing one node's condition also changes the
-			// other's. Status is not carried over.
+			// The copy keeps the same unique identifier and gets its own copies of the two
+			// conditions. Status is not carried over.
 			LoopNode		tmpNode	= new LoopNode(Text, UniqueIdentifierString);
-			tmpNode.TriggerCondition	= TriggerCondition;
-			tmpNode.RepeatCondition		= RepeatCondition;
+			tmpNode.TriggerCondition	= (LoopCondition)TriggerCondition.Clone();
+			tmpNode.RepeatCondition		= (LoopCondition)RepeatCondition.Clone();
 
 			return tmpNode;
 		}
@@ -140,9 +139,9 @@ namespace Mitanor.Controls.AddFlow
 			// An exported loop always starts at iteration zero, whatever the node held.
 			aux.Iteration						= 0;
 			aux.Name								= this.Text;
-			// Parent stays unset when the node is not hosted on a SysarelAddFlow.
-			if(this.AddFlow != null && this.AddFlow is SysarelAddFlow)
-				aux.Parent						= ((SysarelAddFlow)this.AddFlow).ID;
+			// Parent stays unset when the node is not hosted on a PaseoAddFlow.
+			if(this.AddFlow != null && this.AddFlow is PaseoAddFlow)
+				aux.Parent						= ((PaseoAddFlow)this.AddFlow).ID;
 			aux.RepeatCondition			= this.RepeatCondition;
 			aux.TriggerCondition		= this.TriggerCondition;
 			aux.Status							= this.status;

@@ -2,12 +2,14 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Mitanor.MelnoRen.PaseoObjects;
+using Mitanor.MelnoRen.ToolBox;
 
 namespace Mitanor.Controls.AddFlow
 {
 	/// <summary>
 	/// A link model: the kind of link, the condition formula it carries and how links made from it
-	/// are drawn. Flow links refer to it through their Tag.
+	/// are drawn. Flow links refer to it through their Tag. PatternFormula names the origin
+	/// treatment with the $PRV_TRT$ placeholder; Formula is that pattern computed for one origin.
 	/// </summary>
 	[Serializable]
 	public class PaseoDefLink : ICloneable
@@ -28,7 +30,10 @@ namespace Mitanor.Controls.AddFlow
 		}
 
 		private string id;
+		private string name;
+		private bool locked;
 		private LinkModelType type;
+		private string patternFormula;
 		private string formula;
 		private Color drawColor;
 		private int drawWidth;
@@ -38,7 +43,10 @@ namespace Mitanor.Controls.AddFlow
 		private Font font;
 
 		public string Id { get { return id; } set { id = value; } }
+		public string Name { get { return name; } set { name = value; } }
+		public bool Locked { get { return locked; } set { locked = value; } }
 		public LinkModelType Type { get { return type; } set { type = value; } }
+		public string PatternFormula { get { return patternFormula; } set { patternFormula = value; } }
 		public string Formula { get { return formula; } set { formula = value; } }
 		public Color DrawColor { get { return drawColor; } set { drawColor = value; } }
 		public int DrawWidth { get { return drawWidth; } set { drawWidth = value; } }
@@ -47,15 +55,35 @@ namespace Mitanor.Controls.AddFlow
 		public bool OrientedText { get { return orientedText; } set { orientedText = value; } }
 		public Font Font { get { return font; } set { font = value; } }
 
+		/// <summary>
+		/// A user link model (the link editor fills it).
+		/// </summary>
+		public PaseoDefLink() : this(LinkModelType.Custom, string.Empty)
+		{
+		}
+
+		/// <summary>
+		/// The formula given is the pattern; Formula equals it until ComputeFormula is called.
+		/// </summary>
 		public PaseoDefLink(LinkModelType type, string formula)
 		{
 			this.id = Guid.NewGuid().ToString();
+			this.name = type.ToString();
 			this.type = type;
+			this.patternFormula = formula;
 			this.formula = formula;
 			this.drawColor = Color.Black;
 			this.drawWidth = 1;
 			this.dashStyle = DashStyle.Solid;
 			this.line = new LinkLine();
+		}
+
+		/// <summary>
+		/// Fills Formula from PatternFormula for links leaving the node named parentName.
+		/// </summary>
+		public void ComputeFormula(string parentName)
+		{
+			this.formula = FormulaManipulation.ComputeFormula(this.patternFormula == null ? string.Empty : this.patternFormula, parentName);
 		}
 
 		/// <summary>
