@@ -1,6 +1,8 @@
 // Stand-in for the Janus Windows Forms controls suite (Janus.Windows.UI.Dock), written from the project's callers.
 // UIPanelManager docks its panels in its container control from the panel info the designer code
-// gives it; groups tile their panels top to bottom; panels show a caption with a close box.
+// gives it; groups tile their panels top to bottom, or show their selected panel with a tab strip
+// (Tab) or a stack of buttons (OutlookNavigator) to choose it; panels show a caption with a close box.
+// With TabbedMdi a tab strip above the container form's MDI area shows one tab per MDI child.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,8 +16,8 @@ using Janus.Windows.UI;
 namespace Janus.Windows.UI.Dock
 {
 	public enum PanelVisualStyle { Default, Standard, Office2003, Office2007, OfficeXP, VS2005, Custom }
-	public enum PanelGroupStyle { HorizontalTiles }
-	public enum PanelDockStyle { Left, Right, Fill }
+	public enum PanelGroupStyle { HorizontalTiles, OutlookNavigator, Tab }
+	public enum PanelDockStyle { Left, Right, Fill, Top, Bottom }
 	public enum CaptionDoubleClickAction { AutoHideRestore, DoDockUndock }
 	public enum PanelTextAlignment { Center }
 	public enum PanelsBuiltInText { ContextMenuAddOrRemoveButtons, ContextMenuAutoHide, ContextMenuClose, ToolTipClose, ToolTipShowFewerButtons, ToolTipShowMoreButtons }
@@ -35,6 +37,88 @@ namespace Janus.Windows.UI.Dock
 	public class MdiTab
 	{
 		public Form Form { get; set; }
+	}
+
+	public delegate void MdiTabMouseEventHandler(object sender, MdiTabMouseEventArgs e);
+
+	/// <summary>A row of tabs, or (Stacked) a column of full-width buttons, one per text; the selected one is drawn raised.</summary>
+	internal class PanelTabStrip : Control
+	{
+		private string[] texts = new string[0];
+		private Image[] images = new Image[0];
+		private int selectedIndex = -1;
+
+		public PanelTabStrip()
+		{
+			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+		}
+
+		/// <summary>Index of the entry clicked, with the mouse arguments.</summary>
+		public event Action<int, MouseEventArgs> TabMouseDown;
+
+		public bool Stacked { get; set; }
+
+		private int RowHeight { get { return Math.Max(22, Font.Height + 8); } }
+
+		/// <summary>Sets the entries and returns the height the strip needs.</summary>
+		public int SetTabs(string[] texts, Image[] images, int selectedIndex)
+		{
+			this.texts = texts;
+			this.images = images;
+			this.selectedIndex = selectedIndex;
+			Invalidate();
+			return Stacked ? RowHeight * texts.Length : RowHeight;
+		}
+
+		private Rectangle TabBounds(int index)
+		{
+			if (Stacked)
+			{
+				return new Rectangle(0, index * RowHeight, Width - 1, RowHeight - 1);
+			}
+			int x = 0;
+			for (int i = 0; i <= index; i++)
+			{
+				int w = TextRenderer.MeasureText(texts[i], Font).Width + 12 + (images[i] != null ? 20 : 0);
+				if (i == index)
+				{
+					return new Rectangle(x, 0, w, RowHeight - 1);
+				}
+				x += w;
+			}
+			return Rectangle.Empty;
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			for (int i = 0; i < texts.Length; i++)
+			{
+				Rectangle r = TabBounds(i);
+				e.Graphics.FillRectangle(i == selectedIndex ? SystemBrushes.Window : SystemBrushes.Control, r);
+				e.Graphics.DrawRectangle(SystemPens.ControlDark, r);
+				int x = r.X + 6;
+				if (images[i] != null)
+				{
+					e.Graphics.DrawImage(images[i], x, r.Y + (r.Height - 16) / 2, 16, 16);
+					x += 20;
+				}
+				TextRenderer.DrawText(e.Graphics, texts[i], i == selectedIndex ? new Font(Font, FontStyle.Bold) : Font,
+					new Rectangle(x, r.Y, r.Right - x, r.Height), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			}
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			for (int i = 0; i < texts.Length; i++)
+			{
+				if (TabBounds(i).Contains(e.Location) && TabMouseDown != null)
+				{
+					TabMouseDown(i, e);
+				}
+			}
+		}
 	}
 
 	public class MdiTabMouseEventArgs : MouseEventArgs
@@ -87,6 +171,11 @@ namespace Janus.Windows.UI.Dock
 			if (group != null)
 			{
 				group.Controls.Add(item);
+				// A Tab or OutlookNavigator group always shows a panel: the first one added is selected.
+				if (group.GroupStyle != PanelGroupStyle.HorizontalTiles && group.SelectedPanel == null)
+				{
+					group.SelectedPanel = item;
+				}
 			}
 		}
 
@@ -97,6 +186,10 @@ namespace Janus.Windows.UI.Dock
 			if (group != null)
 			{
 				group.Controls.Remove(item);
+				if (group.SelectedPanel == item)
+				{
+					group.SelectedPanel = null;
+				}
 			}
 		}
 
@@ -110,6 +203,7 @@ namespace Janus.Windows.UI.Dock
 				{
 					group.Controls.Remove(item);
 				}
+				group.SelectedPanel = null;
 			}
 		}
 	}
@@ -173,7 +267,15 @@ namespace Janus.Windows.UI.Dock
 		public override string Text
 		{
 			get { return base.Text; }
-			set { base.Text = value; Invalidate(); }
+			set
+			{
+				base.Text = value;
+				Invalidate();
+				if (parentGroup != null)
+				{
+					parentGroup.PerformLayout();
+				}
+			}
 		}
 
 		internal UIPanelManager Manager
@@ -330,15 +432,31 @@ namespace Janus.Windows.UI.Dock
 		}
 	}
 
-	/// <summary>Group of panels tiled top to bottom, each with the share of height its panel info gave it.</summary>
+	/// <summary>
+	/// Group of panels. HorizontalTiles: tiled top to bottom, each with the share of height its panel info
+	/// gave it. Tab / OutlookNavigator: only the selected panel shows, above a tab strip / a stack of
+	/// buttons (text and image) that select the panels.
+	/// </summary>
 	public class UIPanelGroup : UIPanelBase
 	{
 		private readonly UIPanelCollection panels;
+		private readonly PanelTabStrip strip = new PanelTabStrip();
 		private UIPanelBase selectedPanel;
+		private List<UIPanelBase> stripPanels = new List<UIPanelBase>();
+		private bool layingOut;
 
 		public UIPanelGroup()
 		{
 			panels = new UIPanelCollection(null, this);
+			strip.Visible = false;
+			strip.TabMouseDown += delegate(int index, MouseEventArgs e)
+			{
+				if (e.Button == MouseButtons.Left)
+				{
+					stripPanels[index].Activate();
+				}
+			};
+			Controls.Add(strip);
 		}
 
 		public event PanelActionEventHandler SelectedPanelChanged;
@@ -357,6 +475,7 @@ namespace Janus.Windows.UI.Dock
 					return;
 				}
 				selectedPanel = value;
+				PerformLayout();
 				if (SelectedPanelChanged != null)
 				{
 					SelectedPanelChanged(this, new PanelActionEventArgs(value));
@@ -367,16 +486,45 @@ namespace Janus.Windows.UI.Dock
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);
-			if (panels == null)
+			if (panels == null || layingOut)
 			{
 				return;
 			}
 			List<UIPanelBase> open = panels.Where(p => !p.Closed).ToList();
+			Rectangle area = DisplayRectangle;
+			layingOut = true;
+			try
+			{
+				strip.Visible = GroupStyle != PanelGroupStyle.HorizontalTiles;
+				if (GroupStyle != PanelGroupStyle.HorizontalTiles)
+				{
+					stripPanels = open;
+					strip.Stacked = GroupStyle == PanelGroupStyle.OutlookNavigator;
+					int h = strip.SetTabs(open.Select(p => p.Text).ToArray(), open.Select(p => p is UIPanel ? ((UIPanel)p).Image : null).ToArray(),
+						open.IndexOf(selectedPanel));
+					strip.SetBounds(area.Left, Math.Max(area.Top, area.Bottom - h), area.Width, h);
+					foreach (UIPanelBase panel in open)
+					{
+						panel.Visible = panel == selectedPanel;
+						panel.Dock = DockStyle.None;
+						panel.SetBounds(area.Left, area.Top, area.Width, Math.Max(0, area.Height - h));
+					}
+					return;
+				}
+				LayoutTiles(open, area);
+			}
+			finally
+			{
+				layingOut = false;
+			}
+		}
+
+		private void LayoutTiles(List<UIPanelBase> open, Rectangle area)
+		{
 			if (open.Count == 0)
 			{
 				return;
 			}
-			Rectangle area = DisplayRectangle;
 			int total = open.Sum(p => Math.Max(1, p.tileSize > 0 ? p.tileSize : p.Height));
 			int y = area.Top;
 			for (int i = 0; i < open.Count; i++)
@@ -473,6 +621,10 @@ namespace Janus.Windows.UI.Dock
 		private readonly Dictionary<Guid, int> tileSizes = new Dictionary<Guid, int>();
 		private UIPanelLayout currentLayout;
 		private bool initializing;
+		private PanelTabStrip mdiTabs;
+		private MdiClient mdiClient;
+		private readonly List<Form> mdiChildren = new List<Form>();
+		private List<Form> mdiTabForms = new List<Form>();
 
 		public UIPanelManager()
 		{
@@ -488,6 +640,10 @@ namespace Janus.Windows.UI.Dock
 		}
 
 		public event PanelActionEventHandler PanelClosedChanged;
+		public event MdiTabMouseEventHandler MdiTabMouseDown;
+
+		/// <summary>When set, a tab strip above the container form's MDI area shows one tab per MDI child.</summary>
+		public bool TabbedMdi { get; set; }
 
 		public Control ContainerControl { get; set; }
 		public ImageList ImageList { get; set; }
@@ -603,11 +759,106 @@ namespace Janus.Windows.UI.Dock
 						panel.Dock = DockStyle.Right;
 						panel.Width = info.Size.Width;
 						break;
+					case PanelDockStyle.Top:
+					case PanelDockStyle.Bottom:
+						panel.Dock = info.DockStyle == PanelDockStyle.Top ? DockStyle.Top : DockStyle.Bottom;
+						panel.Height = info.Size.Height;
+						break;
 					default:
 						panel.Dock = DockStyle.Fill;
 						panel.BringToFront();
 						break;
 				}
+			}
+			SetupMdiTabs();
+		}
+
+		/// <summary>Puts the MDI tab strip between the docked panels and the MDI area, and follows the MDI children.</summary>
+		private void SetupMdiTabs()
+		{
+			Form form = ContainerControl as Form;
+			if (!TabbedMdi || form == null || !form.IsMdiContainer)
+			{
+				return;
+			}
+			if (mdiTabs == null)
+			{
+				mdiClient = form.Controls.OfType<MdiClient>().FirstOrDefault();
+				if (mdiClient == null)
+				{
+					return;
+				}
+				mdiTabs = new PanelTabStrip();
+				mdiTabs.Dock = DockStyle.Top;
+				mdiTabs.TabMouseDown += OnMdiTabMouseDown;
+				mdiClient.ControlAdded += delegate(object sender, ControlEventArgs e)
+				{
+					Form child = e.Control as Form;
+					if (child != null && !mdiChildren.Contains(child))
+					{
+						mdiChildren.Add(child);
+						// Tabbed documents fill the MDI area, without a frame of their own (nor maximized state).
+						child.FormBorderStyle = FormBorderStyle.None;
+						child.Dock = DockStyle.Fill;
+						child.SizeChanged += OnMdiChildSizeChanged;
+						child.TextChanged += OnMdiChildrenChanged;
+						child.VisibleChanged += OnMdiChildrenChanged;
+					}
+					UpdateMdiTabs();
+				};
+				mdiClient.ControlRemoved += delegate(object sender, ControlEventArgs e)
+				{
+					Form child = e.Control as Form;
+					if (child != null && mdiChildren.Remove(child))
+					{
+						child.TextChanged -= OnMdiChildrenChanged;
+						child.VisibleChanged -= OnMdiChildrenChanged;
+						child.SizeChanged -= OnMdiChildSizeChanged;
+					}
+					UpdateMdiTabs();
+				};
+				form.MdiChildActivate += OnMdiChildrenChanged;
+				form.Controls.Add(mdiTabs);
+			}
+			// Docked after the panels, just before the MDI area: right after it in the controls when
+			// it comes first (.NET), else first (Mono keeps the MDI area last and docks it last).
+			form.Controls.SetChildIndex(mdiTabs, form.Controls.GetChildIndex(mdiClient) == 0 ? 1 : 0);
+			UpdateMdiTabs();
+		}
+
+		private void OnMdiChildrenChanged(object sender, EventArgs e)
+		{
+			UpdateMdiTabs();
+		}
+
+		private static void OnMdiChildSizeChanged(object sender, EventArgs e)
+		{
+			Form child = (Form)sender;
+			if (child.WindowState != FormWindowState.Normal)
+			{
+				child.WindowState = FormWindowState.Normal;
+			}
+		}
+
+		private void UpdateMdiTabs()
+		{
+			mdiTabForms = mdiChildren.Where(f => f.Visible).ToList();
+			Form active = ((Form)ContainerControl).ActiveMdiChild;
+			mdiTabs.Height = mdiTabs.SetTabs(mdiTabForms.Select(f => f.Text).ToArray(), new Image[mdiTabForms.Count], mdiTabForms.IndexOf(active));
+			mdiTabs.Visible = mdiTabForms.Count > 0;
+		}
+
+		/// <summary>A left click activates the tab's child; every click raises MdiTabMouseDown.</summary>
+		private void OnMdiTabMouseDown(int index, MouseEventArgs e)
+		{
+			Form child = mdiTabForms[index];
+			if (e.Button == MouseButtons.Left)
+			{
+				child.Activate();
+			}
+			if (MdiTabMouseDown != null)
+			{
+				MdiTabMouseDown(this, new MdiTabMouseEventArgs(new MdiTab { Form = child }, e.Button, e.Clicks, e.X, e.Y, e.Delta));
 			}
 		}
 
@@ -654,6 +905,10 @@ namespace Janus.Windows.UI.Dock
 				if (panel.parentGroup == null && (panel.Dock == DockStyle.Left || panel.Dock == DockStyle.Right))
 				{
 					panel.Width = state.Size.Width;
+				}
+				else if (panel.parentGroup == null && (panel.Dock == DockStyle.Top || panel.Dock == DockStyle.Bottom))
+				{
+					panel.Height = state.Size.Height;
 				}
 				else if (panel.parentGroup != null)
 				{

@@ -181,6 +181,13 @@ namespace Janus.Windows.EditControls
 			return Add(new UIComboBoxItem(text, value));
 		}
 
+		/// <summary>The item at the given position (declared here so that Items[0] does not bind to this[object]).</summary>
+		public new UIComboBoxItem this[int index]
+		{
+			get { return base[index]; }
+			set { base[index] = value; }
+		}
+
 		/// <summary>The item whose Value equals the given value, or null.</summary>
 		public UIComboBoxItem this[object value]
 		{

@@ -144,7 +144,9 @@ namespace Janus.Windows.GridEX.EditControls
 			set
 			{
 				textAlignment = value;
-				TextAlign = Align.ToHorizontal(value);
+				// Mono's NumericUpDown draws no value when right-aligned: Far shows left-aligned there.
+				HorizontalAlignment align = Align.ToHorizontal(value);
+				TextAlign = align == HorizontalAlignment.Right && Type.GetType("Mono.Runtime") != null ? HorizontalAlignment.Left : align;
 			}
 		}
 	}

@@ -422,6 +422,13 @@ namespace Lassalle.Flow
 				Math.Max(dragStart.X, dragLast.X), Math.Max(dragStart.Y, dragLast.Y));
 		}
 
+		internal void SetSelected(Item item, bool selected)
+		{
+			if (selected) selection.Add(item); else selection.Remove(item);
+			OnAfterSelect(EventArgs.Empty);
+			Invalidate();
+		}
+
 		private void Select(Item item, bool add)
 		{
 			if (!add) selection.list.Clear();

@@ -67,6 +67,13 @@ namespace Lassalle.Flow
 			set { hidden = value; if (value && flow != null) flow.SelectedItems.Remove(this); Invalidate(); }
 		}
 
+		/// <summary>Whether the item is in its AddFlow's SelectedItems; setting it adds or removes it there and raises AfterSelect.</summary>
+		public bool Selected
+		{
+			get { return flow != null && flow.SelectedItems.Contains(this); }
+			set { if (flow != null && value != Selected) flow.SetSelected(this, value); }
+		}
+
 		/// <summary>Takes the item out of its AddFlow (a node takes its links with it).</summary>
 		public abstract void Remove();
 
