@@ -7,12 +7,12 @@ using Mitanor.Controls.Toolbox;
 using Mitanor.MelnoRen;
 using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms;
-using Mitanor.MelnoRen.SysarelWrappers;
+using Mitanor.MelnoRen.PaseoWrappers;
 using Mitanor.MelnoRen.SettingsObjects;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner {
 	static class Program {
-		public static SysarelClipboard DesignerClipBoard;
+		public static PaseoClipboard DesignerClipBoard;
 		public static DesignAssemblyManager WrappersManager;
 		public static Profile ConnectedProfile;
 		public static ProfileManager AllProfiles;
@@ -29,9 +29,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner {
 			// with the same executable name is already running. Copies started from a renamed
 			// executable are not counted.
 			Process[] othersInstances = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Application.ExecutablePath));
-			SysarelRessourcesManager RM;
+			PaseoRessourcesManager RM;
 			if (othersInstances.Length > 1) {
-				RM = new SysarelRessourcesManager ();
+				RM = new PaseoRessourcesManager ();
 				MessageBox.Show (string.Format(RM.GetRessource ("ScenarioDesigner.Messages.AlreadyExecuting"), Application.ProductName), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			} else {
 				frmLoading LoadForm = new frmLoading ();
@@ -41,7 +41,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner {
 					if (Result == DialogResult.OK) {
 						// Shared state is only set once a profile is confirmed; frmDesigner relies
 						// on these statics being filled before it is created.
-						DesignerClipBoard = new SysarelClipboard ();
+						DesignerClipBoard = new PaseoClipboard ();
 						WrappersManager = LoadForm.WrappersManager;
 						ConnectedProfile = LoadForm.ConnectedProfile;
 						AllProfiles = LoadForm.LoadedUsers;

@@ -1,5 +1,3 @@
-using Mitanor.Controls.CommonControls;
-using Mitanor.MelnoRen.CALLENIAScenarioDesigner.DesignerController;
 
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner

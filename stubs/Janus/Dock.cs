@@ -837,6 +837,8 @@ namespace Janus.Windows.UI.Dock
 			if (child.WindowState != FormWindowState.Normal)
 			{
 				child.WindowState = FormWindowState.Normal;
+				Form parent = child.MdiParent;
+				parent.BeginInvoke((MethodInvoker)delegate { parent.PerformLayout(); });
 			}
 		}
 

@@ -64,6 +64,17 @@ namespace Janus.Windows.EditControls
 		{
 			get { return ShowFocusRectangle && base.ShowFocusCues; }
 		}
+
+		/// <summary>Mono draws no text on a button lower than the font height + 9: the text is drawn here then.</summary>
+		protected override void OnPaint(PaintEventArgs pevent)
+		{
+			base.OnPaint(pevent);
+			if (Height < Font.Height + 9 && Type.GetType("Mono.Runtime") != null)
+			{
+				TextRenderer.DrawText(pevent.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
+			}
+		}
 	}
 
 	public class UICheckBox : CheckBox

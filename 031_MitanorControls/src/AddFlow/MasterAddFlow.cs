@@ -108,6 +108,8 @@ namespace Mitanor.Controls.AddFlow
 					if (link.Org == node && link.Tag is PaseoDefLink)
 					{
 						GFXLink gfxLink = new GFXLink(((PaseoDefLink)link.Tag).Type, ((UniqueNode)link.Org).UniqueIdentifierString, ((UniqueNode)link.Dst).UniqueIdentifierString, flow.ID);
+						if (((PaseoDefLink)link.Tag).Type == LinkModelType.Custom)
+							gfxLink.Description = ((PaseoDefLink)link.Tag).ToDescription();
 						for (int i = 0; i < link.Points.Count; i++)
 							gfxLink.Points.Add(new GFXLinkPoint(i, link.Points[i].X, link.Points[i].Y));
 						scenario.Links.Add(gfxLink);

@@ -87,6 +87,29 @@ namespace Mitanor.Controls.AddFlow
 		}
 
 		/// <summary>
+		/// A user model as one line (name, colour, width, dash, pattern), kept by a saved link
+		/// (GFXLink.Description) so the model can be made again when the scenario is opened.
+		/// </summary>
+		public string ToDescription()
+		{
+			return string.Join("|", new string[] { this.name, this.drawColor.ToArgb().ToString(), this.drawWidth.ToString(), this.dashStyle.ToString(), this.patternFormula });
+		}
+
+		public static PaseoDefLink FromDescription(string description)
+		{
+			string[] parts = (description ?? string.Empty).Split(new char[] { '|' }, 5);
+			PaseoDefLink link = new PaseoDefLink(LinkModelType.Custom, parts.Length == 5 ? parts[4] : string.Empty);
+			if (parts.Length == 5)
+			{
+				link.name = parts[0];
+				link.drawColor = Color.FromArgb(int.Parse(parts[1]));
+				link.drawWidth = int.Parse(parts[2]);
+				link.dashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), parts[3]);
+			}
+			return link;
+		}
+
+		/// <summary>
 		/// The copy keeps the same Id, so it still names the same model.
 		/// </summary>
 		public object Clone()

@@ -5,8 +5,6 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 	using System.Drawing;
 	using System.Windows.Forms;
     using Mitanor.Controls.CommonForms;
-    using Mitanor.Controls.CommonControls;
-    using Mitanor.Controls.Licence;
 
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Reflection;
 using System.Resources;
-using Mitanor.PaseoCommon.CommonGlobals;
 using Mitanor.Controls.CommonForms;
 using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.SettingsObjects;

@@ -24,13 +24,13 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
     using Mitanor.MelnoRen.SettingsObjects;
     using Mitanor.MelnoRen.PaseoObjects;
     using Mitanor.MelnoRen.PaseoWrappers;
-	using Mitanor.MelnoRen.ToolBox.Security;
 	using Mitanor.MelnoRen.PaseoCommunication;
 	using Mitanor.MelnoRen.XML;
-    using Section = Mitanor.MelnoRen.SettingsObjects.Section;
+    using File = System.IO.File;
+    using BorderStyle = System.Windows.Forms.BorderStyle;
+    using CommandType = Janus.Windows.UI.CommandBars.CommandType;
     using Mitanor.MelnoRen.Exceptions;
     using Mitanor.Controls.Picture;
-	using Mitanor.MelnoRen.Doc;
 
 	/// <summary>
 	/// Fenêtre principale du concepteur de scénarios.
@@ -174,7 +174,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
 					// Available wrappers are added immediately, in input order. Unavailable ones
 					// are set aside and appended after them, sorted by title.
 					if (itm.Enabled) {
-						DesignWrapper dw = (DesignWrapper)Program.WrappersManager.Wrappers[(uint)wrapperID];
+						DesignWrapper dw = (DesignWrapper)Program.WrappersManager.Wrappers[wrapperID];
 						// Tag holds a bool that tells whether the wrapper is a trigger. Only
 						// enabled items get this Tag.
 						itm.Tag = dw.IsTrigger();
@@ -198,7 +198,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
 			for (int i = 0; i < otherWrappers.Count; i++) {
 				wrappersGroup.Items.Add((ButtonBarItem)otherWrappers.GetByIndex(i));
 			}
-			wrappersGroup.View = Program.DesignerPreferences.WrappersBarView;
+			wrappersGroup.View = (ButtonBarView)Program.DesignerPreferences.WrappersBarView;
 			// The group caption shows the total count, which includes the disabled wrappers.
 			wrappersGroup.Text = string.Format(resMgr.GetRessource("ScenarioDesigner.Info.Wrappers"), wrappersGroup.Items.Count);
 
@@ -420,7 +420,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
             // Ajout des notes de scénario
             ButtonBarGroup noteTypeGroup = new ButtonBarGroup(resMgr.GetRessource("ScenarioDesigner.NoteType"));
             foreach (NoteType type in lstNoteType) {
-                noteTypeGroup.Items.Add(CreateButtonBarItem(resMgr.GetRessource(string.Format("{0}.{1}", "ScenarioDesigner.NoteType", type.ToString())), Mitanor.MelnoRen.ToolBox.IconsToolbox.LoadImageFromGallery(string.Format("NoteType.{0}", type.ToString())), type, PaseoDragItemType.SpecialElement.ToString()));
+                noteTypeGroup.Items.Add(CreateButtonBarItem(resMgr.GetRessource(string.Format("{0}.{1}", "ScenarioDesigner.NoteType", type.ToString())), Mitanor.MelnoRen.ToolBox.IconsToolbox.LoadImageFromGallery(string.Format("NoteType.{0}", type.ToString())), type, PaseoDragItemType.NoteNode.ToString()));
             }
 
             // Ajout du noeud de boucle
@@ -451,12 +451,12 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
             }
             // Directed is selected by default. This relies on CreateButtonBarItem using the enum
             // name as the item Key.
-            btbSequences.SelectedItem = defaultLinksGroup.Items[LinkModelType.Directed.ToString()];
+            btbSequences.SelectedItem = defaultLinksGroup.Items[LinkModelType.None.ToString()];
 
             customLinksGroup = new ButtonBarGroup(resMgr.GetRessource("ScenarioDesigner.CustomSequences"));
             customLinksGroup.View = ButtonBarView.LargeIcon;
 
-            btbSequences.Groups.AddRange(new ButtonBarGroup[] { defaultLinksGroup });
+            btbSequences.Groups.AddRange(new ButtonBarGroup[] { defaultLinksGroup, customLinksGroup });
             btbSequences.DragMode = DragMode.When_Click_MouseMove;
             btbSequences.SetButtonBarStyle(ButtonBarStyle.OutlookBar);
             btbSequences.HeaderGroupVisible = false;

@@ -12,16 +12,14 @@ using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
 using Lassalle.Flow;
 using Mitanor.Controls.AddFlow;
-using Mitanor.Controls.Security;
 using Mitanor.Controls.Toolbox;
 using Mitanor.MelnoRen;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.RegistryOps;
-using Mitanor.MelnoRen.ScenarioNodesObjects;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
-using Mitanor.MelnoRen.Validation;
 using System.ComponentModel;
+using File = System.IO.File;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
@@ -308,7 +306,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
         private frmScenarioView NewScenarioSheet(bool setDefaultProperties)
         {
-            frmScenarioView scenarioView = new frmScenarioView(this, setDefaultProperties, ScenarioViewMode.Default);
+            frmScenarioView scenarioView = new frmScenarioView(this, setDefaultProperties, ScenarioViewMode.Design);
             scenarioView.MdiParent = this;
             scenarioView.Activated += new System.EventHandler(this.scenarioView_Activated);
             scenarioView.ExecutionMonitorOpened += new ExecutionMonitorEventHandler(this.scenarioView_ExecutionMonitorOpened);
@@ -346,7 +344,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
         private frmScenarioView NewScenarioExecutionSheet()
         {
-            frmScenarioView scenarioView = new frmScenarioView(null, false, ScenarioViewMode.Execution);
+            frmScenarioView scenarioView = new frmScenarioView(null, false, ScenarioViewMode.ExecutionMonitor);
             scenarioView.ExecutionMonitorDisposed += new ExecutionMonitorEventHandler(this.scenarioView_ExecutionMonitorDisposed);
             return scenarioView;
         }
@@ -650,7 +648,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
                 // Assumes the wrappers bar holds a group keyed "wrappersGroup"; a missing group
                 // throws here.
-                wrappersButtonBar.Groups["wrappersGroup"].View = Program.DesignerPreferences.WrappersBarView;
+                wrappersButtonBar.Groups["wrappersGroup"].View = (Janus.Windows.ButtonBar.ButtonBarView)Program.DesignerPreferences.WrappersBarView;
 
                 // The listener is restarted only when communication settings changed, to avoid
                 // dropping a live connection needlessly.

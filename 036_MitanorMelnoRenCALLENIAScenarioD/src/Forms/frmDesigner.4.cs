@@ -23,6 +23,7 @@ using Mitanor.MelnoRen.RegistryOps;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
 using Mitanor.MelnoRen.Cryptography;
+using File = System.IO.File;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
@@ -113,7 +114,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                         this.dragItem = (ButtonBarItem)e.Data.GetData(typeof(ButtonBarItem));
                         e.Effect = DragDropEffects.Copy;
                         if (buttonBarSource.Equals(wrappersButtonBar))
-                            this.dragItem.TagString = PaseoDragItemType.PaseoWrapper.ToString();
+                            this.dragItem.TagString = PaseoDragItemType.Treatment.ToString();
                         this.hasStartedDragOperation = true;
                         buttonBarSource.DoDragDrop(this.dragItem, DragDropEffects.Copy);
                         // The flag is reset only when DoDragDrop returns normally. An exception is
@@ -149,6 +150,13 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             if (ds != null)
                 if (ds.Group.Equals(defaultLinksGroup))
                     SetAllCurrentDefLink((LinkModelType)ds.Tag, false);
+                else if (ds.Tag is PaseoDefLink && activeScenarioSheet != null)
+                {
+                    // A user model becomes the current link of the sheet and of its loops.
+                    activeScenarioSheet.MasterView.CurrentDefLink = (PaseoDefLink)ds.Tag;
+                    foreach (PaseoAddFlow loopFlow in activeScenarioSheet.MasterView.LoopAddFlows.Values)
+                        loopFlow.CurrentDefLink = (PaseoDefLink)ds.Tag;
+                }
         }
 
         private void btbSequences_MouseClick(object sender, MouseEventArgs e)
@@ -274,7 +282,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 // Group 0 holds the default link models, keyed by the LinkModelType name. A sheet
                 // with no current link selects DefaultModel.
                 if (defLink == null)
-                    this.btbSequences.SelectedItem = btbSequences.Groups[0].Items[LinkModelType.DefaultModel.ToString()];
+                    this.btbSequences.SelectedItem = btbSequences.Groups[0].Items[LinkModelType.None.ToString()];
                 else
                     this.btbSequences.SelectedItem = btbSequences.Groups[0].Items[defLink.Type.ToString()];
                 // The variable manager is reloaded from the newly active sheet before the overview
@@ -398,7 +406,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             ReOpenScenarioExecutionSheet();
         }
 
-        private void paseoSmallFlow1_OnSelectionChanged(object sender, PaseoSmallFlowEventArgs e)
+        private void paseoSmallFlow1_OnSelectionChanged(object sender, SysarelSmallFlowEventArgs e)
         {
             Point point;
             PointF pointF = e.SelectionCenterPoint;
@@ -580,7 +588,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                         fna.ShowDialog();
                     }
                     else if (!activeScenarioSheet.IsModified)
-                        activeScenarioSheet.GenerateScenarioDocumentation(DocumentationType.HTML);
+                        activeScenarioSheet.GenerateScenarioDocumentation(DocumentationType.Conception);
                     else
                         MessageBox.Show(resMgr.GetRessource("ScenarioDesigner.Messages.SaveBeforeGenerateDoc"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     break;

@@ -7,13 +7,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Lassalle.Flow;
-using Lassalle.Flow.Layout.Hierarchic;
 
-using Mitanor.PaseoCommonLib;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.PaseoCommunication;
-using Mitanor.MelnoRen.CALLENIAScenarioDesigner.SettingDatas;
-using Mitanor.MelnoRen.CALLENIAScenarioDesigner.Objects;
 using Mitanor.MelnoRen.RegistryOps;
 
 using Janus.Windows.UI.Dock;
@@ -97,7 +93,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		private Janus.Windows.UI.CommandBars.UICommand mnuWindows1;
 		private Janus.Windows.UI.CommandBars.UICommand mnuHelp;
 		private Janus.Windows.UI.CommandBars.UICommand mnuHelp1;
-		private Mitanor.Controls.Picture.PaseoSmallFlow paseoSmallFlow1;
+		private Mitanor.Controls.Picture.SysarelSmallFlow paseoSmallFlow1;
 		private Janus.Windows.ButtonBar.ButtonBar btbSequences;
 		private Janus.Windows.ButtonBar.ButtonBar btbSpecialNodes;
 		private Janus.Windows.UI.CommandBars.UICommand mnuNew;

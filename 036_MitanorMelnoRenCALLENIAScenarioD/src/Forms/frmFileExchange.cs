@@ -814,7 +814,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                         itm.Index.ToString(),
                         System.IO.Path.Combine(itm.Text, itm.SubItems[1].Text),
                         System.IO.Path.Combine(itm.SubItems[2].Text, itm.SubItems[3].Text),
-                        PaseoFileType.FileContent, ":",false);
+                        PaseoFileType.Binary, ":",false);
                     // Every Get row has a fifth sub-item, because Get rows are only added while
                     // the mode is Get.
                     file.DeleteAfterGet = ControlTools.ConvertToTrueFalse(itm.SubItems[4].Text);
@@ -826,7 +826,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                         itm.Index.ToString(),
                         System.IO.Path.Combine(itm.Text, itm.SubItems[1].Text),
                         System.IO.Path.Combine(itm.SubItems[2].Text, itm.SubItems[3].Text),
-                        PaseoFileType.FileContent, ":",false);
+                        PaseoFileType.Binary, ":",false);
                     // The Put list is matched by ID, and the ID is the row index as a string. So a
                     // row's identity is its position: removing a row shifts every later row onto
                     // the stored entry of the one before it.

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
-using Mitanor.Core.DataAccess;
-using Mitanor.Core.Common;
 using Mitanor.Controls.CommonForms;
 
 
@@ -95,7 +93,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			// 
 			this.txtTargetFile.BackColor = System.Drawing.Color.Transparent;
 			this.txtTargetFile.CommonDialogTitleRessourceKey = null;
-			this.txtTargetFile.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenDialog;
+			this.txtTargetFile.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenFile;
 			this.txtTargetFile.DetectNewVariables = false;
 			this.txtTargetFile.EditBoxBackColor = System.Drawing.SystemColors.Window;
 			this.txtTargetFile.FilterDialogRessourceKey = "ScenarioDesigner.Filter.XML";
@@ -123,7 +121,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			// 
 			this.txtTargetFolder.BackColor = System.Drawing.Color.Transparent;
 			this.txtTargetFolder.CommonDialogTitleRessourceKey = null;
-			this.txtTargetFolder.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenDialog;
+			this.txtTargetFolder.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenFile;
 			this.txtTargetFolder.DetectNewVariables = false;
 			this.txtTargetFolder.EditBoxBackColor = System.Drawing.SystemColors.Window;
 			this.txtTargetFolder.FilterDialogRessourceKey = "ScenarioDesigner.Filter.XML";
@@ -163,7 +161,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			// 
 			this.txtSourceFile.BackColor = System.Drawing.Color.Transparent;
 			this.txtSourceFile.CommonDialogTitleRessourceKey = null;
-			this.txtSourceFile.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenDialog;
+			this.txtSourceFile.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenFile;
 			this.txtSourceFile.DetectNewVariables = false;
 			this.txtSourceFile.EditBoxBackColor = System.Drawing.SystemColors.Window;
 			this.txtSourceFile.FilterDialogRessourceKey = "ScenarioDesigner.Filter.XML";
@@ -191,7 +189,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			// 
 			this.txtSourceFolder.BackColor = System.Drawing.Color.Transparent;
 			this.txtSourceFolder.CommonDialogTitleRessourceKey = null;
-			this.txtSourceFolder.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.BrowseDir;
+			this.txtSourceFolder.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.SelectDirectory;
 			this.txtSourceFolder.DetectNewVariables = false;
 			this.txtSourceFolder.EditBoxBackColor = System.Drawing.SystemColors.Window;
 			this.txtSourceFolder.FilterDialogRessourceKey = "ScenarioDesigner.Filter.XML";

@@ -157,7 +157,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
             linkEdited.Locked = chkLocked.Checked;
             linkEdited.PatternFormula = txtFormulaPattern.Text;
             // Every saved link is marked as formula-based, whatever type it had before.
-            linkEdited.Type = LinkModelType.Formula;
+            linkEdited.Type = LinkModelType.Custom;
         }
 
         #endregion

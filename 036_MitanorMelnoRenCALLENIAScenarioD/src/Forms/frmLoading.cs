@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using PaseoWrappers = Mitanor.MelnoRen.PaseoWrappers;
 
 #region Mitanor Namespaces
-using Mitanor.Controls.CommonControls;
 using Mitanor.Controls.CommonForms;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
@@ -378,7 +377,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			// Get some paths from the registry.
 			RegistryManager HKCU = new RegistryManager();
 			HKCU.SetLanguage();
-			string HomeFolder = HKCU.GetStringValue(string.Empty, "PaseoHome", PaseoKeys.LocalHome);
+			string HomeFolder = HKCU.GetStringValue(string.Empty, "PaseoHome", PaseoKeys.Configuration);
 
 			// Declare our full bin path.			
 			string PaseoBin = Path.Combine(HomeFolder, "bin");

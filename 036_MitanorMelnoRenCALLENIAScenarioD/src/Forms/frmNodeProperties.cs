@@ -11,7 +11,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		/// Target of operator insertion, set when a formula box is entered or the General tab is
 		/// shown. It is null before that.
 		/// </summary>
-		private Mitanor.Controls.EditBox.Advanced.PaseoAdvancedEditBox activeEditbox;
+		private Mitanor.Controls.EditBox.Advanced.SysarelAdvancedEditBox activeEditbox;
 
 		private Mitanor.Controls.AddFlow.UniqueNode node;
 
@@ -73,9 +73,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		private System.Windows.Forms.SplitContainer splitterConditions;
 
-		private Mitanor.Controls.EditBox.Advanced.PaseoAdvancedEditBox txtFormulaOne;
+		private Mitanor.Controls.EditBox.Advanced.SysarelAdvancedEditBox txtFormulaOne;
 
-		private Mitanor.Controls.EditBox.Advanced.PaseoAdvancedEditBox txtFormulaTwo;
+		private Mitanor.Controls.EditBox.Advanced.SysarelAdvancedEditBox txtFormulaTwo;
 
 		private System.Windows.Forms.ToolStrip tsFormulaHelper;
 
@@ -401,8 +401,8 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.lblType = new System.Windows.Forms.Label();
 			this.lblStatus = new System.Windows.Forms.Label();
 			this.splitterConditions = new System.Windows.Forms.SplitContainer();
-			this.txtFormulaOne = new Mitanor.Controls.EditBox.Advanced.PaseoAdvancedEditBox();
-			this.txtFormulaTwo = new Mitanor.Controls.EditBox.Advanced.PaseoAdvancedEditBox();
+			this.txtFormulaOne = new Mitanor.Controls.EditBox.Advanced.SysarelAdvancedEditBox();
+			this.txtFormulaTwo = new Mitanor.Controls.EditBox.Advanced.SysarelAdvancedEditBox();
 			this.tsFormulaHelper = new System.Windows.Forms.ToolStrip();
 			this.toolStripSeparator0 = new System.Windows.Forms.ToolStripSeparator();
 			this.tsddbOperators = new System.Windows.Forms.ToolStripDropDownButton();
@@ -1029,12 +1029,12 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.treatmentTimeout.Name = "treatmentTimeout";
 			this.treatmentTimeout.Size = new System.Drawing.Size(256, 73);
 			this.treatmentTimeout.TabIndex = 1;
-			this.treatmentTimeout.Unit = Mitanor.MelnoRen.PaseoObjects.TimeUnit.Ms;
-			this.treatmentTimeout.UnitDisplayed = Mitanor.Controls.EditBox.Timeout.TimeUnitsDisplayed.Allowed;
+			this.treatmentTimeout.Unit = Mitanor.MelnoRen.PaseoObjects.TimeUnit.Seconds;
+			this.treatmentTimeout.UnitDisplayed = Mitanor.Controls.EditBox.Timeout.TimeUnitsDisplayed.All;
 			this.treatmentTimeout.UnitLabel = "<Unit>";
 			this.treatmentTimeout.Value = 0;
 			this.treatmentTimeout.ValueLabel = "<TimeOut>";
-			this.treatmentTimeout.VisualStyle = Mitanor.Controls.EditBox.Advanced.PaseoVisualStyle.MicrosoftOffice2K3;
+			this.treatmentTimeout.VisualStyle = Mitanor.Controls.EditBox.Advanced.PaseoVisualStyle.Office2003;
 			// 
 			// uiPanelMgr
 			// 
@@ -1091,7 +1091,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		private void txtFormulaOne_Enter(object sender, System.EventArgs e)
 		{
-			this.activeEditbox = (Mitanor.Controls.EditBox.Advanced.PaseoAdvancedEditBox)sender;
+			this.activeEditbox = (Mitanor.Controls.EditBox.Advanced.SysarelAdvancedEditBox)sender;
 			// Reset applies only to the first formula, so it is enabled only while that box has
 			// focus.
 			this.tsbResetFormula.Enabled = true;
@@ -1104,7 +1104,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		private void txtFormulaTwo_Enter(object sender, System.EventArgs e)
 		{
-			this.activeEditbox = (Mitanor.Controls.EditBox.Advanced.PaseoAdvancedEditBox)sender;
+			this.activeEditbox = (Mitanor.Controls.EditBox.Advanced.SysarelAdvancedEditBox)sender;
 			// The second formula has no computed default, so reset stays off here.
 			this.tsbResetFormula.Enabled = false;
 		}

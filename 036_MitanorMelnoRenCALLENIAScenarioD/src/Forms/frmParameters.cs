@@ -248,7 +248,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
       this.pebBrowse.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
       this.pebBrowse.CommonDialogMultiselect = false;
       this.pebBrowse.CommonDialogTitleRessourceKey = null;
-      this.pebBrowse.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenFileDlg;
+      this.pebBrowse.CommonDialogType = Mitanor.Controls.Buttons.CommonDialogSelection.OpenFile;
       this.pebBrowse.FilterDialogRessourceKey = "ScenarioDesigner.Filter.XML";
       this.pebBrowse.HighlightActiveButton = false;
       this.pebBrowse.InitialDirectory = null;
@@ -363,7 +363,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
     {
       // on récupère le chemin du profilManager
       // on go chercher la valeur dans la base de registre
-      object val  = regMgr.GetValue(string.Empty, "ProfileManagerFilePath", SysarelKeys.LocalMachineKey );
+      object val  = regMgr.GetValue(string.Empty, "ProfileManagerFilePath", PaseoKeys.Configuration );
       // si la cle a ete trouvee, on l'utilise
       if (val.ToString() != "Clé de registre non trouvé")
       {
@@ -382,7 +382,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
     private void SaveParameters()
     {
       // on sauve le chemin du profilManager
-      regMgr.SetValue(SysarelKeys.LocalMachineKey, String.Empty, "ProfileManagerFilePath", txtProfileManagerFilePath.Text);
+      regMgr.SetValue(PaseoKeys.Configuration, String.Empty, "ProfileManagerFilePath", txtProfileManagerFilePath.Text);
     }
 
     #region protected method

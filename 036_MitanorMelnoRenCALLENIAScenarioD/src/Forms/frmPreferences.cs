@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using Mitanor.Controls.MenusToolbars.MenuItems;
 using Janus.Windows.UI.CommandBars;
 using Lassalle.Flow;
 using Mitanor.Controls.CommonForms;
@@ -13,8 +12,6 @@ using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.PaseoWrappers;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
-using Mitanor.MelnoRen.CALLENIAScenarioDesigner.DesignerTabs;
-using Mitanor.Controls.MenusToolbars.Toolbars;
 using System.Resources;
 using Janus.Windows.Common;
 using Janus.Windows.UI.Tab;
@@ -22,9 +19,7 @@ using System.Reflection;
 using System.IO;
 using Mitanor.Controls.Toolbox;
 using Janus.Windows.UI.Dock;
-using Mitanor.Controls.ControlsBox;
 using Janus.Windows.GridEX.EditControls;
-using Mitanor.MelnoRen.StudioObjects;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {

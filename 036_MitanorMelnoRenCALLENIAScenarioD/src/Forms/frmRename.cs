@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Mitanor.MelnoRen.ToolBox;
 using Mitanor.Controls.CommonForms;
-using Mitanor.PaseoCommon.CommonGlobals;
-using Mitanor.PaseoCommon.CommonTools;
-using Mitanor.PaseoCommon.CommonObjects;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
@@ -192,10 +189,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             {
                 return;
             }
-            if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.THClassAttr, this.txtNewName.Text))
+            if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.Name, this.txtNewName.Text))
             {
                 // The character list in the message is display text only. The check itself uses
-                // ExpressionValidation.THClassAttr.
+                // ExpressionValidation.Name.
                 MessageBox.Show(string.Format(resMgr.GetRessource("Common.Messages.HasForbiddenCharacters"), "[<>\\?!,;|'\"&%:{}~\\[\\]@\\.\\/]"), System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtNewName.Focus();
                 return;

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using Mitanor.Controls.CommonForms;
-using Mitanor.MelnoRen.CALLENIAScenarioDesigner.ScenarioExecutor;
-using Mitanor.Controls.HelpersLib.DiagnosisHelper;
-using Mitanor.Controls.CALLENIAScenarioCommon;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {

@@ -129,7 +129,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			InitializeComponent();
 				
 			// Ensure Enumerations default value
-			this.executionMode = ExecutionMode.Normal;
+			this.executionMode = ExecutionMode.Drived;
 			this.scenarioTechnology = Technology.DotNet;
 
 			// Default Initialization
@@ -532,8 +532,8 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.ptbAutoRefreshDelay.Name = "ptbAutoRefreshDelay";
 			this.ptbAutoRefreshDelay.Size = new System.Drawing.Size(272, 72);
 			this.ptbAutoRefreshDelay.TabIndex = 0;
-			this.ptbAutoRefreshDelay.Unit = Mitanor.MelnoRen.PaseoObjects.TimeUnit.Second;
-			this.ptbAutoRefreshDelay.UnitDisplayed = Mitanor.Controls.EditBox.Timeout.TimeUnitsDisplayed.Default;
+			this.ptbAutoRefreshDelay.Unit = Mitanor.MelnoRen.PaseoObjects.TimeUnit.Seconds;
+			this.ptbAutoRefreshDelay.UnitDisplayed = Mitanor.Controls.EditBox.Timeout.TimeUnitsDisplayed.All;
 			this.ptbAutoRefreshDelay.UnitLabel = "<Unité>";
 			this.ptbAutoRefreshDelay.Value = 1;
 			this.ptbAutoRefreshDelay.ValueLabel = "<Refresh Delay>";
@@ -563,8 +563,8 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.ptbHeaderTimeout.Name = "ptbHeaderTimeout";
 			this.ptbHeaderTimeout.Size = new System.Drawing.Size(272, 72);
 			this.ptbHeaderTimeout.TabIndex = 0;
-			this.ptbHeaderTimeout.Unit = Mitanor.MelnoRen.PaseoObjects.TimeUnit.Second;
-			this.ptbHeaderTimeout.UnitDisplayed = Mitanor.Controls.EditBox.Timeout.TimeUnitsDisplayed.Default;
+			this.ptbHeaderTimeout.Unit = Mitanor.MelnoRen.PaseoObjects.TimeUnit.Seconds;
+			this.ptbHeaderTimeout.UnitDisplayed = Mitanor.Controls.EditBox.Timeout.TimeUnitsDisplayed.All;
 			this.ptbHeaderTimeout.UnitLabel = "<TimeOut Unit>";
 			this.ptbHeaderTimeout.Value = 0;
 			this.ptbHeaderTimeout.ValueLabel = "<TimeOut Value>";
@@ -981,7 +981,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			
 			// The check uses the File rule of RegExpTools; FORBIDDEN_CHARACTERS only feeds the
 			// message text, so editing it changes nothing that is rejected.
-			if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.File, txtScenarioName.Text))
+			if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.Name, txtScenarioName.Text))
 			{
 				MessageBox.Show(string.Format(resMgr.GetRessource("Common.Messages.HasForbiddenCharacters"), FORBIDDEN_CHARACTERS), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				uiTabProperties.SelectedTab = uiTabPageGeneral;
@@ -1044,7 +1044,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 				ptbHeaderTimeout.Value = 0;
 				// With no LifeTime the dialog shows 0 minutes, which is also what gets saved if
 				// left unchanged.
-				ptbHeaderTimeout.Unit = TimeUnit.Minute;
+				ptbHeaderTimeout.Unit = TimeUnit.Minutes;
 			}
 
 			// Simulation Technology
@@ -1078,7 +1078,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			lblScenarioIdValue.Text = parentScenarioSheet.ScenarioCommand.Scenario.ID;
 
 			// An Unknow task type leaves the "Undefined" placeholder in place.
-			if (scenarioCommand.Header.TaskType != PaseoTaskType.Unknow)
+			if (scenarioCommand.Header.TaskType != PaseoTaskType.None)
 				lblScenarioTypeValue.Text = scenarioCommand.Header.TaskType.ToString();
 			
 			lblScenarioStatusValue.Text = parentScenarioSheet.ScenarioCommand.Scenario.Status.ToString();
@@ -1093,7 +1093,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			// IsValidProperties.
 			parentScenarioSheet.ScenarioName = txtScenarioName.Text.Trim();
 			// executionMode is assigned only in the constructor, so this always stores the integer
-			// of ExecutionMode.Normal as text.
+			// of ExecutionMode.Drived as text.
 			AddOrUdpateProperty(SCENARIO_PROCESSMODE_PROPERTY, ((int) executionMode).ToString(), PaseoCustomType.Numeric);
 
 			// A new LifeTime is always written, even when the scenario had none; an unedited

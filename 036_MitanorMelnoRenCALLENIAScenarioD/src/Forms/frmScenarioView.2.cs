@@ -9,17 +9,14 @@ using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.Tab;
 using Mitanor.Controls.AddFlow;
-using Mitanor.Controls.FileBrowser;
-using Mitanor.Controls.TreeCombos;
 using Mitanor.Controls.CommonForms;
-using Mitanor.Objects.MIErrorManagement;
-using Mitanor.Controls.AddFlow.CommonForms;
 using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.PaseoWrappers;
 using Mitanor.MelnoRen.RegistryOps;
 using Mitanor.MelnoRen.ToolBox;
 using Mitanor.MelnoRen.SettingsObjects;
+using File = System.IO.File;
 
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
@@ -54,7 +51,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			{
 				//Chargement des variables
                 ScenarioLoadingInfo("Début Variables");
-				if (scenarioView == ScenarioViewMode.Edition)
+				if (scenarioView == ScenarioViewMode.Design)
 				{
 					foreach (Variable v in cmd.Scenario.Variables)
 					{
@@ -169,7 +166,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 						TreatmentNode treatNode = af.AddTreatmentNode(pt);
 						ScenarioLoadingInfo(string.Format("Traitement '{0}' ajouté.", pt.Name));
 
-						if (this.scenarioView == ScenarioViewMode.Edition)
+						if (this.scenarioView == ScenarioViewMode.Design)
 						{
 							// Only validated treatments have their settings written to the
 							// registry.
@@ -224,7 +221,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 					{
 						// Each link gets its own clone of the default link model, so changes to
 						// one link's model do not affect the shared default or other links.
-						PaseoDefLink pdl = (PaseoDefLink) this.masterView.DefaultLinks.GetDefLink(gl.Model).Clone();
+						// A user (Custom) model is not among the default links: it is made again
+						// from what the saved link kept of it.
+						PaseoDefLink pdl = gl.Model == LinkModelType.Custom ? PaseoDefLink.FromDescription(gl.Description) : (PaseoDefLink) this.masterView.DefaultLinks.GetDefLink(gl.Model).Clone();
 						UniqueNode src = af[gl.Origin];
 						UniqueNode dst = af[gl.Destination];
 						
@@ -240,7 +239,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 						{
 							for (int i = 1; i < gl.Points.Count -1; i ++)
 							{
-								link.Points.Add(new PointF(gl.Points[i].X, gl.Points[i].Y));
+								link.Points.Add(new PointF(((GFXLinkPoint)gl.Points[i]).X, ((GFXLinkPoint)gl.Points[i]).Y));
 							}
 						}
 						else
@@ -251,8 +250,8 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		
 								if (! pF.IsEmpty)
 								{
-									pF.X = gl.Points[i].X;
-									pF.Y = gl.Points[i].Y;
+									pF.X = ((GFXLinkPoint)gl.Points[i]).X;
+									pF.Y = ((GFXLinkPoint)gl.Points[i]).Y;
 									// PointF is a struct, so the changed copy must be assigned
 									// back into the collection to take effect.
 									pcl[i] = new PointF(pF.X, pF.Y);
@@ -423,7 +422,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 						// For simple and normal links the formula shown on the link comes from the
 						// destination's own condition. For other link types the link's formula
 						// overwrites that condition.
-						if (pdl.Type != LinkModelType.Simple && pdl.Type != LinkModelType.Normal)
+						if (pdl.Type != LinkModelType.None && pdl.Type != LinkModelType.None)
 						{
 							destTreat.Condition.Formula = pdl.Formula;
 						}
@@ -531,17 +530,17 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		private void ScenarioLoadingInfo(string message)
 		{
-			if (ScenarioInfo != null)
+			if (ScenarioLoadingInformations != null)
 			{
-				ScenarioInfo(this, new ScenarioLoadingEventArgs(message));
+				ScenarioLoadingInformations(this, new ScenarioLoadingEventArgs(message));
 			}
 		}
 
 		private void ScenarioLoadingInfo(string message, decimal progressValue)
 		{
-			if (ScenarioInfo != null)
+			if (ScenarioLoadingInformations != null)
 			{
-				ScenarioInfo(this, new ScenarioLoadingEventArgs(message, progressValue));
+				ScenarioLoadingInformations(this, new ScenarioLoadingEventArgs(message, progressValue));
 			}
 		}
 
@@ -557,9 +556,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		{
 			switch (this.scenarioView)
 			{
-				case ScenarioViewMode.Edition:
+				case ScenarioViewMode.Design:
 					return scenarioName;
-				case ScenarioViewMode.MonitorMode:
+				case ScenarioViewMode.ExecutionMonitor:
 					return string.Format("{0} - {1} - {2}", Application.CompanyName, resMgr.GetRessource("ScenarioDesigner.ExecutionMonitor"), scenarioName);
 				default:
 					return scenarioName;
@@ -656,7 +655,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             if (this.currentAddFlow.SelectedItem is TreatmentNode)
             {
                 TreatmentNode tn = (TreatmentNode)this.currentAddFlow.SelectedItem;
-                string helpFolder = this.registryMgr.GetStringValue(string.Empty, "HelpFolder", PaseoKeys.LocalMachine);
+                string helpFolder = this.registryMgr.GetStringValue(string.Empty, "HelpFolder", PaseoKeys.Configuration);
                 // Any language other than French uses the "US" help file.
                 string locale = "US";
                 switch (this.resMgr.SelectedLanguage)
@@ -681,7 +680,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		{
 			// The scenario's registry key is deleted along with its subkeys and rebuilt from the
 			// in-memory list, so renamed or removed variables leave no stale entries.
-			this.registryMgr.DeleteSubKey(PaseoKeys.CurrentUser, scenarioCmd.Scenario.ID, true);
+			this.registryMgr.DeleteSubKey(PaseoKeys.Variables, scenarioCmd.Scenario.ID, true);
 
 			foreach (Variable v in scenarioCmd.Scenario.Variables)
 			{
@@ -705,12 +704,12 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 					{
 						foreach (Property p in pl)
 						{
-							if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.AlphaNumericOnly, p.Value))
+							if (RegExpTools.HasForbiddenCharacters(ExpressionValidation.Value, p.Value))
 							{
 								string message = resMgr.GetRessource("ScenarioDesigner.Messages.ForbiddenCharactersInLegacyFields");
 								// The warning is shown at most once per edit. The dialog's result
 								// decides whether it is suppressed from then on.
-								Program.DesignerPreferences.StopForbiddenCharactersMessage = CustomMessageBox.Show(message, Application.ProductName, CustomMessageBoxIcon.Exclamation);
+								Program.DesignerPreferences.StopForbiddenCharactersMessage = CustomMessageBox.Show(message, Application.ProductName, CustomMessageBoxIcon.Warning);
 								break;
 							}
 						}
@@ -734,13 +733,13 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		{
 			switch (scenarioView)
 			{
-				case ScenarioViewMode.Edition:
+				case ScenarioViewMode.Design:
 					if (this.BeforeCleanProperties != null)
 					{
 						BeforeCleanProperties(this, null);
 					}
 					break;
-				case ScenarioViewMode.MonitorMode:
+				case ScenarioViewMode.ExecutionMonitor:
 					this.webLogViewer.Navigate("about:blank");
 					mnuPrintReport.Enabled = InheritableBoolean.False;
 					this.webProperties.Navigate("about:blank");

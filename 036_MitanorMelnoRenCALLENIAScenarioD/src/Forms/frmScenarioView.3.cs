@@ -15,8 +15,6 @@ using Lassalle.Flow;
 using Mitanor.Controls.AddFlow;
 using Mitanor.Controls.CommonForms;
 using Mitanor.Controls.TreeView;
-using Mitanor.Controls.PaseoPropertyGrid;
-using Mitanor.Controls.ProgressForm;
 using Mitanor.Controls.Toolbox;
 using Mitanor.Controls.PaseoUserControls;
 
@@ -24,10 +22,6 @@ using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.ToolBox;
 using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.RegistryOps;
-using Mitanor.MelnoRen.HTMLContentProvider;
-using Mitanor.MelnoRen.NodeSupport;
-using Mitanor.MelnoRen.DBAccess;
-using Mitanor.MelnoRen.Monitoring;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
@@ -107,17 +101,17 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             {
                 // Designer views drop their per-scenario registry entries keyed by masterView.ID,
                 // so the data file and variable settings do not outlive the form.
-                if (scenarioView == ScenarioViewMode.vmDesignerView)
+                if (scenarioView == ScenarioViewMode.Design)
                 {
                     registryMgr.DeleteSubKey(PaseoKeys.DataFiles, masterView.ID, true);
                     registryMgr.DeleteSubKey(PaseoKeys.Variables, masterView.ID, true);
                 }
-                else if (scenarioView == ScenarioViewMode.vmExecutionMonitorView)
+                else if (scenarioView == ScenarioViewMode.ExecutionMonitor)
                 {
-                    // The callback b is optional; it is only invoked when a handler was assigned.
-                    if (b != null)
+                    // The callback ExecutionMonitorDisposed is optional; it is only invoked when a handler was assigned.
+                    if (ExecutionMonitorDisposed != null)
                     {
-                        b(this);
+                        ExecutionMonitorDisposed(this);
                     }
                 }
             }
@@ -133,7 +127,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
         {
             switch (scenarioView)
             {
-                case ScenarioViewMode.vmDesignerView:
+                case ScenarioViewMode.Design:
                     if (IsModified) 
                     {
                         DialogResult result = MessageBox.Show(
@@ -165,14 +159,14 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                         }
                     }
                     break;
-                case ScenarioViewMode.vmExecutionMonitorView:
+                case ScenarioViewMode.ExecutionMonitor:
                     // In monitor view a close always stops the run and is never cancelled here.
                     StopExecution(StopExecutionReason.UserClosing);
                     break;
             }
             // The layout is saved even when the close is cancelled, because this check sits
             // outside the switch and ignores e.Cancel.
-            if (scenarioView == ScenarioViewMode.vmExecutionMonitorView)
+            if (scenarioView == ScenarioViewMode.ExecutionMonitor)
             {
                 ControlTools.SaveLayout(this, uiPanelMgr, Program.ConnectedProfile, LAYOUT_FILE_PREFIX);
             }
@@ -190,7 +184,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 SetDefaultScenarioProperties();
             }
             ControlMenusStates();
-            if (scenarioView == ScenarioViewMode.vmExecutionMonitorView)
+            if (scenarioView == ScenarioViewMode.ExecutionMonitor)
             {
                 DisplayHeadband();
                 // The saved layout is restored only in monitor view, which matches the view that
@@ -367,7 +361,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuCopy
                 case "mnuCopy":
-                    if (currentAddFlow != null && scenarioView == ScenarioViewMode.vmDesignerView)
+                    if (currentAddFlow != null && scenarioView == ScenarioViewMode.Design)
                     {
                         Program.DesignerClipBoard.CopiedNodes = currentAddFlow.Copy();
                         Program.DesignerClipBoard.SourceScenario = currentAddFlow.ID;
@@ -379,7 +373,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuCut
                 case "mnuCut":
-                    if (currentAddFlow != null && scenarioView == ScenarioViewMode.vmDesignerView)
+                    if (currentAddFlow != null && scenarioView == ScenarioViewMode.Design)
                     {
                         Program.DesignerClipBoard.CopiedNodes = currentAddFlow.Cut();
                     }
@@ -387,7 +381,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuDelete
                 case "mnuDelete":
-                    if (currentAddFlow != null && scenarioView == ScenarioViewMode.vmDesignerView)
+                    if (currentAddFlow != null && scenarioView == ScenarioViewMode.Design)
                     {
                         currentAddFlow.DeleteSelectedItems();
                     }
@@ -413,7 +407,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuEnable
                 case "mnuEnable":
-                    PaseoStatus status = PaseoStatus.StandBy;
+                    PaseoStatus status = PaseoStatus.Standby;
                     // Enabling sets StandBy in the master diagram and Waiting in loop diagrams.
                     if (!currentAddFlow.IsMaster)
                     {
@@ -427,11 +421,11 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     isValid = ValidateScenario(true);
                     if (isValid)
                     {
-                        // The monitor callback c is only invoked when the scenario validates and a
+                        // The monitor callback ExecutionMonitorOpened is only invoked when the scenario validates and a
                         // handler is assigned.
-                        if (c != null)
+                        if (ExecutionMonitorOpened != null)
                         {
-                            c(this);
+                            ExecutionMonitorOpened(this);
                         }
                     }
                     break;
@@ -490,7 +484,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuPlay
                 case "mnuPlay":
-                    StartExecution(ExecutionMode.Continuous);
+                    StartExecution(ExecutionMode.Drived);
                     break;
                 #endregion
                 #region mnuPlayStepByStep
@@ -510,7 +504,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuRefresh
                 case "mnuRefresh":
-                    SendSystemCommand(PaseoTaskType.MonitorSnapshot);
+                    SendSystemCommand(PaseoTaskType.Refresh);
                     break;
                 #endregion
                 #region mnuRename
@@ -534,7 +528,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     }
                     else
                     {
-                        GenerateScenarioDocumentation(DocumentationType.Full);
+                        GenerateScenarioDocumentation(DocumentationType.Execution);
                     }
                     break;
                 #endregion
@@ -573,7 +567,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     ChangeStatus(PaseoStatus.Error);
                     break;
                 case "mnuStateStandBy":
-                    ChangeStatus(PaseoStatus.StandBy);
+                    ChangeStatus(PaseoStatus.Standby);
                     break;
                 case "mnuStateWaiting":
                     ChangeStatus(PaseoStatus.Waiting);
@@ -581,7 +575,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuStop
                 case "mnuStop":
-                    SendSystemCommand(PaseoTaskType.AbortScenario);
+                    SendSystemCommand(PaseoTaskType.Stop);
                     break;
                 #endregion
                 #region mnuHide and mnuShow
@@ -603,7 +597,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     }
                     else
                     {
-                        GenerateScenarioDocumentation(DocumentationType.Full, Path.GetTempPath());
+                        GenerateScenarioDocumentation(DocumentationType.Execution, Path.GetTempPath());
                     }
                     break;
                 #endregion

@@ -208,7 +208,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		private UICommand Separator7;
 		private UICommand mnuEnable;
 		private UICommand mnuEnable1;
-		private PaseoAnimatedPicture papGear;
+		private SysarelAnimatedPicture papGear;
 		private ImageList ilGear;
 		private UICommand mnuRealTimeTracking2;
 		private UICommand mnuPlayStepByStep1;
@@ -242,7 +242,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		private UIPanel uiPanelNavigationTree;
 		private UIPanelInnerContainer uiPanelNavigationTreeContainer;
 		private PaseoIPAdress piaScenarioTarget;
-		private PaseoEllipsisButton btnChooseTarget;
+		private SysarelEllipsisButton btnChooseTarget;
 		private UICommand mnuFileExchange;
 		private Label lblIP;
 		private Label lblPort;
@@ -273,7 +273,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		private UICommand mnuShowFormulas2;
 		private UICommand mnuZoomLevel1;
 		private MasterAddFlow masterView;
-		private PaseoSmallFlow smallFlow;
+		private SysarelSmallFlow smallFlow;
 		private UICommand mnuToggleBreakpoint;
 		private UICommand mnuToggleBreakpoint1;
 		private UIGroupBox uiFilterBox;
@@ -503,11 +503,11 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			// Any view mode other than Command falls back to the standard bar.
 			switch (this.scenarioView)
 			{
-				case ScenarioViewMode.Command:
+				case ScenarioViewMode.ExecutionMonitor:
 					currentBar = this.jcbCommands;
 					break;
 
-				case ScenarioViewMode.Standard:
+				case ScenarioViewMode.Design:
 				default:
 					currentBar = this.jcbStandard;
 					break;

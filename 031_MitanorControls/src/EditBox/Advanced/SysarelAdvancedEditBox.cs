@@ -239,7 +239,8 @@ namespace Mitanor.Controls.EditBox.Advanced
         public string ScenarioName
         {
             get { return scenarioName; }
-            set { scenarioName = value; }
+            // A formula checker made before the name was given is made again with it.
+            set { scenarioName = value; analyzer = null; }
         }
 
         [Browsable(false)]
