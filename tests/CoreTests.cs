@@ -11,6 +11,9 @@ using Mitanor.MelnoRen.XML;
 using Mitanor.SDK;
 using Xunit;
 
+// The tests share the machine registry (HKLM\SOFTWARE\PASEO), so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Paseo.Tests
 {
 	public class CoreTests

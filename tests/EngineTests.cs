@@ -44,6 +44,19 @@ namespace Paseo.Tests
 			}
 		}
 
+		/// <summary>
+		/// The engine names the thread that builds it, as its service host does once: each test
+		/// builds its engine on a thread of its own.
+		/// </summary>
+		public Mitanor.MelnoRen.PaseoExecutionEngine.PaseoExecutionEngine NewEngine()
+		{
+			Mitanor.MelnoRen.PaseoExecutionEngine.PaseoExecutionEngine engine = null;
+			System.Threading.Thread thread = new System.Threading.Thread(() => engine = new Mitanor.MelnoRen.PaseoExecutionEngine.PaseoExecutionEngine());
+			thread.Start();
+			thread.Join();
+			return engine;
+		}
+
 		public static int FreePort()
 		{
 			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -191,7 +204,7 @@ namespace Paseo.Tests
 			// The engine refuses a command whose lifetime has elapsed when it arrives
 			command.Scenario.LifeTime.DelayValue = 60;
 			command.Header.ScenarioEmitter = new ScenarioEmitter("127.0.0.1", ((IPEndPoint)emitter.LocalEndpoint).Port);
-			var engine = new Mitanor.MelnoRen.PaseoExecutionEngine.PaseoExecutionEngine();
+			var engine = fixture.NewEngine();
 			engine.Start();
 			try
 			{

@@ -252,7 +252,9 @@ namespace Janus.Windows.ButtonBar
 			ButtonBarGroup shown = SelectedGroup;
 			foreach (ButtonBarGroup group in groups)
 			{
-				if (HeaderGroupVisible)
+				// Like the Outlook bar, a bar of several groups keeps a button per group (the only way to
+				// reach the others) even when the header of the selected group is hidden.
+				if (HeaderGroupVisible || groups.Count > 1)
 				{
 					bounds[group] = new Rectangle(0, y, width, HeaderHeight);
 					y += HeaderHeight;

@@ -14,11 +14,15 @@ namespace Mitanor.MelnoRen.ToolBox
 	public static class NetworkTools
 	{
 		/// <summary>
-		/// Addresses of this machine, as IPListener listens on them.
+		/// Addresses of this machine, as IPListener listens on them, as text (the designer's
+		/// preferences list them as strings).
 		/// </summary>
 		public static ArrayList GetIPAdressList()
 		{
-			return new ArrayList(Dns.GetHostEntry(Environment.MachineName).AddressList);
+			ArrayList addresses = new ArrayList();
+			foreach (IPAddress address in Dns.GetHostEntry(Environment.MachineName).AddressList)
+				addresses.Add(address.ToString());
+			return addresses;
 		}
 
 		public static bool Send(IPAddress address, int port, string data)

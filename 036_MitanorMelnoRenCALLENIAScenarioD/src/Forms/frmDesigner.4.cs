@@ -530,8 +530,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
         {
             frmScenarioView fsv = (frmScenarioView)sender;
             // Clean-up applies only when the closed sheet is the active one: the variable manager
-            // and overview are cleared and the sheet is detached from the MDI parent.
-            if (this.ActiveMdiChild.Equals(fsv))
+            // and overview are cleared and the sheet is detached from the MDI parent. (Mono has no
+            // active MDI child any more while the last one closes: the designer's active sheet tells.)
+            if (fsv.Equals(this.ActiveMdiChild ?? this.activeScenarioSheet))
             {
                 paseoVarMgr.Enabled = false;
                 paseoVarMgr.Clear();

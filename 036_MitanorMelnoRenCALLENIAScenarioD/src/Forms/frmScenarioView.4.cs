@@ -87,6 +87,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			flow.AfterAddTreatmentNode += new UniqueNodeEventHandler(genericAddFlow_AfterAddTreatmentNode);
 			flow.AfterAddLoopNode += new UniqueNodeEventHandler(genericAddFlow_AfterAddLoopNode);
 			flow.AfterSelect += delegate { ControlMenusStates(); };
+			flow.AfterEdit += delegate(object sender, ItemEventArgs e) { AfterEditNode(e.Item as UniqueNode); };
 			this.uiCommandMgr.SetContextMenu(flow, this.scenarioView == ScenarioViewMode.Design ? this.cmAddFlow : this.cmExecution);
 		}
 
@@ -384,13 +385,29 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			return false;
 		}
 
+		/// <summary>
+		/// A node renamed in the diagram (Rename command) is renamed as from the navigation tree:
+		/// name check, registry, variables; a refused name puts the old one back.
+		/// </summary>
+		private void AfterEditNode(UniqueNode node)
+		{
+			TreeNode treeNode = node == null ? null : this.tvNavigationTree.GetNodeByKey(node.UniqueIdentifierString);
+			if (treeNode == null)
+				return;
+			string newName = node.Text;
+			node.Text = ((NavigationNode)treeNode.Tag).Name;
+			if (!ManageRename(treeNode, newName, false))
+				treeNode.Text = newName;
+		}
+
 		private void ImplementWrapper(TreatmentNode node)
 		{
 			// A design plug-in learns its scenario, treatment and properties through SetParams.
 			Mitanor.MelnoRen.PaseoWrappers.DesignWrapper wrapper = DesignWrapperOf(node);
 			wrapper.SetParams(node.Properties, this.masterView.ID, node.Text, (int)this.resMgr.SelectedLanguage);
 			wrapper.ShowWrapper(this.masterView.ID, node.Text);
-			node.Validated = true;
+			// A cancelled dialog leaves a new treatment not implemented (nothing to read back).
+			node.Validated = wrapper.IsImplemented(this.masterView.ID, node.Text);
 			UpdateWrapperPropertiesAfterEdit(node);
 			this.IsModified = true;
 		}
@@ -602,10 +619,20 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			Documentation documentation = new Documentation();
 			string index = documentation.HtmlCreate(type, this.scenarioCmd.Scenario, images, folder);
 			documentation.PdfCreate(type, this.scenarioCmd.Scenario, images, folder);
-			if (type == DocumentationType.Execution && this.webLogViewer != null)
-				this.webLogViewer.Navigate(index);
-			else
-				Process.Start(index);
+			// The core returns an empty page name when the site could not be written.
+			try
+			{
+				if (index == string.Empty)
+					throw new IOException(string.Format(this.resMgr.GetRessource("ScenarioDesigner.Error.CannotOpenFile") ?? "{0}", Path.Combine(folder, this.scenarioCmd.Scenario.Name)));
+				if (type == DocumentationType.Execution && this.webLogViewer != null)
+					this.webLogViewer.Navigate(index);
+				else
+					Process.Start(index);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			return index;
 		}
 

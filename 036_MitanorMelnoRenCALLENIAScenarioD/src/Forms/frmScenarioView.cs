@@ -428,6 +428,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 				this.Text = SetFormText();
 				this.tvNavigationTree.ScenarioName = value;
+				this.tpPageMasterView.Text = value;
 				// Renaming always marks the scenario as modified, which also rewrites the caption
 				// with the marker.
 				this.IsModified = true;

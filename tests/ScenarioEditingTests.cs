@@ -1,0 +1,128 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Lassalle.Flow;
+using Mitanor.Controls.AddFlow;
+using Mitanor.Controls.Toolbox;
+using Mitanor.Controls.PaseoUserControls;
+using Mitanor.MelnoRen.CALLENIAScenarioDesigner;
+using Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms;
+using Mitanor.MelnoRen.PaseoObjects;
+using Mitanor.MelnoRen.PaseoWrappers;
+using Mitanor.MelnoRen.SettingsObjects;
+using Mitanor.MelnoRen.ToolBox;
+using Xunit;
+
+namespace Paseo.Tests
+{
+    /// <summary>
+    /// Editing a scenario in the designer (036): a sheet saved and opened again, and a variable renamed in
+    /// the variable manager. The sheets write their variables and treatments to the registry.
+    /// </summary>
+    [Collection("PaseoRegistry")]
+    public class ScenarioEditingTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        [Fact]
+        public void SavedScenario_OpensAgainAsTheSameDiagram()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "editing-" + Guid.NewGuid().ToString("N") + ".xml");
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                TreatmentNode t1 = master.AddTreatmentNode(new Treatment("T1"));
+                TreatmentNode t2 = master.AddTreatmentNode(new Treatment("T2"));
+                t2.Location = new PointF(200, 120);
+                t1.Condition.Formula = "@count@ = 1";
+                t1.Condition.Edited = true;
+                LoopNode loop = master.AddLoopNode(new Loop { Name = "L" });
+                master.AddNoteNode(t1, new Note("remember", NoteType.System, null));
+                PaseoDefLink custom = new PaseoDefLink { Name = "mine", DrawColor = Color.Orange, PatternFormula = "@$PRV_TRT$.Status@ = Error" };
+                master.AddLink(t1, t2, string.Empty, custom);
+                master.AddLink(t2, loop, string.Empty, (PaseoDefLink)master.DefaultLinks.GetDefLink(LinkModelType.Success).Clone());
+                sheet.ScenarioCommand.Scenario.Variables.Add(new Variable("count", "1", PaseoCustomType.Numeric, PaseoScope.Scenario));
+                sheet.SaveScenarioSheet(file);
+
+                typeof(frmDesigner).GetMethod("LoadScenarioSheet", Private).Invoke(designer, new object[] { file, SerializationTools.DeserializePaseoCommand(file) });
+                MasterAddFlow opened = ActiveSheet(designer).MasterView;
+
+                Assert.NotSame(master, opened);
+                TreatmentNode o1 = (TreatmentNode)opened[t1.UniqueIdentifierString], o2 = (TreatmentNode)opened[t2.UniqueIdentifierString];
+                Assert.Equal("T2", o2.Text);
+                Assert.Equal(new PointF(200, 120), o2.Location);
+                Assert.Equal("@count@ = 1", o1.Condition.Formula);
+                Assert.Equal("@T1.Status@ = Error", o2.Condition.Formula);
+                Assert.Equal("L", opened[loop.UniqueIdentifierString].Text);
+                Assert.Equal("remember", opened.Nodes.OfType<NoteNode>().Single().Text);
+                PaseoDefLink link = (PaseoDefLink)o1.Links.Cast<Link>().Single(l => l.Org == o1 && l.Dst == o2).Tag;
+                Assert.Equal(new object[] { "mine", Color.Orange.ToArgb(), "@$PRV_TRT$.Status@ = Error" }, new object[] { link.Name, link.DrawColor.ToArgb(), link.PatternFormula });
+                Assert.Equal(LinkModelType.Success, ((PaseoDefLink)o2.Links.Cast<Link>().Single(l => l.Org == o2).Tag).Type);
+                Assert.Equal("count", ((Variable)ActiveSheet(designer).ScenarioCommand.Scenario.Variables[0]).Name);
+            }
+            System.IO.File.Delete(file);
+            System.IO.File.Delete(file + ".bak");
+        }
+
+        [Fact]
+        public void VariableRenamedInTheManager_IsRenamedInTheConditions()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                TreatmentNode node = sheet.MasterView.AddTreatmentNode(new Treatment("T1"));
+                node.Condition.Formula = "@count@ = 1";
+                node.Condition.Edited = true;
+                sheet.ScenarioCommand.Scenario.Variables.Add(new Variable("count", "1", PaseoCustomType.Numeric, PaseoScope.Scenario));
+                designer.UpdateVariableManager(true);
+
+                PaseoVariableManager manager = (PaseoVariableManager)typeof(frmDesigner).GetField("paseoVarMgr", Private).GetValue(designer);
+                Variable variable = (Variable)manager.VariableList[0];
+                Variable before = (Variable)variable.Clone();
+                variable.Name = "total";
+                typeof(frmDesigner).GetMethod("paseoVarMgr_HasChanged", Private).Invoke(designer, new object[] { manager, new VariableChangedEventArgs(before, variable) });
+
+                Assert.Equal("@total@ = 1", node.Condition.Formula);
+                Assert.Equal("total", ((Variable)sheet.ScenarioCommand.Scenario.Variables[0]).Name);
+            }
+        }
+
+        /// <summary>The designer's shared state for a new administrator, then its main window.</summary>
+        private static frmDesigner NewDesigner()
+        {
+            ProfileManager profiles = new ProfileManager(true);
+            Profile profile = new Profile("editor-" + Guid.NewGuid().ToString("N"));
+            profiles.AdministratorsGroup.AddProfile(profile);
+            profiles.LinkProfilesToGroup();
+            Preferences preferences = new Preferences(true);
+            preferences.LocalPort = EngineFixture.FreePort();
+            Program.AllProfiles = profiles;
+            Program.ConnectedProfile = profile;
+            Program.DesignerPreferences = preferences;
+            Program.DesignerClipBoard = new PaseoClipboard();
+            Program.WrappersManager = new DesignAssemblyManager();
+            return new frmDesigner();
+        }
+
+        /// <summary>A new sheet, as the New command makes and shows it (the designer's active sheet).</summary>
+        private static frmScenarioView NewSheet(frmDesigner designer)
+        {
+            typeof(frmDesigner).GetMethod("NewScenarioSheet", Private, null, new[] { typeof(bool), typeof(bool), typeof(bool) }, null)
+                .Invoke(designer, new object[] { true, true, false });
+            frmScenarioView sheet = ActiveSheet(designer);
+            // What showing it does: the scenario's default properties (the diagram takes the scenario ID).
+            typeof(frmScenarioView).GetMethod("frmScenarioView_Load", Private).Invoke(sheet, new object[] { sheet, EventArgs.Empty });
+            return sheet;
+        }
+
+        private static frmScenarioView ActiveSheet(frmDesigner designer)
+        {
+            return (frmScenarioView)typeof(frmDesigner).GetField("activeScenarioSheet", Private).GetValue(designer);
+        }
+    }
+}
