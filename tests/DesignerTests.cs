@@ -21,6 +21,7 @@ namespace Paseo.Tests
     /// The scenario designer (036): login, the preferences dialog, the main window's commands.
     /// Modal dialogs are answered by a timer that acts on the first open form of the awaited type.
     /// </summary>
+    [Collection("PaseoRegistry")]
     public class DesignerTests
     {
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;

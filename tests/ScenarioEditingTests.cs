@@ -95,6 +95,10 @@ namespace Paseo.Tests
         /// <summary>The designer's shared state for a new administrator, then its main window.</summary>
         private static frmDesigner NewDesigner()
         {
+            // Forms of earlier tests are finalized first: libgdiplus/pango crash when the finalizer
+            // frees fonts while a new form measures text.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             ProfileManager profiles = new ProfileManager(true);
             Profile profile = new Profile("editor-" + Guid.NewGuid().ToString("N"));
             profiles.AdministratorsGroup.AddProfile(profile);

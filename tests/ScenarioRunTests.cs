@@ -62,7 +62,7 @@ namespace Paseo.Tests
 		[Fact]
 		public void ValidationReportsMissingPlugInEmptyAndInvalidConditions()
 		{
-			Designer(1);
+			Designer(EngineFixture.FreePort());
 			using (frmScenarioView sheet = new frmScenarioView(null, false, ScenarioViewMode.Design))
 			{
 				sheet.MasterView.AddTreatmentNode(Timer("T1", ""));
