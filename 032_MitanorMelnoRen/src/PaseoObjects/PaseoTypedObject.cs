@@ -78,6 +78,7 @@ namespace Mitanor.MelnoRen.PaseoObjects
                         {
                             return paseoValue;
                         }
+					case PaseoCustomType.PInteger :
 					case PaseoCustomType.Numeric :
 						{
 							// Current culture is tried first. Example: in fr-FR, "1,5" parses as
@@ -340,6 +341,7 @@ namespace Mitanor.MelnoRen.PaseoObjects
 					{
 						return paseoValue;
 					}
+				case PaseoCustomType.PInteger :
 				case PaseoCustomType.Numeric :
 					{
 						double val;

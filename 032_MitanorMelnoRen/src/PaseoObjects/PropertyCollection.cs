@@ -29,7 +29,8 @@ namespace Mitanor.MelnoRen.PaseoObjects
 			{
 				foreach (Property p in objects)
 				{
-					if (p.Name == name)
+					// Names match whatever their case: the plug-ins write "type", the documentation reads "Type".
+					if (String.Compare(p.Name, name, true) == 0)
 					{
 						return p;
 					}
