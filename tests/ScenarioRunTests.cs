@@ -39,9 +39,8 @@ namespace Paseo.Tests
 			t.Condition.Edited = condition != string.Empty;
 			t.Properties.Add(new Property("interval", "0.2", PaseoCustomType.Numeric));
 			t.Properties.Add(new Property("unit", "Seconds", PaseoCustomType.Text));
-			// "type" as the timer's design plug-in writes it; the documentation reads "Type"
-			t.Properties.Add(new Property("type", "87", PaseoCustomType.Numeric));
-			t.Properties.Add(new Property("Type", "87", PaseoCustomType.Numeric));
+			// "type" as the timer's plug-ins write it; the documentation reads "Type"
+			t.Properties.Add(new Property("type", "87", PaseoCustomType.PInteger));
 			return t;
 		}
 
