@@ -61,7 +61,7 @@ namespace Paseo.Tests
         [Fact]
         public void PreferencesCommand_SavesTheChangedPreferenceToTheProfileFile()
         {
-            using (frmDesigner designer = NewDesigner())
+            using (frmDesigner designer = ScenarioEditingTests.NewDesigner())
             {
                 // What the window's Load does: menus, layout, texts, the categories of the wrappers bar.
                 typeof(frmDesigner).GetMethod("frmDesigner_Load", Private).Invoke(designer, new object[] { designer, EventArgs.Empty });
@@ -82,7 +82,7 @@ namespace Paseo.Tests
         [Fact]
         public void AboutAndParametersCommands_OpenTheirDialogs()
         {
-            using (frmDesigner designer = NewDesigner())
+            using (frmDesigner designer = ScenarioEditingTests.NewDesigner())
             {
                 foreach (string command in new[] { "mnuAbout", "mnuParameters" })
                 {
@@ -105,27 +105,6 @@ namespace Paseo.Tests
             {
                 typeof(frmLoading).GetMethod("btnOk_Click", Private).Invoke(login, new object[] { login, EventArgs.Empty });
             }
-        }
-
-        /// <summary>The designer's shared state for a new profile, then its main window.</summary>
-        private static frmDesigner NewDesigner()
-        {
-            ProfileManager profiles = new ProfileManager(true);
-            Profile profile = new Profile("designer-" + Guid.NewGuid().ToString("N"));
-            profile.CryptPassword(string.Empty);
-            profiles.AdministratorsGroup.AddProfile(profile);
-            profiles.LinkProfilesToGroup();
-            Preferences preferences = new Preferences(true);
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            preferences.LocalPort = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            Program.AllProfiles = profiles;
-            Program.ConnectedProfile = profile;
-            Program.DesignerPreferences = preferences;
-            Program.DesignerClipBoard = new PaseoClipboard();
-            Program.WrappersManager = new DesignAssemblyManager();
-            return new frmDesigner();
         }
 
         /// <summary>Runs the main window's command handler for the command with this key.</summary>

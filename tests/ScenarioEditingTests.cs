@@ -93,7 +93,7 @@ namespace Paseo.Tests
         }
 
         /// <summary>The designer's shared state for a new administrator, then its main window.</summary>
-        private static frmDesigner NewDesigner()
+        internal static frmDesigner NewDesigner()
         {
             // Forms of earlier tests are finalized first: libgdiplus/pango crash when the finalizer
             // frees fonts while a new form measures text.
