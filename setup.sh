@@ -14,12 +14,13 @@ PARAMS_FILE=$PASEO_HOME/PaseoParams.xml
 CONFIGURATION=/etc/mono/registry/LocalMachine/software/paseo/configuration
 
 # reg_set NAME TYPE VALUE: sets one value (TYPE string or int) of HKLM\SOFTWARE\PASEO\Configuration
-# in Mono's file registry (one values.xml per key), keeping the other values.
+# in Mono's file registry (one values.xml per key), keeping the other values. An earlier value of
+# that name goes, whether Mono wrote it with a body or empty (<value name="X" type="string"/>).
 reg_set() {
 	local file=$CONFIGURATION/values.xml
 	mkdir -p "$CONFIGURATION"
 	[ -f "$file" ] || echo '<values>' > "$file" && sed -i '/<\/values>/d' "$file"
-	NAME=$1 perl -0pi -e 's{<value name="\Q$ENV{NAME}\E"\s+type="[^"]*">.*?</value>\s*}{}s' "$file"
+	NAME=$1 perl -0pi -e 's{<value name="\Q$ENV{NAME}\E"\s+type="[^"]*"(?:\s*/>|>.*?</value>)\s*}{}sg' "$file"
 	printf '<value name="%s"\ntype="%s">%s</value>\n</values>\n' "$1" "$2" "$3" >> "$file"
 }
 
