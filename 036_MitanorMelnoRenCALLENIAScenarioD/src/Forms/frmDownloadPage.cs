@@ -2,6 +2,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
+using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.XML;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
@@ -13,8 +14,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 	{
 		public frmDownloadPage()
 		{
+			PaseoRessourcesManager resMgr = new PaseoRessourcesManager();
 			Label message = new Label();
-			message.Text = "This wrapper is not part of your edition. It can be obtained from:";
+			message.Text = resMgr.GetRessource("ScenarioDesigner.Messages.WrapperNotAvailable");
 			message.Dock = DockStyle.Top;
 			message.Height = 40;
 			message.TextAlign = ContentAlignment.MiddleCenter;
@@ -24,7 +26,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			link.TextAlign = ContentAlignment.MiddleCenter;
 			link.LinkClicked += delegate { Process.Start(link.Text); };
 			Button ok = new Button();
-			ok.Text = "OK";
+			ok.Text = resMgr.GetRessource("Controls.ExceptionBox.Accept");
 			ok.DialogResult = DialogResult.OK;
 			ok.Dock = DockStyle.Bottom;
 			this.Controls.Add(link);

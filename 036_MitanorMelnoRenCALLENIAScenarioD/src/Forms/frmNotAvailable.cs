@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Mitanor.MelnoRen.Ressources;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
@@ -10,12 +11,13 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 	{
 		public frmNotAvailable()
 		{
+			PaseoRessourcesManager resMgr = new PaseoRessourcesManager();
 			Label message = new Label();
-			message.Text = "This function is not available in your edition of " + Application.ProductName + ".";
+			message.Text = string.Format(resMgr.GetRessource("ScenarioDesigner.Messages.NotAvailable"), Application.ProductName);
 			message.Dock = DockStyle.Fill;
 			message.TextAlign = ContentAlignment.MiddleCenter;
 			Button ok = new Button();
-			ok.Text = "OK";
+			ok.Text = resMgr.GetRessource("Controls.ExceptionBox.Accept");
 			ok.DialogResult = DialogResult.OK;
 			ok.Dock = DockStyle.Bottom;
 			this.Controls.Add(message);

@@ -376,7 +376,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 				return false;
 			if (this.namesIndexor.GetNewFileName(newName) != newName)
 			{
-				MessageBox.Show(string.Format(this.resMgr.GetRessource("ScenarioDesigner.Messages.NameAlreadyUsed") ?? "{0}", newName), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(string.Format(this.resMgr.GetRessource("ScenarioDesigner.Messages.NameAlreadyUsed"), newName), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return true;
 			}
 			nn.Name = newName;
@@ -448,15 +448,15 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.masterView.CompleteScenario(scenario);
 			FormulaComputor computor = new FormulaComputor(scenario.ID);
 			if (scenario.Treatments.Count == 0)
-				results.Add(DebugItemType.Error, this.resMgr.GetRessource("ScenarioDesigner.Validation.NoTreatment") ?? "No treatment.");
+				results.Add(DebugItemType.Error, this.resMgr.GetRessource("ScenarioDesigner.Validation.NoTreatment"));
 			foreach (PaseoObjects.Treatment treatment in scenario.Treatments)
 			{
 				if (Program.WrappersManager.Wrappers[treatment.Code] == null)
 					results.Add(DebugItemType.Error, string.Format("{0}: {1}", treatment.Name, string.Format(this.resMgr.GetRessource("ScenarioDesigner.Error.CannotLoadWrapper"), treatment.Code)));
 				else if (!treatment.Validated)
-					results.Add(DebugItemType.Error, string.Format(this.resMgr.GetRessource("ScenarioDesigner.Validation.NotImplemented") ?? "The treatment '{0}' is not implemented.", treatment.Name));
+					results.Add(DebugItemType.Error, string.Format(this.resMgr.GetRessource("ScenarioDesigner.Validation.NotImplemented"), treatment.Name));
 				if (treatment.Condition.Formula == null || treatment.Condition.Formula.Trim() == string.Empty)
-					results.Add(DebugItemType.Warning, string.Format(this.resMgr.GetRessource("ScenarioDesigner.Validation.EmptyCondition") ?? "The treatment '{0}' has no condition: it starts with the scenario.", treatment.Name));
+					results.Add(DebugItemType.Warning, string.Format(this.resMgr.GetRessource("ScenarioDesigner.Validation.EmptyCondition"), treatment.Name));
 				else if (!IsValidCondition(computor, treatment.Condition.Formula))
 					results.Add(DebugItemType.Error, string.Format("{0}: {1}", treatment.Name, string.Format(this.resMgr.GetRessource("Exceptions.Syntax.Formula"), treatment.Condition.Formula)));
 			}
