@@ -16,7 +16,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		private void SetDefaultValues()
 		{
 			this.cbZoomLevels.Items.Clear();
-			foreach (int zoom in new int[] { 25, 50, 75, 100, 125, 150, 200 })
+			foreach (int zoom in frmScenarioView.ZoomLevels)
 			{
 				this.cbZoomLevels.Items.Add(new Janus.Windows.EditControls.UIComboBoxItem(zoom + " %", zoom));
 			}

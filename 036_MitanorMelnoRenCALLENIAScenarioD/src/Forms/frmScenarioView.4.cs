@@ -91,6 +91,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.uiCommandMgr.SetContextMenu(flow, this.scenarioView == ScenarioViewMode.Design ? this.cmAddFlow : this.cmExecution);
 		}
 
+		/// <summary>The zoom levels of the sheet and of the preferences.</summary>
+		internal static readonly int[] ZoomLevels = { 25, 50, 75, 100, 125, 150, 200 };
+
 		/// <summary>
 		/// Creates the controls the command bars, panels and status bar host.
 		/// </summary>
@@ -112,7 +115,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.txtPort.Value = NetworkTools.GetPaseoComEnginePort();
 			this.cbZoomLevels = new UIComboBox();
 			this.cbZoomLevels.Width = 70;
-			foreach (int zoom in new int[] { 25, 50, 75, 100, 150, 200 })
+			foreach (int zoom in ZoomLevels)
 			{
 				this.cbZoomLevels.Items.Add(new UIComboBoxItem(zoom + " %", zoom));
 			}
