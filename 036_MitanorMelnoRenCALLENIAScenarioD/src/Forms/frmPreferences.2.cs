@@ -6,7 +6,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
 	// The part of frmPreferences that fills the controls: their fixed choices (SetDefaultValues)
 	// and the values of the preferences being edited (LoadPreferences, the reverse of
-	// SavePreferences). Written again from the callers.
+	// SavePreferences).
 	public partial class frmPreferences
 	{
 		/// <summary>

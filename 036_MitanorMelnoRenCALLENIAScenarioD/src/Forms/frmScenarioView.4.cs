@@ -27,9 +27,8 @@ using Mitanor.MelnoRen.XML;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
-	// The part of frmScenarioView that the other parts call but that was not in the sources:
-	// setup steps of the constructor, menu states, navigation helpers, node status, validation
-	// and the execution commands sent to an engine. Written again from the callers.
+	// The part of frmScenarioView with the setup steps of the constructor, menu states, navigation
+	// helpers, node status, validation and the execution commands sent to an engine.
 	public partial class frmScenarioView : Form
 	{
 		/// <summary>
