@@ -449,7 +449,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
                     defaultLinksGroup.Items.Add(CreateButtonBarItem(resMgr.GetRessource(string.Format("{0}.{1}", "ScenarioDesigner.LinkModelType", type.ToString())), Mitanor.MelnoRen.ToolBox.IconsToolbox.LoadImageFromGallery(string.Format("LinkModelType.{0}", type.ToString())), type, string.Empty));
                 }
             }
-            // Directed is selected by default. This relies on CreateButtonBarItem using the enum
+            // None is selected by default. This relies on CreateButtonBarItem using the enum
             // name as the item Key.
             btbSequences.SelectedItem = defaultLinksGroup.Items[LinkModelType.None.ToString()];
 

@@ -280,7 +280,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             {
                 PaseoDefLink defLink = ((PaseoAddFlow)activeScenarioSheet.MasterView).CurrentDefLink;
                 // Group 0 holds the default link models, keyed by the LinkModelType name. A sheet
-                // with no current link selects DefaultModel.
+                // with no current link selects None.
                 if (defLink == null)
                     this.btbSequences.SelectedItem = btbSequences.Groups[0].Items[LinkModelType.None.ToString()];
                 else

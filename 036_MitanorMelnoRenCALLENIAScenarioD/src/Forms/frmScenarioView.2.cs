@@ -419,10 +419,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 					{
 						TreatmentNode destTreat = (TreatmentNode) un;
 
-						// For simple and normal links the formula shown on the link comes from the
+						// For links of type None the formula shown on the link comes from the
 						// destination's own condition. For other link types the link's formula
 						// overwrites that condition.
-						if (pdl.Type != LinkModelType.None && pdl.Type != LinkModelType.None)
+						if (pdl.Type != LinkModelType.None)
 						{
 							destTreat.Condition.Formula = pdl.Formula;
 						}

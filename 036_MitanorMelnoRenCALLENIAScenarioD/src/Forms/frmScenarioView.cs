@@ -501,7 +501,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			UICommand[]		commonMenus = new UICommand[] {this.mnuShowNavigationTree, this.mnuShowNoteNodes, this.mnuShowFormulas, this.mnuZoomLevel};
 			UICommandBar	currentBar = null;
 			
-			// Any view mode other than Command falls back to the standard bar.
+			// Any view mode other than ExecutionMonitor falls back to the standard bar.
 			switch (this.scenarioView)
 			{
 				case ScenarioViewMode.ExecutionMonitor:
