@@ -56,7 +56,7 @@ namespace Janus.Windows.Schedule
 			set { SetDate(value); }
 		}
 
-		/// <summary>First month shown; the selection shown keeps its month in view.</summary>
+		/// <summary>First month to show; only kept: the calendar shows the month of its selection.</summary>
 		public DateTime FirstMonth { get; set; }
 
 		/// <summary>The date shown at the given point, or DateTime.MinValue outside the days.</summary>

@@ -77,15 +77,12 @@ namespace Lassalle.Flow
 		#region Events
 
 		public event EventHandler AfterSelect;
-		public event EventHandler<ItemEventArgs> AfterMove;
 		public event EventHandler<ItemEventArgs> AfterAddNode;
-		public event EventHandler<ItemEventArgs> AfterAddLink;
 		public event EventHandler<ItemEventArgs> AfterEdit;
 
 		protected virtual void OnAfterSelect(EventArgs e) { if (AfterSelect != null) AfterSelect(this, e); }
-		protected virtual void OnAfterMove(ItemEventArgs e) { if (AfterMove != null) AfterMove(this, e); }
 		protected virtual void OnAfterAddNode(ItemEventArgs e) { if (AfterAddNode != null) AfterAddNode(this, e); }
-		protected virtual void OnAfterAddLink(ItemEventArgs e) { if (AfterAddLink != null) AfterAddLink(this, e); }
+		protected virtual void OnAfterAddLink(ItemEventArgs e) { }
 		protected virtual void OnAfterEdit(ItemEventArgs e) { if (AfterEdit != null) AfterEdit(this, e); }
 
 		#endregion
@@ -520,8 +517,7 @@ namespace Lassalle.Flow
 			if (mode != DragMode.None) dragLast = ToWorld(e.Location);
 			Node target = NodeAt(dragLast);
 			bool linkable = target != null && target.InLinkable;
-			if (mode == DragMode.Move && moved) OnAfterMove(new ItemEventArgs(SelectedItem));
-			else if (mode == DragMode.Link && linkable && (target != dragNode || CanReflexLink))
+			if (mode == DragMode.Link && linkable && (target != dragNode || CanReflexLink))
 			{
 				Link link = AddLink(dragNode, target);
 				Select(link, false);
@@ -533,7 +529,6 @@ namespace Lassalle.Flow
 				(mode == DragMode.LinkOrg ? dragLink.Org : dragLink.Dst).Links.Remove(dragLink);
 				if (mode == DragMode.LinkOrg) dragLink.Org = target; else dragLink.Dst = target;
 				target.Links.Add(dragLink);
-				OnAfterMove(new ItemEventArgs(dragLink));
 			}
 			else if (mode == DragMode.Area && moved)
 			{
