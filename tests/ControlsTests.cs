@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Mitanor.Controls.EditBox.Advanced;
 using Mitanor.Controls.ListView;
 using Mitanor.Controls.PaseoUserControls;
@@ -68,16 +70,27 @@ namespace Paseo.Tests
         }
 
         [Fact]
-        public void FormulaEditBox_ValidatesAFormulaWithAVariable()
+        public void FormulaEditBox_RefusesAnInvalidFormula()
         {
             const string scenario = "ControlsTestsScenario";
-            new RegistryManager().WriteVariableToRegistry(scenario, new Variable("Counter", "5", PaseoCustomType.Numeric, PaseoScope.Scenario));
-
+            RegistryManager registry = new RegistryManager();
+            registry.WriteVariableToRegistry(scenario, new Variable("Counter", "5", PaseoCustomType.Numeric, PaseoScope.Scenario));
             SysarelAdvancedEditBox box = new SysarelAdvancedEditBox();
             box.ScenarioName = scenario;
-            box.Text = "@Counter@ > 1";
-
-            Assert.True(box.ValidExpression());
+            box.Text = "@Counter@ >";
+            // The refusal shows a modal exception box, closed once it is open
+            Timer close = new Timer();
+            close.Tick += delegate { Form shown = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal); if (shown != null) shown.Close(); };
+            close.Start();
+            try
+            {
+                Assert.False(box.ValidExpression());
+            }
+            finally
+            {
+                close.Dispose();
+                registry.DeleteSubKey(PaseoKeys.Variables, scenario, true);
+            }
         }
     }
 }

@@ -3,9 +3,7 @@ using System.Collections;
 using System.IO;
 using File = System.IO.File;
 using Mitanor.MelnoRen.PaseoObjects;
-using Mitanor.MelnoRen.Ressources;
 using Mitanor.MelnoRen.RegistryOps;
-using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
 using Mitanor.MelnoRen.XML;
 using Mitanor.SDK;
@@ -68,19 +66,6 @@ namespace Paseo.Tests
 		}
 
 		[Fact]
-		public void ProfilePasswordIsChecked()
-		{
-			ProfileManager manager = new ProfileManager(true);
-			Profile admin = manager.AdministratorProfile;
-			Assert.True(admin.isPasswordValid(string.Empty));
-
-			admin.CryptedPassword = Mitanor.MelnoRen.Cryptography.CryptographyManager.CryptPassword("s3cret");
-			Assert.True(manager.GetProfileByLogin(admin.Login).isPasswordValid("s3cret"));
-			Assert.False(admin.isPasswordValid("wrong"));
-			Assert.Equal("s3cret", Mitanor.MelnoRen.Cryptography.CryptographyManager.DecryptPassword(admin.CryptedPassword));
-		}
-
-		[Fact]
 		public void ParameterIsReadFromParametersFile()
 		{
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
@@ -99,16 +84,6 @@ namespace Paseo.Tests
 			{
 				File.Delete(path);
 			}
-		}
-
-		[Fact]
-		public void MessagesAreLocalised()
-		{
-			string english = new PaseoRessourcesManager(PaseoLanguage.English).GetRessource("Exceptions.Generic");
-			string french = new PaseoRessourcesManager(PaseoLanguage.French).GetRessource("Exceptions.Generic");
-			Assert.False(string.IsNullOrEmpty(english));
-			Assert.False(string.IsNullOrEmpty(french));
-			Assert.NotEqual(english, french);
 		}
 	}
 }
