@@ -1085,16 +1085,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
         private void ExportScenarioFiles()
         {
-            // The files of the selected scenarios are copied into the folder the user chooses.
-            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
-            if (folderDialog.ShowDialog() == DialogResult.OK)
-            {
-                foreach (ListViewItem lvi in this.lvScenarioFiles.SelectedItems)
-                {
-                    string file = this.scenarioList[lvi.Tag.ToString()].ScenarioFilePath;
-                    System.IO.File.Copy(file, System.IO.Path.Combine(folderDialog.SelectedPath, System.IO.Path.GetFileName(file)), true);
-                }
-            }
+            
         }
         
         private void ImportScenarioFiles()
