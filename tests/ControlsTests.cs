@@ -78,19 +78,14 @@ namespace Paseo.Tests
             SysarelAdvancedEditBox box = new SysarelAdvancedEditBox();
             box.ScenarioName = scenario;
             box.Text = "@Counter@ >";
-            // The refusal shows a modal exception box, closed once it is open
+            // The refusal shows a modal exception box
             Timer close = new Timer();
             close.Tick += delegate { Form shown = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal); if (shown != null) shown.Close(); };
             close.Start();
-            try
-            {
-                Assert.False(box.ValidExpression());
-            }
-            finally
-            {
-                close.Dispose();
-                registry.DeleteSubKey(PaseoKeys.Variables, scenario, true);
-            }
+            bool valid = box.ValidExpression();
+            close.Dispose();
+            registry.DeleteSubKey(PaseoKeys.Variables, scenario, true);
+            Assert.False(valid);
         }
     }
 }

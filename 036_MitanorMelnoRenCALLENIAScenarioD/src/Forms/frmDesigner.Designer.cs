@@ -8,9 +8,8 @@ using Janus.Windows.UI.StatusBar;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
-	// The designer-generated part of frmDesigner. The command layout follows the numbered field
-	// names: mnuX1 sits in a menu of the menu bar, mnuX2 on a tool bar, mnuX3 in a context menu.
-	// The texts are set by InitializeText.
+	// The command layout follows the numbered field names: mnuX1 sits in a menu of the menu bar,
+	// mnuX2 on a tool bar, mnuX3 in a context menu. The texts are set by InitializeText.
 	partial class frmDesigner
 	{
 		#region Windows Form Designer generated code

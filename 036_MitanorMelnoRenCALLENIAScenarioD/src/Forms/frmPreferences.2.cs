@@ -4,9 +4,6 @@ using Mitanor.MelnoRen.SettingsObjects;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
-	// The part of frmPreferences that fills the controls: their fixed choices (SetDefaultValues)
-	// and the values of the preferences being edited (LoadPreferences, the reverse of
-	// SavePreferences).
 	public partial class frmPreferences
 	{
 		/// <summary>

@@ -27,8 +27,6 @@ using Mitanor.MelnoRen.XML;
 
 namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 {
-	// The part of frmScenarioView with the setup steps of the constructor, menu states, navigation
-	// helpers, node status, validation and the execution commands sent to an engine.
 	public partial class frmScenarioView : Form
 	{
 		/// <summary>
@@ -90,7 +88,6 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.uiCommandMgr.SetContextMenu(flow, this.scenarioView == ScenarioViewMode.Design ? this.cmAddFlow : this.cmExecution);
 		}
 
-		/// <summary>The zoom levels of the sheet and of the preferences.</summary>
 		internal static readonly int[] ZoomLevels = { 25, 50, 75, 100, 125, 150, 200 };
 
 		/// <summary>
