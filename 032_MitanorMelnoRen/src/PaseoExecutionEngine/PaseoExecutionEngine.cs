@@ -169,6 +169,20 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 			}
 		}
 
+		/// <summary>
+		/// Lecture des fichiers de la liste Get du footer en fin d'execution, dans le codage de la liste Put
+		/// </summary>
+		/// <param name="footer"></param>
+		private void GetFooterFiles(Footer footer)
+		{
+			foreach(File myFile in footer.FileExchangeList.GetList)
+			{
+				myFile.Data = GenericTools.BinaryFileToBytes(myFile.SourcePath, myFile.Separator);
+				if (myFile.Data != null && myFile.DeleteAfterGet)
+					System.IO.File.Delete(myFile.SourcePath);
+			}
+		}
+
 		#endregion
 
 		#region Gestion des messages IHM
@@ -186,6 +200,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 					///Suppression du scenario de la liste
 					instanceStartedList.Remove(lastCommand.Header.JobID);
 					LogInformation(string.Format(ResMgr.GetRessource("Execution.Info.JobIDCleaned"), lastCommand.Header.JobID), EventLogEntryType.Information);
+					GetFooterFiles(lastCommand.Footer);
 				}
 
 				// Envoi de la commande retour au poste de design, en fonction du temps d'execution
@@ -240,6 +255,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 						}
 
 						LogInformation(string.Format(ResMgr.GetRessource("Execution.Info.InitializeScenario"),e.Command.Header.JobID), EventLogEntryType.Information);
+						TransferFooterFiles(e.Command.Footer);
 
 						XmlGroup eventLogParameters = (XmlGroup)myParameters["EventLogging"];
 						XmlGroup executorParameters = (XmlGroup)myParameters["PaseoExecutionEngine"];
