@@ -34,6 +34,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 		private Timer refreshTimer;
 		private Hashtable initialStatus = new Hashtable();
 		private FormulaComputor computor;
+		private PaseoRessourcesManager resMgr = new PaseoRessourcesManager();
 
 		private RuntimeAssemblyManager wrappersManager;
 		public RuntimeAssemblyManager WrappersManager
@@ -84,7 +85,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 				initialStatus[l.ID] = l.Status;
 
 			scenario.Status = PaseoStatus.Running;
-			LogInformation(string.Format("Job {0}: scenario '{1}' started", command.Header.JobID, scenario.Name));
+			LogInformation(string.Format(resMgr.GetRessource("Execution.Info.ScenarioStarted"), command.Header.JobID, scenario.Name));
 
 			bool active = true;
 			while (active)
@@ -119,7 +120,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 				if (manager.OpenKey(scenario.ID, PaseoKeys.Scenarios) != null)
 					manager.DeleteSubKey(PaseoKeys.Scenarios, scenario.ID, true);
 			}
-			LogInformation(string.Format("Job {0}: scenario '{1}' finished, status {2}", command.Header.JobID, scenario.Name, scenario.Status));
+			LogInformation(string.Format(resMgr.GetRessource("Execution.Info.ScenarioFinished"), command.Header.JobID, scenario.Name, scenario.Status));
 
 			if (OnExecutionFinished != null)
 				OnExecutionFinished(command);
@@ -149,7 +150,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 						EndTreatment(t, failed ? PaseoStatus.Error : PaseoStatus.Complete, log);
 					}
 					else if (t.TimeOut.DelayValue > 0 && DateTime.Now > t.TimeOut.StartTime.AddSeconds(t.TimeOut.GetDelayInSeconds()))
-						EndTreatment(t, PaseoStatus.Error, "Time-out elapsed");
+						EndTreatment(t, PaseoStatus.Error, resMgr.GetRessource("Execution.Error.TimeOutElapsed"));
 					else
 						busy = true;
 				}
@@ -163,7 +164,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 			{
 				foreach (Treatment t in scenario.Treatments)
 					if (t.Status == PaseoStatus.Running)
-						EndTreatment(t, PaseoStatus.Error, "Execution stopped");
+						EndTreatment(t, PaseoStatus.Error, resMgr.GetRessource("Execution.Error.ExecutionStopped"));
 				return false;
 			}
 
@@ -207,10 +208,10 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 			RuntimeWrapper wrapper = (RuntimeWrapper)wrappersManager.Wrappers[t.Code];
 			if (wrapper == null)
 			{
-				EndTreatment(t, PaseoStatus.Error, string.Format("No runtime wrapper for code {0}", t.Code));
+				EndTreatment(t, PaseoStatus.Error, string.Format(resMgr.GetRessource("Execution.Error.NoRuntimeWrapper"), t.Code));
 				return;
 			}
-			LogInformation(string.Format("Job {0}: treatment '{1}' started", command.Header.JobID, t.Name));
+			LogInformation(string.Format(resMgr.GetRessource("Execution.Info.TreatmentStarted"), command.Header.JobID, t.Name));
 			t.Status = PaseoStatus.Running;
 			changed = true;
 			t.TimeOut.StartTime = DateTime.Now;
@@ -228,6 +229,9 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 		private void EndTreatment(Treatment t, PaseoStatus status, Log log)
 		{
 			t.TimeOut.FinishTime = DateTime.Now;
+			// Un traitement qui n'a pas démarré (condition invalide, pas de wrapper) dure 0 s
+			if (t.Status != PaseoStatus.Running)
+				t.TimeOut.StartTime = t.TimeOut.FinishTime;
 			if (log == null)
 				log = new Log();
 			log.BeginExecution = t.TimeOut.StartTime;
@@ -239,7 +243,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 			t.Result = new TreatmentResult(status == PaseoStatus.Complete, status.ToString());
 			if (wrappersManager.Wrappers[t.Code] != null)
 				((RuntimeWrapper)wrappersManager.Wrappers[t.Code]).ReleaseInstance(scenario.ID, t.Name);
-			LogInformation(string.Format("Job {0}: treatment '{1}' ended, status {2}", command.Header.JobID, t.Name, status));
+			LogInformation(string.Format(resMgr.GetRessource("Execution.Info.TreatmentEnded"), command.Header.JobID, t.Name, status));
 			// Un traitement critique en erreur arrête le job
 			if (status == PaseoStatus.Error && t.Critical)
 				stopRequested = true;
@@ -380,7 +384,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 		public void StopExecution()
 		{
 			stopRequested = true;
-			LogInformation(string.Format("Job {0}: stop requested", command.Header.JobID));
+			LogInformation(string.Format(resMgr.GetRessource("Execution.Info.StopRequested"), command.Header.JobID));
 		}
 		#endregion
 
