@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
+using Mitanor.SDK;
 using Xunit;
 using File = System.IO.File;
 
@@ -25,6 +26,7 @@ namespace Paseo.Tests
 		private static readonly string[] Values = { "PaseoHome", "PaseoParamsFilePath", ProfileManager.PROFILEMANAGER_REGISTRY_VALUE_NAME };
 		public readonly string Home = Path.Combine(Path.GetTempPath(), "paseo-api-" + Guid.NewGuid().ToString("N"));
 		public readonly int ListenerPort = EngineFixture.FreePort();
+		public readonly int EnginePort = EngineFixture.FreePort();
 		private readonly object[] old = new object[Values.Length];
 
 		public ApiFixture()
@@ -32,12 +34,18 @@ namespace Paseo.Tests
 			string bin = Path.Combine(Home, "bin");
 			Directory.CreateDirectory(bin);
 			Directory.CreateDirectory(Path.Combine(Home, "work"));
+			Directory.CreateDirectory(Path.Combine(Home, "catalogs"));
 			foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
 				if (file.EndsWith(".dll") || file.EndsWith("PaseoScenarioListener.exe"))
 					File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
 			string parameters = Path.Combine(Home, "PaseoParams.xml");
 			File.WriteAllText(parameters, "<PaseoCommonParams><Group id='PaseoScenarioExecutor' resourceKey='PaseoScenarioExecutor' type='Application'>"
-				+ "<Parameter key='WorkingDirectory' value='" + Path.Combine(Home, "work") + "'/><Parameter key='ListenPort' value='" + ListenerPort + "'/></Group></PaseoCommonParams>");
+				+ "<Parameter key='WorkingDirectory' value='" + Path.Combine(Home, "work") + "'/><Parameter key='ListenPort' value='" + ListenerPort + "'/></Group>"
+				+ "<Group id='Common' resourceKey='Common' type='Application'><Parameter key='VerboseMode' value='false'/><Parameter key='Language' value='English'/></Group>"
+				+ "<Group id='PaseoExecutionEngine' resourceKey='PaseoExecutionEngine' type='Service'><Parameter key='CycleInterval' value='50'/>"
+				+ "<Parameter key='ListenPort' value='" + EnginePort + "'/><Parameter key='JavaPort' value='1'/></Group>"
+				+ "<Group id='EventLogging' resourceKey='EventLogging' type='Application'><Parameter key='ExecutionEngineSource' value='PaseoTests'/><Parameter key='Log' value='Application'/></Group>"
+				+ "</PaseoCommonParams>");
 			ProfileManager pm = new ProfileManager(true);
 			Profile alice = new Profile("alice");
 			alice.CryptPassword("secret");
@@ -79,11 +87,13 @@ namespace Paseo.Tests
 	public class ApiTests : IClassFixture<ApiFixture>
 	{
 		private readonly ApiFixture fixture;
+		private readonly EngineFixture engines;
 		private readonly string scenario;
 
-		public ApiTests(ApiFixture fixture)
+		public ApiTests(ApiFixture fixture, EngineFixture engines)
 		{
 			this.fixture = fixture;
+			this.engines = engines;
 			scenario = fixture.WinPath("scenario.xml");
 			PaseoCommand command = new PaseoCommand();
 			command.Scenario.Name = "ApiTest";
@@ -127,6 +137,44 @@ namespace Paseo.Tests
 				}
 				Assert.Equal(sent.Header.JobID, written.Header.JobID);
 				Assert.Equal(PaseoStatus.Complete, written.Scenario.Status);
+			}
+			finally
+			{
+				engine.Stop();
+			}
+		}
+
+		[Fact]
+		public void EngineWritesPutFileAndResponseCarriesGetFile()
+		{
+			string put = Path.Combine(fixture.Home, "put.bin"), target = Path.Combine(fixture.Home, "target.bin");
+			string get = Path.Combine(fixture.Home, "get.bin"), back = Path.Combine(fixture.Home, "back.bin");
+			File.WriteAllBytes(put, new byte[] { 0, 58, 255 });
+			File.WriteAllBytes(get, new byte[] { 7, 200, 13, 10 });
+			PaseoCommand command = new PaseoCommand();
+			command.Scenario.Name = "FilesTest";
+			command.Scenario.LifeTime.DelayValue = 60;
+			// The job lasts while the listener that the API starts comes up
+			command.Scenario.Treatments.Add(EngineTests.Timer("T1", "", "2"));
+			PaseoSDK.FooterAddFileToPutList(ref command, "P", put, target, PaseoFileType.Binary);
+			PaseoSDK.FooterAddFileToGetList(ref command, "G", get, get, PaseoFileType.Binary, true);
+			string sent = fixture.WinPath("files.xml"), response = fixture.WinPath("files-response.xml");
+			SerializationTools.SerializePaseoCommand(command, sent);
+			var engine = engines.NewEngine();
+			engine.Start();
+			try
+			{
+				Assert.Equal(0, Run("/S:" + sent, "/D:" + response, "/L:alice", "/P:secret", "/T:127.0.0.1," + fixture.EnginePort));
+				PaseoCommand written = null;
+				for (int i = 0; i < 50 && written == null; i++)
+				{
+					Thread.Sleep(200);
+					written = SerializationTools.DeserializePaseoCommand(response);
+				}
+				Assert.Equal(new byte[] { 0, 58, 255 }, File.ReadAllBytes(target));
+				Assert.True(PaseoSDK.FooterLoadFileToGetList(ref written, back, "G"));
+				Assert.Equal(new byte[] { 7, 200, 13, 10 }, File.ReadAllBytes(back));
+				Assert.False(File.Exists(get));
 			}
 			finally
 			{

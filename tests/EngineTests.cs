@@ -86,7 +86,7 @@ namespace Paseo.Tests
 		private readonly EngineFixture fixture;
 		public EngineTests(EngineFixture fixture) { this.fixture = fixture; }
 
-		private static Treatment Timer(string name, string condition, string seconds = "1")
+		internal static Treatment Timer(string name, string condition, string seconds = "1")
 		{
 			Treatment t = new Treatment(name);
 			t.Code = 87;
