@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using Janus.Windows.UI.CommandBars;
 using Lassalle.Flow;
 using Mitanor.Controls.AddFlow;
 using Mitanor.Controls.Toolbox;
@@ -13,6 +14,7 @@ using Mitanor.MelnoRen.CALLENIAScenarioDesigner;
 using Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.PaseoWrappers;
+using Mitanor.MelnoRen.RegistryOps;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
 using Xunit;
@@ -63,7 +65,7 @@ namespace Paseo.Tests
                 PaseoDefLink link = (PaseoDefLink)o1.Links.Cast<Link>().Single(l => l.Org == o1 && l.Dst == o2).Tag;
                 Assert.Equal(new object[] { "mine", Color.Orange.ToArgb(), "@$PRV_TRT$.Status@ = Error" }, new object[] { link.Name, link.DrawColor.ToArgb(), link.PatternFormula });
                 Assert.Equal(LinkModelType.Success, ((PaseoDefLink)o2.Links.Cast<Link>().Single(l => l.Org == o2).Tag).Type);
-                Assert.Equal("count", ((Variable)ActiveSheet(designer).ScenarioCommand.Scenario.Variables[0]).Name);
+                Assert.NotNull(ActiveSheet(designer).ScenarioCommand.Scenario.Variables["count"]);
             }
             System.IO.File.Delete(file);
             System.IO.File.Delete(file + ".bak");
@@ -89,6 +91,34 @@ namespace Paseo.Tests
 
                 Assert.Equal("@total@ = 1", node.Condition.Formula);
                 Assert.Equal("total", ((Variable)sheet.ScenarioCommand.Scenario.Variables[0]).Name);
+            }
+        }
+
+        [Fact]
+        public void NodeVariables_FollowTheNodesThroughRenameAndDelete()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                Scenario scenario = sheet.ScenarioCommand.Scenario;
+                TreatmentNode a = master.AddTreatmentNode(new Treatment("A") { Status = PaseoStatus.Standby });
+                TreatmentNode b = master.AddTreatmentNode(new Treatment("B") { Status = PaseoStatus.Standby });
+                master.AddLink(a, b, string.Empty, (PaseoDefLink)master.DefaultLinks.GetDefLink(LinkModelType.Success).Clone());
+                master.CompleteScenario(scenario);
+                // B's condition made from the link computes, as the Node Properties dialog checks it
+                Assert.Equal("False", new FormulaComputor(scenario.ID).Resolve(b.Condition.Formula));
+
+                a.Text = "C";
+                typeof(frmScenarioView).GetMethod("AfterEditNode", Private).Invoke(sheet, new object[] { a });
+                Assert.Equal("@C.Status@ = Complete", b.Condition.Formula);
+                Assert.Equal(new[] { "B.HasResult", "B.Status", "C.HasResult", "C.Status" }, scenario.Variables.Cast<Variable>().Select(v => v.Name).OrderBy(n => n));
+                Assert.Equal("Standby", new RegistryManager().GetVariable(scenario.ID, "C.Status").Value);
+
+                a.Selected = true;
+                typeof(frmScenarioView).GetMethod("uiCommandMgr_CommandClick", Private).Invoke(sheet, new object[] { sheet, new CommandEventArgs(new UICommand("mnuDelete")) });
+                Assert.Equal(new[] { "B.HasResult", "B.Status" }, scenario.Variables.Cast<Variable>().Select(v => v.Name).OrderBy(n => n));
+                Assert.Null(new RegistryManager().GetVariable(scenario.ID, "C.Status"));
             }
         }
 

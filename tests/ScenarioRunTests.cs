@@ -67,6 +67,8 @@ namespace Paseo.Tests
 				sheet.MasterView.AddTreatmentNode(Timer("T1", ""));
 				sheet.MasterView.AddTreatmentNode(Timer("T2", "@T1.Status@ = Complete"));
 				sheet.MasterView.AddTreatmentNode(Timer("T3", "@T1.Status@ ="));
+				// A condition on a node that is not in the scenario
+				sheet.MasterView.AddTreatmentNode(Timer("T4", "@Gone.Status@ = Complete"));
 				sheet.ScenarioCommand.Scenario.LifeTime = new ScenarioLifeTime(1, TimeUnit.Minutes);
 				DebugResults results = null;
 				sheet.ScenarioValidationResults += delegate (object sender, DebugResults r) { results = r; };
@@ -77,8 +79,9 @@ namespace Paseo.Tests
 				Assert.Contains("Error T2: Cannot load the wrapper 87.", items);
 				Assert.Contains("Warning The treatment 'T1' has no condition: it starts with the scenario.", items);
 				Assert.Contains("Error T3: Syntax error in the formula '@T1.Status@ ='.", items);
+				Assert.Contains("Error T4: Syntax error in the formula '@Gone.Status@ = Complete'.", items);
 				// T2's reference to T1's status is a valid condition
-				Assert.Equal(5, items.Length);
+				Assert.Equal(7, items.Length);
 			}
 		}
 

@@ -96,9 +96,8 @@ namespace Mitanor.MelnoRen.PaseoObjects
 
 			foreach(Variable variable in this.objects)
 			{
-				// Only scopes ordered below Treatment are renamed; Treatment scope and wider are
-				// left alone.
-				if( variable.Scope < PaseoScope.Treatment)
+				// The variables of treatments and loops are renamed; Scenario scope is left alone.
+				if( variable.Scope <= PaseoScope.Treatment)
 				{
 					string rootName = VariableExtractor.GetVariableName(variable.Name);
 

@@ -200,6 +200,11 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 					masterDesigner.uiSBar.Panels["treatmentsCount"].Text = string.Format(resMgr.GetRessource("ScenarioDesigner.Info.ProcessesNumber"),treatCount);
 				}
 
+				// The nodes' variables, for a scenario saved without them
+				if (this.scenarioView == ScenarioViewMode.Design)
+				{
+					UpdateNodeVariables();
+				}
 				ScenarioLoadingInfo("Fin Traitements");
 	
 				

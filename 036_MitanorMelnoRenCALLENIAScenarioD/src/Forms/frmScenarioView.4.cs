@@ -282,8 +282,56 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			node.Text = this.namesIndexor.GetNewFileName(node.Text);
 			this.namesIndexor.DeclareFileName(node.Text);
 			this.tvNavigationTree.AddNavigationTreeNode(this.tvNavigationTree.RootNode, node.Text, type, node.UniqueIdentifierString);
+			UpdateNodeVariables();
 			this.IsModified = true;
 			RefreshSmallFlow();
+		}
+
+		/// <summary>
+		/// Each treatment and loop of the sheet owns the variables that conditions read, named
+		/// "node.property" and scoped to the node: Status and HasResult of a treatment, Status and
+		/// Iteration of a loop. Those of nodes no longer on the sheet go; the registry is written again.
+		/// </summary>
+		private void UpdateNodeVariables()
+		{
+			ArrayList names = new ArrayList();
+			foreach (PaseoAddFlow flow in AllFlows())
+			{
+				foreach (Node node in ((AddFlow)flow).Nodes)
+				{
+					if (node is TreatmentNode)
+					{
+						AddNodeVariable(names, node.Text + ".Status", ((TreatmentNode)node).Status.ToString(), PaseoCustomType.System, PaseoScope.Treatment);
+						AddNodeVariable(names, node.Text + ".HasResult", "false", PaseoCustomType.Boolean, PaseoScope.Treatment);
+					}
+					else if (node is LoopNode)
+					{
+						AddNodeVariable(names, node.Text + ".Status", ((LoopNode)node).Status.ToString(), PaseoCustomType.System, PaseoScope.Loop);
+						AddNodeVariable(names, node.Text + ".Iteration", "0", PaseoCustomType.Numeric, PaseoScope.Loop);
+					}
+				}
+			}
+			VariableCollection variables = this.scenarioCmd.Scenario.Variables;
+			for (int i = variables.Count - 1; i >= 0; i--)
+			{
+				Variable variable = variables[i];
+				if ((variable.Scope == PaseoScope.Treatment || variable.Scope == PaseoScope.Loop) && VariableExtractor.GetPropertyName(variable.Name) != string.Empty && !names.Contains(variable.Name))
+					variables.Remove(variable);
+			}
+			UpdateVariablesInRegistry();
+			if (this.masterDesigner != null)
+				this.masterDesigner.UpdateVariableManager(true);
+		}
+
+		private void AddNodeVariable(ArrayList names, string name, string value, PaseoCustomType type, PaseoScope scope)
+		{
+			names.Add(name);
+			if (this.scenarioCmd.Scenario.Variables[name] == null)
+			{
+				Variable variable = new Variable(name, value, type, scope);
+				variable.ReadOnly = true;
+				this.scenarioCmd.Scenario.Variables.Add(variable);
+			}
 		}
 
 		private IEnumerable AllFlows()
@@ -479,16 +527,13 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		/// <summary>
 		/// A condition is valid when it computes to a boolean; the properties of treatments and
-		/// loops (@Name.Status@, HasResult, Iteration), known only at run time, take their start value.
+		/// loops (@Name.Status@, HasResult, Iteration) are read from the nodes' variables, so a
+		/// condition on a node that does not exist is not valid.
 		/// </summary>
 		private static bool IsValidCondition(FormulaComputor computor, string formula)
 		{
 			TreatmentCondition condition = new TreatmentCondition();
-			condition.Formula = Regex.Replace(formula ?? string.Empty, @"@[^@]+\.(?<Property>Status|HasResult|Iteration)@", delegate (Match m)
-			{
-				string property = m.Groups["Property"].Value.ToLower();
-				return property == "status" ? PaseoStatus.Standby.ToString() : property == "hasresult" ? "false" : "0";
-			}, RegexOptions.IgnoreCase);
+			condition.Formula = formula ?? string.Empty;
 			return computor.IsValidFormula(condition);
 		}
 
