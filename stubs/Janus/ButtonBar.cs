@@ -1,6 +1,6 @@
 // Stand-in for the Janus Windows Forms controls suite (Janus.Windows.ButtonBar), written from the project's callers.
 // An Outlook-style bar: group headers, the selected group's items with their images below its
-// header; clicking selects, pressing and moving an item drags it (data: the ButtonBarItem).
+// header; clicking selects, pressing and moving an item raises DragEnter (data: the ButtonBarItem).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -394,9 +394,12 @@ namespace Janus.Windows.ButtonBar
 				Size slop = DragMode == DragMode.WhenImmediate ? Size.Empty : SystemInformation.DragSize;
 				if (Math.Abs(e.X - pressedAt.X) > slop.Width / 2 || Math.Abs(e.Y - pressedAt.Y) > slop.Height / 2)
 				{
+					// The bar raises DragEnter on itself with the item, and its handler starts the drag;
+					// once that has ended the drag has left the bar.
 					ButtonBarItem dragged = pressedItem;
 					pressedItem = null;
-					DoDragDrop(dragged, DragDropEffects.Copy | DragDropEffects.Move);
+					OnDragEnter(new DragEventArgs(new DataObject(dragged), 0, e.X, e.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+					OnDragLeave(EventArgs.Empty);
 					Invalidate();
 				}
 			}
