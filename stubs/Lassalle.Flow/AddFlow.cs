@@ -440,15 +440,22 @@ namespace Lassalle.Flow
 		/// <summary>
 		/// Left button: on a node's rim (or with Shift) it draws a link, inside it moves the selected nodes;
 		/// on a selected link's end it moves that end; on the background it draws a node or selects an area.
-		/// Ctrl adds to the selection.
+		/// Ctrl adds to the selection. The right button selects the item under the mouse (none: clears the selection)
+		/// unless it is selected already.
 		/// </summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
 			EndEdit(true);
-			if (e.Button != MouseButtons.Left) return;
+			if (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right) return;
 			Focus();
 			PointF p = ToWorld(e.Location);
+			if (e.Button == MouseButtons.Right)
+			{
+				Item hit = (Item)NodeAt(p) ?? LinkAt(p);
+				if (hit == null ? selection.Count > 0 : !selection.Contains(hit) && !(hit is Node && !((Node)hit).Selectable)) Select(hit, false);
+				return;
+			}
 			bool ctrl = (ModifierKeys & Keys.Control) != 0;
 			dragStart = dragLast = p;
 			moved = false;
