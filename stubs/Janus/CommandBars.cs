@@ -2,7 +2,8 @@
 // UICommandManager holds the commands; its command bars and context menus hold entries that name
 // a command by Key. At EndInit the bars become tool strips (menus for Menu bars), context menus
 // are filled each time they open, and changes to a command's Text, Enabled, Visible or Checked
-// show at once on every entry with its key. Clicks raise CommandClick with the manager's command.
+// show at once on every entry with its key. Clicks, and the commands' Shortcut keys, raise CommandClick
+// with the manager's command.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -332,15 +333,8 @@ namespace Janus.Windows.UI.CommandBars
 						ToolStripMenuItem menuItem = new ToolStripMenuItem();
 						if (command.Shortcut != Shortcut.None)
 						{
-							try
-							{
-								menuItem.ShortcutKeys = (Keys)command.Shortcut;
-							}
-							catch (InvalidEnumArgumentException)
-							{
-								// Keys a menu item cannot take (a plain Del or Ins) are only shown.
-								menuItem.ShortcutKeyDisplayString = command.Shortcut.ToString();
-							}
+							// The manager runs the shortcuts (ShortcutFilter); the menu only shows them.
+							menuItem.ShortcutKeyDisplayString = new KeysConverter().ConvertToString((Keys)command.Shortcut);
 						}
 						item = menuItem;
 					}
@@ -606,6 +600,7 @@ namespace Janus.Windows.UI.CommandBars
 
 	public class UICommandManager : Component, ISupportInitialize
 	{
+		private static readonly List<UICommandManager> built = new List<UICommandManager>();
 		private readonly UICommandCollection commands;
 		private readonly UICommandBarCollection commandBars = new UICommandBarCollection();
 		private readonly UIContextMenuCollection contextMenus = new UIContextMenuCollection();
@@ -764,6 +759,50 @@ namespace Janus.Windows.UI.CommandBars
 		{
 			Built = true;
 			Rebuild();
+			if (built.Count == 0)
+			{
+				Application.AddMessageFilter(new ShortcutFilter());
+			}
+			built.Add(this);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			built.Remove(this);
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// A key pressed where a manager's ContainerControl holds the focus runs that manager's enabled, visible
+		/// command of that Shortcut, the innermost container's first. A text box keeps the keys typed in it.
+		/// </summary>
+		private class ShortcutFilter : IMessageFilter
+		{
+			public bool PreFilterMessage(ref Message m)
+			{
+				Control focused = Control.FromHandle(m.HWnd);
+				if ((m.Msg != 0x100 && m.Msg != 0x104) || focused == null || focused is TextBoxBase)
+				{
+					return false;
+				}
+				Shortcut key = (Shortcut)(((Keys)(long)m.WParam & Keys.KeyCode) | Control.ModifierKeys);
+				foreach (UICommandManager manager in built.Where(b => b.ContainerControl != null && (b.ContainerControl == focused || b.ContainerControl.Contains(focused)))
+					.OrderByDescending(b => Depth(b.ContainerControl)).ToList())
+				{
+					UICommand command = manager.commands.FirstOrDefault(c => c.Shortcut == key && c.Enabled == InheritableBoolean.True && c.Visible == InheritableBoolean.True);
+					if (command != null)
+					{
+						manager.OnCommandClick(command);
+						return true;
+					}
+				}
+				return false;
+			}
+
+			private static int Depth(Control control)
+			{
+				return control.Parent == null ? 0 : 1 + Depth(control.Parent);
+			}
 		}
 	}
 }
