@@ -361,7 +361,7 @@ namespace Janus.Windows.UI.Dock
 			}
 		}
 
-		/// <summary>Opens the panel, selects it in its group and gives it the focus.</summary>
+		/// <summary>Opens the panel, selects it in its group and gives the focus to its first control (the panel is no container that takes it).</summary>
 		public void Activate()
 		{
 			Closed = false;
@@ -369,7 +369,7 @@ namespace Janus.Windows.UI.Dock
 			{
 				parentGroup.SelectedPanel = this;
 			}
-			Focus();
+			SelectNextControl(null, true, true, true, false);
 		}
 
 		public void BeginInit() { }

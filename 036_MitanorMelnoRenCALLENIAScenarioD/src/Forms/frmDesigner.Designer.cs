@@ -145,6 +145,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.mnuRedo.Shortcut = Shortcut.CtrlY;
 			this.mnuSelectAll.Shortcut = Shortcut.CtrlA;
 			this.mnuHelpDocument.Shortcut = Shortcut.F1;
+			this.mnuTaskDelete.Shortcut = Shortcut.Del;
 
 			// 
 			// Entries of the menus (1), tool bars (2) and context menus (3)
