@@ -96,6 +96,30 @@ namespace Paseo.Tests
             }
         }
 
+        [Fact]
+        public void ExecutionsDelete_AfterTheExecutionsTab_DeletesTheSelectedExecutionFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "designer-execution-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<PaseoCommand/>");
+            using (frmDesigner designer = ScenarioEditingTests.NewDesigner())
+            {
+                designer.Show();
+                Application.DoEvents();
+                typeof(frmDesigner).GetMethod("AddExecutionItem", Private).Invoke(designer, new object[] { new FileInfo(file) });
+                ListView executions = (ListView)typeof(frmDesigner).GetField("lvExecutions", Private).GetValue(designer);
+                ListViewItem item = executions.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == file);
+                item.Selected = true;
+
+                // What a click on the panel's tab does, then the Delete of the executions' menu.
+                ((Janus.Windows.UI.Dock.UIPanel)typeof(frmDesigner).GetField("uiPanelExecutions", Private).GetValue(designer)).Activate();
+                Command(designer, "mnuTaskDelete");
+
+                Assert.False(File.Exists(file));
+                Assert.DoesNotContain(item, executions.Items.Cast<ListViewItem>());
+            }
+            File.Delete(file);
+        }
+
         /// <summary>Fills the login form and presses its OK button; a refusal message is closed.</summary>
         private static void Login(frmLoading login, string name, string password)
         {

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
+using Janus.Windows.UI.CommandBars;
 using Lassalle.Flow;
 using Mitanor.Controls.AddFlow;
 using Mitanor.Controls.Toolbox;
@@ -89,6 +91,47 @@ namespace Paseo.Tests
 
                 Assert.Equal("@total@ = 1", node.Condition.Formula);
                 Assert.Equal("total", ((Variable)sheet.ScenarioCommand.Scenario.Variables[0]).Name);
+            }
+        }
+
+        [Fact]
+        public void RightClickedNode_IsTheOneTheSheetMenuDeletes()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                TreatmentNode t1 = master.AddTreatmentNode(new Treatment("T1"));
+                TreatmentNode t2 = master.AddTreatmentNode(new Treatment("T2"));
+                t2.Location = new PointF(200, 120);
+                master.SelectedItem = t1;
+
+                // A right click on T2 opens the sheet's menu; its Delete acts on the selection.
+                Point inT2 = new Point((int)((t2.Location.X + t2.Size.Width / 2) * master.Zoom.X) + master.AutoScrollPosition.X,
+                    (int)((t2.Location.Y + t2.Size.Height / 2) * master.Zoom.Y) + master.AutoScrollPosition.Y);
+                typeof(Control).GetMethod("OnMouseDown", Private).Invoke(master, new object[] { new MouseEventArgs(MouseButtons.Right, 1, inT2.X, inT2.Y, 0) });
+                typeof(frmScenarioView).GetMethod("uiCommandMgr_CommandClick", Private)
+                    .Invoke(sheet, new object[] { sheet, new CommandEventArgs(new UICommand("mnuDelete")) });
+
+                Assert.Equal(new[] { "T1" }, master.Nodes.Cast<Node>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void DeleteKey_OnTheSheet_RunsTheSheetsDeleteBeforeTheMainWindowsOne()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                master.SelectedItem = master.AddTreatmentNode(new Treatment("T1"));
+
+                // The key as the message loop hands it to the command managers' shortcut filter.
+                IMessageFilter shortcuts = (IMessageFilter)Activator.CreateInstance(typeof(UICommandManager).GetNestedType("ShortcutFilter", BindingFlags.NonPublic));
+                Message key = Message.Create(master.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
+
+                Assert.True(shortcuts.PreFilterMessage(ref key));
+                Assert.Empty(master.Nodes.Cast<Node>());
             }
         }
 
