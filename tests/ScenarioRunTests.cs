@@ -11,6 +11,7 @@ using Mitanor.MelnoRen.CALLENIAScenarioDesigner;
 using Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.PaseoWrappers;
+using Mitanor.MelnoRen.RegistryOps;
 using Mitanor.MelnoRen.SettingsObjects;
 using Mitanor.MelnoRen.ToolBox;
 using Xunit;
@@ -99,6 +100,10 @@ namespace Paseo.Tests
 				t.Parent = command.Scenario.ID;
 			// The engine refuses a command whose lifetime has elapsed when it arrives
 			command.Scenario.LifeTime = new ScenarioLifeTime(1, TimeUnit.Minutes);
+			// The variables that a design sheet of this machine wrote stay after the run
+			Variable total = new Variable("total", "1", PaseoCustomType.Numeric, PaseoScope.Scenario);
+			command.Scenario.Variables.Add(total);
+			new RegistryManager().WriteVariableToRegistry(command.Scenario.ID, total);
 			// The timer's catalog entry, with the small image the documentation shows
 			Mitanor.MelnoRen.Catalog.CatalogEntry entry = new Mitanor.MelnoRen.Catalog.CatalogEntry(87);
 			entry.SmallImageData = IconsToolbox.ConvertBitmapToString(new System.Drawing.Bitmap(16, 16));
@@ -128,11 +133,13 @@ namespace Paseo.Tests
 				string index = monitor.GenerateScenarioDocumentation(DocumentationType.Execution, fixture.Home);
 				Assert.True(File.Exists(index), index);
 				Assert.True(File.Exists(Path.Combine(fixture.Home, command.Scenario.Name + ".pdf")), "pdf");
+				Assert.NotNull(new RegistryManager().GetVariable(command.Scenario.ID, "total"));
 			}
 			finally
 			{
 				engine.Stop();
 				designer.Stop();
+				new RegistryManager().DeleteSubKey(PaseoKeys.Variables, command.Scenario.ID, true);
 				Directory.Delete(Path.GetDirectoryName(SerializationTools.GetBackupExecutionFilePath(command)), true);
 			}
 		}

@@ -76,6 +76,8 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 		public void Execute()
 		{
 			RegistryManager manager = new RegistryManager();
+			// Les variables qu'un concepteur de ce poste a écrites pour ce scénario y restent après l'exécution
+			bool designerVariables = manager.GetVariables(scenario.ID).Count > 0;
 			// Les formules lisent les variables dans le registre
 			foreach (Variable v in scenario.Variables)
 				manager.WriteVariableToRegistry(scenario.ID, v);
@@ -115,7 +117,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 				{
 					LogInformation(ex.Message);
 				}
-				if (scenario.Variables.Count > 0)
+				if (scenario.Variables.Count > 0 && !designerVariables)
 					manager.DeleteSubKey(PaseoKeys.Variables, scenario.ID, true);
 				if (manager.OpenKey(scenario.ID, PaseoKeys.Scenarios) != null)
 					manager.DeleteSubKey(PaseoKeys.Scenarios, scenario.ID, true);
