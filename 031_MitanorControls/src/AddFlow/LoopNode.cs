@@ -103,15 +103,9 @@ namespace Mitanor.Controls.AddFlow
 
 		public override void UpdateVariableReferences(string oldVariableName, string newVariableName)
 		{
-			// string.Replace throws when oldVariableName is null or empty, and it matches plain
-			// substrings, so any longer name containing the old name is rewritten as well.
-			triggerCondition.Formula = triggerCondition.Formula.Replace(oldVariableName, newVariableName);
-			repeatCondition.Formula = repeatCondition.Formula.Replace(oldVariableName, newVariableName);
-
-			string oldItertionNameReplacer = string.Format("{0}.Iteration", oldVariableName); 
-			string newItertionNameReplacer = string.Format("{0}.Iteration", newVariableName); 
-			triggerCondition.Formula = triggerCondition.Formula.Replace(oldItertionNameReplacer, newItertionNameReplacer);
-			repeatCondition.Formula = repeatCondition.Formula.Replace(oldItertionNameReplacer, newItertionNameReplacer);
+			// Whole references only, @Name.Iteration@ among them.
+			triggerCondition.Formula = RenameReferences(triggerCondition.Formula, oldVariableName, newVariableName);
+			repeatCondition.Formula = RenameReferences(repeatCondition.Formula, oldVariableName, newVariableName);
 
 		}
 

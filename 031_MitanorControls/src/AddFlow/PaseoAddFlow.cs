@@ -407,7 +407,7 @@ namespace Mitanor.Controls.AddFlow
 			{
 				PaseoDefLink defLink = (PaseoDefLink)link.Tag;
 				if (defLink.PatternFormula != null)
-					defLink.PatternFormula = defLink.PatternFormula.Replace(oldName, newName);
+					defLink.PatternFormula = UniqueNode.RenameReferences(defLink.PatternFormula, oldName, newName);
 				defLink.ComputeFormula(link.Org.Text);
 				SetLinkText(link, this.showLinkFormulas);
 			}

@@ -105,7 +105,7 @@ namespace Mitanor.Controls.AddFlow
 		{
 			if (Condition != null && Condition.Formula != null)
 			{
-				Condition.Formula = Condition.Formula.Replace(oldVariableName, newVariableName);
+				Condition.Formula = RenameReferences(Condition.Formula, oldVariableName, newVariableName);
 			}
 		}
 

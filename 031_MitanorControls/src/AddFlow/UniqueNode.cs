@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using Lassalle.Flow;
 
 namespace Mitanor.Controls.AddFlow
@@ -178,6 +179,15 @@ namespace Mitanor.Controls.AddFlow
 		#region Methods
 
 		public abstract void UpdateVariableReferences(String oldVariableName, String newVariableName);
+
+		/// <summary>
+		/// The formula with its whole references to oldName, @oldName@ and @oldName.Property@,
+		/// renamed; a longer name that holds oldName is left alone.
+		/// </summary>
+		internal static string RenameReferences(string formula, string oldName, string newName)
+		{
+			return Regex.Replace(formula, "@" + Regex.Escape(oldName) + @"(?=(\.\w+)?@)", "@" + newName.Replace("$", "$$"));
+		}
 
 		#endregion
 	}
