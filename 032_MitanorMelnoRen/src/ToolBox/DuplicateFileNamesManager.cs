@@ -5,8 +5,9 @@ namespace Mitanor.MelnoRen.ToolBox
 {
 	/// <summary>
 	/// Keeps a set of declared names and makes new names unique. RootName is the composite format
-	/// of a deduplicated name, {0} being the index and {1} the wanted name: with "{1} ({0})", a
-	/// second "Folder" becomes "Folder (1)", a third "Folder (2)".
+	/// of a deduplicated name, {0} being the index and {1} the wanted name without its extension:
+	/// with "{1} ({0})", a second "Folder" becomes "Folder (1)", a third "Folder (2)", and a
+	/// second "s1.xml" becomes "s1 (1).xml".
 	/// </summary>
 	public class DuplicateFileNamesManager
 	{
@@ -52,9 +53,11 @@ namespace Mitanor.MelnoRen.ToolBox
 		public string GetNewFileName(string name)
 		{
 			string newName = name;
+			int dot = name.LastIndexOf('.');
+			string extension = dot > 0 ? name.Substring(dot) : string.Empty;
 			for (int i = 1; this.names.Contains(newName); i++)
 			{
-				newName = String.Format(this.rootName, i, name);
+				newName = String.Format(this.rootName, i, name.Substring(0, name.Length - extension.Length)) + extension;
 			}
 			this.names.Add(newName);
 			return newName;
