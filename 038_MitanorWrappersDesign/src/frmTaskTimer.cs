@@ -39,18 +39,15 @@ namespace Mitanor.Wrappers.Design
         }
 
         /// <summary>
-        /// Shows the treatment's delay (a non-numeric interval, e.g. a variable, leaves the box as it was) and
-        /// waits for the user.
+        /// Shows the treatment's delay (the box's minimum for a new treatment or a non-numeric
+        /// interval, e.g. a variable) and waits for the user.
         /// </summary>
         public override void ShowWrapper()
         {
             this.Text = treatmentName;
             Property prop = (Properties == null) ? null : Properties[PARAM_INTERVAL];
             int interval;
-            if (prop != null && Int32.TryParse(prop.Value, out interval))
-            {
-                tbDelay.Value = interval;
-            }
+            tbDelay.Value = (prop != null && Int32.TryParse(prop.Value, out interval)) ? interval : tbDelay.Minimum;
             // A new treatment starts in seconds.
             prop = (Properties == null) ? null : Properties[PARAM_UNIT];
             tbDelay.Unit = (prop == null) ? TimeUnit.Seconds : (TimeUnit)Enum.Parse(typeof(TimeUnit), prop.Value, true);
