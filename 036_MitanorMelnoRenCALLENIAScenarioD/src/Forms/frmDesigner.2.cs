@@ -367,7 +367,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms {
 			}
 		}
 
-		private void DisplayScenarioInformations() {
+		internal void DisplayScenarioInformations() {
 			if (activeScenarioSheet != null) {
 				int nbrTreatments = activeScenarioSheet.ScenarioCommand.Scenario.Treatments.Count;
 				uiSBar.Panels["treatmentsCount"].Text = string.Format(resMgr.GetRessource("ScenarioDesigner.Info.ProcessesNumber"), nbrTreatments);

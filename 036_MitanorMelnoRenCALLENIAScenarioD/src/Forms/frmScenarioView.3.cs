@@ -299,6 +299,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     if (((AddFlow) currentAddFlow).Nodes.Count > 0)
                     {
                         currentAddFlow.DeleteAll();
+                        AfterDeleteNodes();
                     }
                     break;
                 #endregion
@@ -376,6 +377,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     if (currentAddFlow != null && scenarioView == ScenarioViewMode.Design)
                     {
                         Program.DesignerClipBoard.CopiedNodes = currentAddFlow.Cut();
+                        AfterDeleteNodes();
                     }
                     break;
                 #endregion
@@ -384,6 +386,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     if (currentAddFlow != null && scenarioView == ScenarioViewMode.Design)
                     {
                         currentAddFlow.DeleteSelectedItems();
+                        AfterDeleteNodes();
                     }
                     break;
                 #endregion

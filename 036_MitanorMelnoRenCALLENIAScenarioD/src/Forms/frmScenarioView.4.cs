@@ -284,6 +284,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.tvNavigationTree.AddNavigationTreeNode(this.tvNavigationTree.RootNode, node.Text, type, node.UniqueIdentifierString);
 			this.IsModified = true;
 			RefreshSmallFlow();
+			DisplayTreatmentsCount();
 		}
 
 		private IEnumerable AllFlows()
@@ -305,6 +306,62 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 				}
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// After Delete, Cut or Clear: the diagram and tab of a deleted loop go, and so do the
+		/// navigation tree's nodes that no diagram holds any more.
+		/// </summary>
+		private void AfterDeleteNodes()
+		{
+			bool removed;
+			do
+			{
+				removed = false;
+				foreach (string key in new ArrayList(this.masterView.LoopAddFlows.Keys))
+				{
+					if (!HoldsNode(key))
+					{
+						this.masterView.LoopAddFlows.Remove(key);
+						this.uiTabDetails.TabPages.Remove(this.uiTabDetails.TabPages[key]);
+						removed = true;
+					}
+				}
+			} while (removed);
+			RemoveDeletedNodes(this.tvNavigationTree.RootNode);
+			DisplayTreatmentsCount();
+		}
+
+		private bool HoldsNode(string uniqueId)
+		{
+			foreach (PaseoAddFlow flow in AllFlows())
+			{
+				if (flow[uniqueId] != null)
+					return true;
+			}
+			return false;
+		}
+
+		private void RemoveDeletedNodes(TreeNode parent)
+		{
+			foreach (TreeNode child in new ArrayList(parent.Nodes))
+			{
+				NavigationNode nn = (NavigationNode)child.Tag;
+				if ((nn.Type == PaseoObjectType.Treatment || nn.Type == PaseoObjectType.Loop) && !HoldsNode(nn.ID))
+					child.Remove();
+				else
+					RemoveDeletedNodes(child);
+			}
+		}
+
+		/// <summary>
+		/// The status bar's count is that of the scenario's treatments, filled from the diagrams.
+		/// </summary>
+		private void DisplayTreatmentsCount()
+		{
+			this.masterView.CompleteScenario(this.scenarioCmd.Scenario);
+			if (this.masterDesigner != null)
+				this.masterDesigner.DisplayScenarioInformations();
 		}
 
 		private string GetPaseoAddFlowID(NavigationNode navigationNode)
