@@ -20,8 +20,9 @@ using Xunit;
 namespace Paseo.Tests
 {
     /// <summary>
-    /// Editing a scenario in the designer (036): a sheet saved and opened again, and a variable renamed in
-    /// the variable manager. The sheets write their variables and treatments to the registry.
+    /// Editing a scenario in the designer (036): a sheet saved and opened again, a variable renamed in
+    /// the variable manager, nodes deleted, a scenario copied in the scenario index. The sheets write
+    /// their variables and treatments to the registry.
     /// </summary>
     [Collection("PaseoRegistry")]
     public class ScenarioEditingTests
@@ -76,7 +77,7 @@ namespace Paseo.Tests
             {
                 frmScenarioView sheet = NewSheet(designer);
                 TreatmentNode node = sheet.MasterView.AddTreatmentNode(new Treatment("T1"));
-                node.Condition.Formula = "@count@ = 1";
+                node.Condition.Formula = "@count@ = 1 & @counter@ = 2";
                 node.Condition.Edited = true;
                 sheet.ScenarioCommand.Scenario.Variables.Add(new Variable("count", "1", PaseoCustomType.Numeric, PaseoScope.Scenario));
                 designer.UpdateVariableManager(true);
@@ -87,9 +88,57 @@ namespace Paseo.Tests
                 variable.Name = "total";
                 typeof(frmDesigner).GetMethod("paseoVarMgr_HasChanged", Private).Invoke(designer, new object[] { manager, new VariableChangedEventArgs(before, variable) });
 
-                Assert.Equal("@total@ = 1", node.Condition.Formula);
+                Assert.Equal("@total@ = 1 & @counter@ = 2", node.Condition.Formula);
                 Assert.Equal("total", ((Variable)sheet.ScenarioCommand.Scenario.Variables[0]).Name);
             }
+        }
+
+        [Fact]
+        public void DeletedNodes_LeaveTheNavigationTreeTheLoopTabsAndTheCount()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                TreatmentNode t1 = master.AddTreatmentNode(new Treatment("T1"));
+                master.AddTreatmentNode(new Treatment("T2"));
+                LoopNode loop = master.AddLoopNode(new Loop { Name = "L" });
+                sheet.ShowLoopDetails(loop);
+                sheet.CurrentAddFlow = master;
+                Assert.EndsWith("2", designer.uiSBar.Panels["treatmentsCount"].Text);
+
+                t1.Selected = true;
+                loop.Selected = true;
+                typeof(frmScenarioView).GetMethod("uiCommandMgr_CommandClick", Private)
+                    .Invoke(sheet, new object[] { sheet, new Janus.Windows.UI.CommandBars.CommandEventArgs(new Janus.Windows.UI.CommandBars.UICommand("mnuDelete")) });
+
+                Mitanor.Controls.TreeView.NavigationTree tree = (Mitanor.Controls.TreeView.NavigationTree)typeof(frmScenarioView).GetField("tvNavigationTree", Private).GetValue(sheet);
+                Assert.Null(tree.GetNodeByKey(t1.UniqueIdentifierString));
+                Assert.Null(tree.GetNodeByKey(loop.UniqueIdentifierString));
+                Janus.Windows.UI.Tab.UITab tabs = (Janus.Windows.UI.Tab.UITab)typeof(frmScenarioView).GetField("uiTabDetails", Private).GetValue(sheet);
+                Assert.False(tabs.TabPages.Contains(loop.UniqueIdentifierString));
+                Assert.EndsWith("1", designer.uiSBar.Panels["treatmentsCount"].Text);
+            }
+        }
+
+        [Fact]
+        public void CopiedScenario_KeepsItsExtension()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "copy-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "s1.xml");
+            using (frmDesigner designer = NewDesigner())
+            {
+                NewSheet(designer).SaveScenarioSheet(file);
+                using (frmOpenScenario dialog = new frmOpenScenario(designer.ScenarioList, Program.ConnectedProfile, Program.AllProfiles))
+                {
+                    dialog.Show();
+                    ((System.Windows.Forms.ListView)typeof(frmOpenScenario).GetField("lvScenarioFiles", Private).GetValue(dialog)).Items[file].Selected = true;
+                    typeof(frmOpenScenario).GetMethod("CopyScenario", Private).Invoke(dialog, null);
+                }
+            }
+            Assert.True(System.IO.File.Exists(Path.Combine(dir, "s1 (1).xml")));
+            Directory.Delete(dir, true);
         }
 
         /// <summary>The designer's shared state for a new administrator, then its main window.</summary>
