@@ -299,7 +299,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     if (((AddFlow) currentAddFlow).Nodes.Count > 0)
                     {
                         currentAddFlow.DeleteAll();
-                        UpdateNodeVariables();
+                        AfterDeleteNodes();
                     }
                     break;
                 #endregion
@@ -377,7 +377,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     if (currentAddFlow != null && scenarioView == ScenarioViewMode.Design)
                     {
                         Program.DesignerClipBoard.CopiedNodes = currentAddFlow.Cut();
-                        UpdateNodeVariables();
+                        AfterDeleteNodes();
                     }
                     break;
                 #endregion
@@ -386,7 +386,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     if (currentAddFlow != null && scenarioView == ScenarioViewMode.Design)
                     {
                         currentAddFlow.DeleteSelectedItems();
-                        UpdateNodeVariables();
+                        AfterDeleteNodes();
                     }
                     break;
                 #endregion
