@@ -125,6 +125,27 @@ namespace Paseo.Tests
         }
 
         [Fact]
+        public void NodePropertiesAccepted_KeepsTheConditionTheUserWrote()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                TreatmentNode a = master.AddTreatmentNode(new Treatment("A") { Status = PaseoStatus.Standby });
+                TreatmentNode b = master.AddTreatmentNode(new Treatment("B") { Status = PaseoStatus.Standby });
+                master.AddLink(a, b, string.Empty, (PaseoDefLink)master.DefaultLinks.GetDefLink(LinkModelType.Success).Clone());
+                // what the dialog's OK writes into B before the sheet redraws B's links
+                string formula = "(@A.Status@ = Complete) || (@A.Status@ = Error)";
+                b.Condition.Formula = formula;
+                b.Condition.Edited = true;
+
+                typeof(frmScenarioView).GetMethod("AutoRedrawLinks", Private).Invoke(sheet, new object[] { b, formula });
+
+                Assert.Equal(formula, b.Condition.Formula);
+            }
+        }
+
+        [Fact]
         public void RightClickedNode_IsTheOneTheSheetMenuDeletes()
         {
             using (frmDesigner designer = NewDesigner())

@@ -233,12 +233,19 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		private void AutoRedrawLinks(UniqueNode node, string oldFormula)
 		{
-			// The formulas of the links reaching the edited node are computed again from their origin.
+			// The formulas of the links reaching the edited node are computed again from their origin;
+			// the node keeps the condition that the dialog gave it (oldFormula).
 			foreach (Link link in node.InLinks)
 			{
-				if (link.Tag is PaseoDefLink && link.Org is UniqueNode)
+				PaseoDefLink defLink = link.Tag as PaseoDefLink;
+				if (defLink != null && link.Org is UniqueNode)
 				{
-					RenewFormula(link, (PaseoDefLink)link.Tag, ((UniqueNode)link.Org).Text);
+					defLink.ComputeFormula(((UniqueNode)link.Org).Text);
+					// A link without model shows the condition of the node that it reaches.
+					if (defLink.Type == LinkModelType.None)
+						link.Text = oldFormula;
+					else if (this.currentAddFlow.ShowLinkFormulas)
+						link.Text = defLink.Formula;
 				}
 			}
 			this.IsModified = true;
