@@ -41,11 +41,7 @@ namespace Paseo.Tests
 			string parameters = Path.Combine(Home, "PaseoParams.xml");
 			File.WriteAllText(parameters, "<PaseoCommonParams><Group id='PaseoScenarioExecutor' resourceKey='PaseoScenarioExecutor' type='Application'>"
 				+ "<Parameter key='WorkingDirectory' value='" + Path.Combine(Home, "work") + "'/><Parameter key='ListenPort' value='" + ListenerPort + "'/></Group>"
-				+ "<Group id='Common' resourceKey='Common' type='Application'><Parameter key='VerboseMode' value='false'/><Parameter key='Language' value='English'/></Group>"
-				+ "<Group id='PaseoExecutionEngine' resourceKey='PaseoExecutionEngine' type='Service'><Parameter key='CycleInterval' value='50'/>"
-				+ "<Parameter key='ListenPort' value='" + EnginePort + "'/><Parameter key='JavaPort' value='1'/></Group>"
-				+ "<Group id='EventLogging' resourceKey='EventLogging' type='Application'><Parameter key='ExecutionEngineSource' value='PaseoTests'/><Parameter key='Log' value='Application'/></Group>"
-				+ "</PaseoCommonParams>");
+				+ EngineFixture.EngineGroups(EnginePort) + "</PaseoCommonParams>");
 			ProfileManager pm = new ProfileManager(true);
 			Profile alice = new Profile("alice");
 			alice.CryptPassword("secret");

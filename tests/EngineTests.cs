@@ -29,12 +29,7 @@ namespace Paseo.Tests
 			string timer = typeof(Mitanor.Wrappers.Runtime.TaskTimer).Assembly.Location;
 			System.IO.File.Copy(timer, Path.Combine(Home, "bin", Path.GetFileName(timer)));
 			string parameters = Path.Combine(Home, "PaseoParams.xml");
-			System.IO.File.WriteAllText(parameters, "<PaseoCommonParams>"
-				+ "<Group id='Common' resourceKey='Common' type='Application'><Parameter key='VerboseMode' value='false'/><Parameter key='Language' value='English'/></Group>"
-				+ "<Group id='PaseoExecutionEngine' resourceKey='PaseoExecutionEngine' type='Service'><Parameter key='CycleInterval' value='50'/>"
-				+ "<Parameter key='ListenPort' value='" + ListenPort + "'/><Parameter key='JavaPort' value='1'/></Group>"
-				+ "<Group id='EventLogging' resourceKey='EventLogging' type='Application'><Parameter key='ExecutionEngineSource' value='PaseoTests'/><Parameter key='Log' value='Application'/></Group>"
-				+ "</PaseoCommonParams>");
+			System.IO.File.WriteAllText(parameters, "<PaseoCommonParams>" + EngineGroups(ListenPort) + "</PaseoCommonParams>");
 			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PASEO\Configuration"))
 			{
 				oldHome = key.GetValue("PaseoHome");
@@ -42,6 +37,15 @@ namespace Paseo.Tests
 				key.SetValue("PaseoHome", Home);
 				key.SetValue("PaseoParamsFilePath", parameters);
 			}
+		}
+
+		/// <summary>The parameters groups that the engine reads, listening on the given port.</summary>
+		internal static string EngineGroups(int listenPort)
+		{
+			return "<Group id='Common' resourceKey='Common' type='Application'><Parameter key='VerboseMode' value='false'/><Parameter key='Language' value='English'/></Group>"
+				+ "<Group id='PaseoExecutionEngine' resourceKey='PaseoExecutionEngine' type='Service'><Parameter key='CycleInterval' value='50'/>"
+				+ "<Parameter key='ListenPort' value='" + listenPort + "'/><Parameter key='JavaPort' value='1'/></Group>"
+				+ "<Group id='EventLogging' resourceKey='EventLogging' type='Application'><Parameter key='ExecutionEngineSource' value='PaseoTests'/><Parameter key='Log' value='Application'/></Group>";
 		}
 
 		/// <summary>
