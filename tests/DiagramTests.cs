@@ -69,8 +69,8 @@ namespace Paseo.Tests
 
             Assert.Equal(4, master.Nodes.Count);
             TreatmentNode copy1 = (TreatmentNode)master.Nodes[2], copy2 = (TreatmentNode)master.Nodes[3];
-            Assert.Equal("T1 (1)", copy1.Text);
-            Assert.Equal("T2 (1)", copy2.Text);
+            Assert.Equal("T1 1", copy1.Text);
+            Assert.Equal("T2 1", copy2.Text);
             Assert.NotEqual(t1.UniqueIdentifierString, copy1.UniqueIdentifierString);
             Link link = Assert.Single(copy2.InLinks.Cast<Link>());
             Assert.Same(copy1, link.Org);

@@ -118,7 +118,7 @@ namespace Paseo.Tests
                 Assert.Equal("Standby", new RegistryManager().GetVariable(scenario.ID, "C.Status").Value);
 
                 a.Selected = true;
-                typeof(frmScenarioView).GetMethod("uiCommandMgr_CommandClick", Private).Invoke(sheet, new object[] { sheet, new CommandEventArgs(new UICommand("mnuDelete")) });
+                Command(sheet, "mnuDelete");
                 Assert.Equal(new[] { "B.HasResult", "B.Status" }, scenario.Variables.Cast<Variable>().Select(v => v.Name).OrderBy(n => n));
                 Assert.Null(new RegistryManager().GetVariable(scenario.ID, "C.Status"));
             }
@@ -161,8 +161,7 @@ namespace Paseo.Tests
                 Point inT2 = new Point((int)((t2.Location.X + t2.Size.Width / 2) * master.Zoom.X) + master.AutoScrollPosition.X,
                     (int)((t2.Location.Y + t2.Size.Height / 2) * master.Zoom.Y) + master.AutoScrollPosition.Y);
                 typeof(Control).GetMethod("OnMouseDown", Private).Invoke(master, new object[] { new MouseEventArgs(MouseButtons.Right, 1, inT2.X, inT2.Y, 0) });
-                typeof(frmScenarioView).GetMethod("uiCommandMgr_CommandClick", Private)
-                    .Invoke(sheet, new object[] { sheet, new CommandEventArgs(new UICommand("mnuDelete")) });
+                Command(sheet, "mnuDelete");
 
                 Assert.Equal(new[] { "T1" }, master.Nodes.Cast<Node>().Select(n => n.Text));
             }
@@ -202,8 +201,7 @@ namespace Paseo.Tests
 
                 t1.Selected = true;
                 loop.Selected = true;
-                typeof(frmScenarioView).GetMethod("uiCommandMgr_CommandClick", Private)
-                    .Invoke(sheet, new object[] { sheet, new Janus.Windows.UI.CommandBars.CommandEventArgs(new Janus.Windows.UI.CommandBars.UICommand("mnuDelete")) });
+                Command(sheet, "mnuDelete");
 
                 Mitanor.Controls.TreeView.NavigationTree tree = (Mitanor.Controls.TreeView.NavigationTree)typeof(frmScenarioView).GetField("tvNavigationTree", Private).GetValue(sheet);
                 Assert.Null(tree.GetNodeByKey(t1.UniqueIdentifierString));
@@ -211,6 +209,43 @@ namespace Paseo.Tests
                 Janus.Windows.UI.Tab.UITab tabs = (Janus.Windows.UI.Tab.UITab)typeof(frmScenarioView).GetField("uiTabDetails", Private).GetValue(sheet);
                 Assert.False(tabs.TabPages.Contains(loop.UniqueIdentifierString));
                 Assert.EndsWith("1", designer.uiSBar.Panels["treatmentsCount"].Text);
+            }
+        }
+
+        [Fact]
+        public void DeletedNode_ModifiesTheSheetAndFreesItsName()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                master.SelectedItem = master.AddTreatmentNode(new Treatment("Timer"));
+                sheet.IsModified = false;
+
+                Command(sheet, "mnuDelete");
+
+                Assert.True(sheet.IsModified);
+                Assert.Equal("Timer", master.AddTreatmentNode(new Treatment("Timer")).Text);
+            }
+        }
+
+        [Fact]
+        public void PastedNode_IsNamedLikeTheSheetsNodesAndItsVariablesGoWhenItIsCut()
+        {
+            using (frmDesigner designer = NewDesigner())
+            {
+                frmScenarioView sheet = NewSheet(designer);
+                MasterAddFlow master = sheet.MasterView;
+                Scenario scenario = sheet.ScenarioCommand.Scenario;
+                master.SelectedItem = master.AddTreatmentNode(new Treatment("B"));
+                Command(sheet, "mnuCopy");
+                Command(sheet, "mnuPaste");
+
+                Assert.Equal("B 1", ((Node)master.SelectedItem).Text);
+                Assert.Equal(new[] { "B 1.HasResult", "B 1.Status", "B.HasResult", "B.Status" }, scenario.Variables.Cast<Variable>().Select(v => v.Name).OrderBy(n => n));
+
+                Command(sheet, "mnuCut");
+                Assert.Equal(new[] { "B.HasResult", "B.Status" }, scenario.Variables.Cast<Variable>().Select(v => v.Name).OrderBy(n => n));
             }
         }
 
@@ -264,6 +299,11 @@ namespace Paseo.Tests
             // What showing it does: the scenario's default properties (the diagram takes the scenario ID).
             typeof(frmScenarioView).GetMethod("frmScenarioView_Load", Private).Invoke(sheet, new object[] { sheet, EventArgs.Empty });
             return sheet;
+        }
+
+        private static void Command(frmScenarioView sheet, string key)
+        {
+            typeof(frmScenarioView).GetMethod("uiCommandMgr_CommandClick", Private).Invoke(sheet, new object[] { sheet, new CommandEventArgs(new UICommand(key)) });
         }
 
         private static frmScenarioView ActiveSheet(frmDesigner designer)

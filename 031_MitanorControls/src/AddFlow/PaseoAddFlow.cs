@@ -490,7 +490,7 @@ namespace Mitanor.Controls.AddFlow
 		public void Paste(PaseoClipboard clipboard)
 		{
 			Hashtable pasted = new Hashtable();
-			DuplicateFileNamesManager names = new DuplicateFileNamesManager();
+			DuplicateFileNamesManager names = new DuplicateFileNamesManager("{1} {0}");
 			foreach (Node node in this.Nodes)
 				names.DeclareFileName(node.Text);
 			this.DeselectAllNodes();

@@ -363,7 +363,8 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		/// <summary>
 		/// After Delete, Cut or Clear: the diagram and tab of a deleted loop go, and so do the
-		/// navigation tree's nodes that no diagram holds any more, and the variables of the deleted nodes.
+		/// navigation tree's nodes that no diagram holds any more, their names and the variables of
+		/// the deleted nodes; the sheet is modified.
 		/// </summary>
 		private void AfterDeleteNodes()
 		{
@@ -383,6 +384,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			} while (removed);
 			RemoveDeletedNodes(this.tvNavigationTree.RootNode);
 			UpdateNodeVariables();
+			this.IsModified = true;
 			DisplayTreatmentsCount();
 		}
 
@@ -402,10 +404,20 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			{
 				NavigationNode nn = (NavigationNode)child.Tag;
 				if ((nn.Type == PaseoObjectType.Treatment || nn.Type == PaseoObjectType.Loop) && !HoldsNode(nn.ID))
+				{
+					ReleaseNames(child);
 					child.Remove();
+				}
 				else
 					RemoveDeletedNodes(child);
 			}
+		}
+
+		private void ReleaseNames(TreeNode removed)
+		{
+			this.namesIndexor.RemoveFileName(removed.Text);
+			foreach (TreeNode child in removed.Nodes)
+				ReleaseNames(child);
 		}
 
 		/// <summary>
