@@ -147,12 +147,15 @@ namespace Paseo.Tests
 			string get = Path.Combine(fixture.Home, "get.bin"), back = Path.Combine(fixture.Home, "back.bin");
 			File.WriteAllBytes(put, new byte[] { 0, 58, 255 });
 			File.WriteAllBytes(get, new byte[] { 7, 200, 13, 10 });
+			string putText = Path.Combine(fixture.Home, "put.txt"), targetText = Path.Combine(fixture.Home, "target.txt");
+			File.WriteAllText(putText, "put line one\nput line two\n");
 			PaseoCommand command = new PaseoCommand();
 			command.Scenario.Name = "FilesTest";
 			command.Scenario.LifeTime.DelayValue = 60;
 			// The job lasts while the listener that the API starts comes up
 			command.Scenario.Treatments.Add(EngineTests.Timer("T1", "", "2"));
 			PaseoSDK.FooterAddFileToPutList(ref command, "P", put, target, PaseoFileType.Binary);
+			PaseoSDK.FooterAddFileToPutList(ref command, "PT", putText, targetText, PaseoFileType.Text);
 			PaseoSDK.FooterAddFileToGetList(ref command, "G", get, get, PaseoFileType.Binary, true);
 			string sent = fixture.WinPath("files.xml"), response = fixture.WinPath("files-response.xml");
 			SerializationTools.SerializePaseoCommand(command, sent);
@@ -168,6 +171,7 @@ namespace Paseo.Tests
 					written = SerializationTools.DeserializePaseoCommand(response);
 				}
 				Assert.Equal(new byte[] { 0, 58, 255 }, File.ReadAllBytes(target));
+				Assert.Equal("put line one\nput line two\n", File.ReadAllText(targetText));
 				Assert.True(PaseoSDK.FooterLoadFileToGetList(ref written, back, "G"));
 				Assert.Equal(new byte[] { 7, 200, 13, 10 }, File.ReadAllBytes(back));
 				Assert.False(File.Exists(get));

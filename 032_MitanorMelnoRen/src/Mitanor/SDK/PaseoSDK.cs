@@ -176,8 +176,9 @@ namespace Mitanor.SDK
 				fileID = Guid.NewGuid().ToString();
 			File file = new File(fileID, sourcePath, targetPath, type, ":", false);
 			// The source file is read now, at add time; later changes to it are not sent unless
-			// FooterLoadFileToPutList is called.
-			file.Data = GenericTools.BinaryFileToBytes(file.SourcePath, file.Separator);
+			// FooterLoadFileToPutList is called. A Text file travels as its text, which the engine
+			// writes as it is; a Binary file as its bytes.
+			file.Data = ReadPutData(file, file.SourcePath);
 			command.Footer.FileExchangeList.PutList.Add(file);
 		}
 
@@ -223,14 +224,21 @@ namespace Mitanor.SDK
 
 		public static void FooterLoadFileToPutList(ref PaseoCommand command, string sourceFilePath, string ID)
 		{
-			string data = GenericTools.BinaryFileToBytes(sourceFilePath, ":");
-			// When reading yields null the put entry is left untouched; an unknown ID gives a null
-			// file and a NullReferenceException on assignment.
+			// An unknown ID gives a null file and a NullReferenceException; when reading yields
+			// null the put entry is left untouched.
+			File file = command.Footer.FileExchangeList.PutList[ID];
+			string data = ReadPutData(file, sourceFilePath);
 			if (data != null)
 			{
-				File file = command.Footer.FileExchangeList.PutList[ID];
 				file.Data = data;
 			}
+		}
+
+		private static string ReadPutData(File file, string sourceFilePath)
+		{
+			if (file.Type == PaseoFileType.Text)
+				return System.IO.File.Exists(sourceFilePath) ? GenericTools.ReadTextFile(sourceFilePath) : null;
+			return GenericTools.BinaryFileToBytes(sourceFilePath, ":");
 		}
 
 		public static bool FooterLoadFileToGetList(ref PaseoCommand command, string outputFilePath, string ID)
