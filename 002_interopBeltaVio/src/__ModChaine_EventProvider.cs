@@ -59,7 +59,7 @@ namespace interop.BeltaVio
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int i = 0; (i < count); i = (i + 1))
                 {
                     __ModChaine_SinkHelper helper = ((__ModChaine_SinkHelper)(this.m_aEventSinkHelpers[i]));
@@ -115,7 +115,7 @@ namespace interop.BeltaVio
         {
             lock (this)
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int i = 0; (i < count); i = (i + 1))
                 {
                     __ModChaine_SinkHelper helper = ((__ModChaine_SinkHelper)(this.m_aEventSinkHelpers[i]));
@@ -148,6 +148,21 @@ namespace interop.BeltaVio
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < count); i = (i + 1))
+                    {
+                        __ModChaine_SinkHelper helper = ((__ModChaine_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
     }
