@@ -46,6 +46,7 @@ internal sealed partial class __AffectVarsSQL_EventProvider(object oContainer) :
         System.Threading.Monitor.Enter(this);
         try
         {
+            if (m_aEventSinkHelpers is null) { return; }
             var count = m_aEventSinkHelpers!.Count;
             for (var i = 0; i < count; i++)
             {
@@ -97,6 +98,7 @@ internal sealed partial class __AffectVarsSQL_EventProvider(object oContainer) :
         System.Threading.Monitor.Enter(this);
         try
         {
+            if (m_aEventSinkHelpers is null) { return; }
             var count = m_aEventSinkHelpers!.Count;
             for (var i = 0; i < count; i++)
             {
@@ -120,6 +122,23 @@ internal sealed partial class __AffectVarsSQL_EventProvider(object oContainer) :
 
     public void Dispose()
     {
+        System.Threading.Monitor.Enter(this);
+        try
+        {
+            if (m_ConnectionPoint is not null)
+            {
+                var count = m_aEventSinkHelpers!.Count;
+                for (var i = 0; i < count; i++)
+                {
+                    var tmp = (__AffectVarsSQL_SinkHelper)m_aEventSinkHelpers[i]!;
+                    m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                }
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+        finally { System.Threading.Monitor.Exit(this); }
         // Once disposed, the object need not be finalized by the garbage collector.
         GC.SuppressFinalize(this);
     }
