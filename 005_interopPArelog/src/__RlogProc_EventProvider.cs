@@ -68,6 +68,10 @@ namespace interop.PArelog
 		{
 			lock(this)
 			{
+				if( null == m_aEventSinkHelpers )
+				{
+					return;
+				}
 				int tmpCount = m_aEventSinkHelpers.Count;
 				for ( int i=0; i<tmpCount; ++i )
 				{
@@ -136,6 +140,10 @@ namespace interop.PArelog
 		{
 			lock(this)
 			{
+				if( null == m_aEventSinkHelpers )
+				{
+					return;
+				}
 				int tmpCount = m_aEventSinkHelpers.Count;
 				for ( int i=0; i<tmpCount; ++i )
 				{
@@ -170,6 +178,21 @@ namespace interop.PArelog
 
 		public void Dispose()
 		{
+			lock(this)
+			{
+				if( m_ConnectionPoint != null )
+				{
+					int tmpCount = m_aEventSinkHelpers.Count;
+					for ( int i=0; i<tmpCount; ++i )
+					{
+						__RlogProc_SinkHelper tmpSink = (__RlogProc_SinkHelper) m_aEventSinkHelpers[i];
+						m_ConnectionPoint.Unadvise( tmpSink.m_dwCookie );
+					}
+					Marshal.ReleaseComObject( m_ConnectionPoint );
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize( this );
 		}
 	}
