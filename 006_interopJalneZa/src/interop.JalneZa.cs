@@ -79,7 +79,7 @@ namespace interop.JalneZa
             {
                 // This count covers both Complete and Progress helpers, because they share one
                 // list.
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count))
                 {
@@ -145,7 +145,7 @@ namespace interop.JalneZa
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count))
                 {
@@ -185,6 +185,26 @@ namespace interop.JalneZa
         
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; (index < count); index = (index + 1))
+                    {
+                        __ExtrLignFichier_SinkHelper helper = ((__ExtrLignFichier_SinkHelper)(m_aEventSinkHelpers[index]));
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
