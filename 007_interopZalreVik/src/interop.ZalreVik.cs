@@ -63,7 +63,7 @@ namespace interop.ZalreVik
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     __FTPproc_SinkHelper __FTPproc_SinkHelper
@@ -128,7 +128,7 @@ namespace interop.ZalreVik
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     __FTPproc_SinkHelper __FTPproc_SinkHelper
@@ -171,6 +171,27 @@ namespace interop.ZalreVik
 
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
+                    {
+                        __FTPproc_SinkHelper __FTPproc_SinkHelper
+                            = (__FTPproc_SinkHelper)m_aEventSinkHelpers[i];
+                        m_ConnectionPoint.Unadvise(__FTPproc_SinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
