@@ -45,7 +45,7 @@ namespace interop.QuariVo
 			lock(this)
 			{
 				int index = 0;
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for(index = 0; index < count; index++)
 				{
 					__ImpTable_SinkHelper helper = (__ImpTable_SinkHelper)m_aEventSinkHelpers[index];
@@ -90,7 +90,7 @@ namespace interop.QuariVo
 			lock(this)
 			{
 				int index = 0;
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for(index = 0; index < count; index++)
 				{
 					__ImpTable_SinkHelper helper = (__ImpTable_SinkHelper)m_aEventSinkHelpers[index];
@@ -117,6 +117,21 @@ namespace interop.QuariVo
 
 		public void Dispose()
 		{
+			lock(this)
+			{
+				if (null != m_ConnectionPoint)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for(int index = 0; index < count; index++)
+					{
+						__ImpTable_SinkHelper helper = (__ImpTable_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			// Runs Finalize through reflection, then suppresses finalization so that cleanup does
 			// not run a second time.
 			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
