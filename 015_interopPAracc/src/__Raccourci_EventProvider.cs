@@ -64,7 +64,7 @@ namespace interop.PAracc
 		{
 			lock (this)
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = null == this.m_aEventSinkHelpers ? 0 : this.m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < count)
 				{
@@ -120,7 +120,7 @@ namespace interop.PAracc
 		{
 			lock (this)
 			{
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = null == this.m_aEventSinkHelpers ? 0 : this.m_aEventSinkHelpers.Count;
 				int i = 0;
 				if (0 < count)
 				{
@@ -156,6 +156,21 @@ namespace interop.PAracc
 		}
 		public void Dispose()
 		{
+			lock (this)
+			{
+				if (null != this.m_ConnectionPoint)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					for (int i = 0; i < count; i++)
+					{
+						interop.PAracc.__Raccourci_SinkHelper sinkHelper = (interop.PAracc.__Raccourci_SinkHelper)this.m_aEventSinkHelpers[i];
+						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+					this.m_ConnectionPoint = null;
+					this.m_aEventSinkHelpers = null;
+				}
+			}
 			typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
