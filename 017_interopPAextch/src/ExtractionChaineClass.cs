@@ -15,7 +15,7 @@ namespace interop.PAextch
     [ClassInterface(ClassInterfaceType.None)]
     public class ExtractionChaineClass : _ExtractionChaine, ExtractionChaine, __ExtractionChaine_Event
     {
-        public extern virtual void _VtblGap20(); // Reserve
+        public extern virtual void _VtblGap1_20(); // Reserve
         /// <summary>
         /// Each call is forwarded to the component and identified by its DispId, which must match
         /// the component's own type information.

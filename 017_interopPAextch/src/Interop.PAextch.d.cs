@@ -37,11 +37,11 @@ namespace interop.PAextch
 	public interface _ExtractionChaine
 	{
 		/// <summary>
-		/// _VtblGap20 is not a real method: the runtime treats it as 20 placeholder vtable slots,
+		/// _VtblGap1_20 is not a real method: the runtime treats it as 20 placeholder vtable slots,
 		/// so RunT lands in the right slot of the dual interface. Changing the count or moving
 		/// members shifts every later call onto the wrong native function.
 		/// </summary>
-		void _VtblGap20(); // Reserve
+		void _VtblGap1_20(); // Reserve
 
 		/// <summary>
 		/// The DispIds are not consecutive (e.g. 1610809349 to 1610809351), so do not renumber them
