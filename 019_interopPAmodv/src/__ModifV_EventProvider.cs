@@ -58,7 +58,7 @@ namespace interop.PAmodv
 			try
 			{
 				int index;
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (index = 0; index < count; index++)
 				{
 					interop.PAmodv.__ModifV_SinkHelper sinkHelper = (interop.PAmodv.__ModifV_SinkHelper)m_aEventSinkHelpers[index];
@@ -114,7 +114,7 @@ namespace interop.PAmodv
 			try
 			{
 				int index;
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (index = 0; index < count; index++)
 				{
 					interop.PAmodv.__ModifV_SinkHelper sinkHelper = (interop.PAmodv.__ModifV_SinkHelper)m_aEventSinkHelpers[index];
@@ -147,6 +147,26 @@ namespace interop.PAmodv
 
 		public void Dispose()
 		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < count; index++)
+					{
+						interop.PAmodv.__ModifV_SinkHelper sinkHelper = (interop.PAmodv.__ModifV_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 			typeof(__ModifV_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
