@@ -15,6 +15,26 @@ namespace interop.PAprocst
 
 		public void Dispose() 
 		{
+			System.Threading.Monitor.Enter (this) ;
+			try
+			{
+				if ( m_ConnectionPoint != null )
+				{
+					int nCount = m_aEventSinkHelpers.Count ;
+					for ( int i = 0 ; i < nCount ; i++ )
+					{
+						__ProcSt_SinkHelper pSink = (__ProcSt_SinkHelper)m_aEventSinkHelpers [i];
+						m_ConnectionPoint.Unadvise(pSink.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit (this) ;
+			}
 			System.GC.SuppressFinalize (this) ;
 		}
     
@@ -50,7 +70,7 @@ namespace interop.PAprocst
 			System.Threading.Monitor.Enter (this) ;
 			try
 			{
-				int nCount = m_aEventSinkHelpers.Count ;
+				int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 				for ( int i = 0 ; i < nCount ; i++ )
 				{
 					__ProcSt_SinkHelper pSink = (__ProcSt_SinkHelper)m_aEventSinkHelpers [i];
@@ -105,7 +125,7 @@ namespace interop.PAprocst
 			System.Threading.Monitor.Enter (this) ;
 			try
 			{
-				int nCount = m_aEventSinkHelpers.Count ;
+				int nCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 				for ( int i = 0 ; i < nCount ; i++ )
 				{
 					__ProcSt_SinkHelper pSink = (__ProcSt_SinkHelper)m_aEventSinkHelpers [i];
