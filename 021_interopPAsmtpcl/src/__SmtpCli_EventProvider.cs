@@ -80,7 +80,7 @@ namespace interop.PAsmtpcl
                 int i;
                 // The loop breaks right after RemoveAt, so the shifted indices and the stale n are
                 // never used.
-                int n = m_aEventSinkHelpers.Count;
+                int n = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 for (i = 0; (i < n); i = (i + 1))
                 {
                     interop.PAsmtpcl.__SmtpCli_SinkHelper helper = ((interop.PAsmtpcl.__SmtpCli_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -140,7 +140,7 @@ namespace interop.PAsmtpcl
             try
             {
                 int i;
-                int n = m_aEventSinkHelpers.Count;
+                int n = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 for (i = 0; (i < n); i = (i + 1))
                 {
                     interop.PAsmtpcl.__SmtpCli_SinkHelper helper = ((interop.PAsmtpcl.__SmtpCli_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -176,6 +176,26 @@ namespace interop.PAsmtpcl
         
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    int n = m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < n); i = (i + 1))
+                    {
+                        interop.PAsmtpcl.__SmtpCli_SinkHelper helper = ((interop.PAsmtpcl.__SmtpCli_SinkHelper)(m_aEventSinkHelpers[i]));
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             // Once disposed, the provider need not be finalized by the garbage collector.
             System.GC.SuppressFinalize(this);
         }
