@@ -52,7 +52,7 @@ namespace interop.ZalviBex
             lock (this)
             {
                 int index = 0;
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (index = 0; index < count; index++)
                 {
                     __DecDate_SinkHelper helper = (__DecDate_SinkHelper)m_aEventSinkHelpers[index];
@@ -103,7 +103,7 @@ namespace interop.ZalviBex
             lock (this)
             {
                 int index = 0;
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (index = 0; index < count; index++)
                 {
                     __DecDate_SinkHelper helper = (__DecDate_SinkHelper)m_aEventSinkHelpers[index];
@@ -138,6 +138,21 @@ namespace interop.ZalviBex
 
         public void Dispose()
         {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        __DecDate_SinkHelper helper = (__DecDate_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
 
