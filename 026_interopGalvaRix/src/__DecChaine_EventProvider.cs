@@ -59,7 +59,7 @@ Guid __DecChaine_EventProviderGuid = new Guid(new byte[] {
 			try
 			{
 				int index = 0;
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (; index < count; index++)
 				{
 					__DecChaine_SinkHelper helper = (__DecChaine_SinkHelper)m_aEventSinkHelpers[index];
@@ -116,7 +116,7 @@ Guid __DecChaine_EventProviderGuid = new Guid(new byte[] {
 			try
 			{
 				int index = 0;
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (; index < count; index++)
 				{
 					__DecChaine_SinkHelper helper = (__DecChaine_SinkHelper)m_aEventSinkHelpers[index];
@@ -152,6 +152,26 @@ Guid __DecChaine_EventProviderGuid = new Guid(new byte[] {
 
 		public void Dispose()
 		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < count; index++)
+					{
+						__DecChaine_SinkHelper helper = (__DecChaine_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
