@@ -69,7 +69,7 @@ namespace interop.PAdecp
             lock (this)
             {
                 // The list holds Complete and Progress helpers alike, so cnt counts both kinds.
-                int cnt = m_aEventSinkHelpers.Count, index = 0;
+                int cnt = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0;
                 if (0 < cnt)
                 {
                     do
@@ -120,7 +120,7 @@ namespace interop.PAdecp
         {
             lock (this)
             {
-                int cnt = m_aEventSinkHelpers.Count, index = 0;
+                int cnt = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count, index = 0;
                 if (0 < cnt)
                 {
                     do
@@ -154,6 +154,21 @@ namespace interop.PAdecp
 
         public void Dispose()
         {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < cnt; index++)
+                    {
+                        __CompDecompF_SinkHelper tmpSinkHelper = (__CompDecompF_SinkHelper) (m_aEventSinkHelpers[index]);
+                        m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
 
