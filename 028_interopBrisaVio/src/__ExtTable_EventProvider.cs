@@ -56,6 +56,8 @@ namespace interop.BrisaVio
       {
 	    lock (this)
 		{
+		  if (m_aEventSinkHelpers == null)
+		    return;
 		  int Cnt = m_aEventSinkHelpers.Count;
 		  int n = 0;
 		  while (n < Cnt)
@@ -107,6 +109,8 @@ namespace interop.BrisaVio
       {
 	    lock (this)
 		{
+		  if (m_aEventSinkHelpers == null)
+		    return;
 		  int Cnt = m_aEventSinkHelpers.Count;
 		  int n = 0;
 		  while (n < Cnt)
@@ -137,6 +141,21 @@ namespace interop.BrisaVio
       }
       public void Dispose()
       {
+        lock (this)
+        {
+          if (m_ConnectionPoint != null)
+          {
+            int Cnt = m_aEventSinkHelpers.Count;
+            for (int n = 0; n < Cnt; ++n)
+            {
+              __ExtTable_SinkHelper helper = (__ExtTable_SinkHelper)(m_aEventSinkHelpers[n]);
+              m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            }
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+          }
+        }
         GC.SuppressFinalize(this);
       }
   }
