@@ -48,7 +48,7 @@ namespace interop.PAlogNT
             Monitor.Enter(this);
             try
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < count; index++)
                 {
                     __ClLogNT_SinkHelper sinkHelper = (__ClLogNT_SinkHelper)m_aEventSinkHelpers[index];
@@ -107,7 +107,7 @@ namespace interop.PAlogNT
             Monitor.Enter(this);
             try
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < count; index++)
                 {
                     __ClLogNT_SinkHelper sinkHelper = (__ClLogNT_SinkHelper)m_aEventSinkHelpers[index];
@@ -144,6 +144,26 @@ namespace interop.PAlogNT
         private UCOMIConnectionPoint m_ConnectionPoint;
         public void Dispose()
         {
+            Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        __ClLogNT_SinkHelper sinkHelper = (__ClLogNT_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
