@@ -25,7 +25,7 @@ namespace Mitanor.Controls.AddFlow
 
 		#region LinkFont
 
-		[XmlElement("LinkFont", typeof(Font))]
+		[XmlIgnore()]
 		public Font LinkFont
 		{
 			get { return this.linkFont; }
@@ -36,6 +36,14 @@ namespace Mitanor.Controls.AddFlow
 				this.linkFont = value;
 				this.SetLinkFont();
 			}
+		}
+
+		// Text form of LinkFont, written to XML in its place because Font cannot be built by the serializer.
+		[XmlElement("LinkFont")]
+		public string LinkFontText
+		{
+			get { return this.linkFont == null ? null : new FontConverter().ConvertToInvariantString(this.linkFont); }
+			set { this.LinkFont = value == null ? null : (Font)new FontConverter().ConvertFromInvariantString(value); }
 		}
 
 		#endregion
