@@ -11,12 +11,17 @@ namespace Mitanor.Controls.AddFlow
 		public UniqueNode UniqueNode
 		{ get { return this.uniqueNode; } }
 
+		private String text;
+
+		public String Text
+		{ get { return this.text; } }
+
 		#endregion
 
 		#region Constructors
 
 		/// <summary>
-		/// Passing the node's own text makes the second constructor's text assignment a no-op.
+		/// Passing the node's own text makes the proposed text equal to the current text.
 		/// </summary>
 		public UniqueNodeEventArgs(UniqueNode un) : this (un, un.Text)
 		{}
@@ -24,8 +29,8 @@ namespace Mitanor.Controls.AddFlow
 		public UniqueNodeEventArgs(UniqueNode un, String text)
 		{
 			uniqueNode = un;
-			// Constructing the event args rewrites the node's Text.
-			uniqueNode.Text = text;
+			// Constructing the event args keeps the proposed text without changing the node.
+			this.text = text;
 		}
 
 		#endregion
