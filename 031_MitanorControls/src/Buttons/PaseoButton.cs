@@ -840,15 +840,14 @@ namespace Mitanor.Controls.Buttons
                     return;
                 }
 
-                // Click is raised here on mouse down, and only from the hover state; a press
+                // Only a press from the hover state draws the button pushed; a press
                 // without a prior MouseEnter just moves to hover.
                 if (this.state == ButtonStates.MouseOver)
                 {
                     this.state = ButtonStates.Pushed;
                     this.Invalidate();
-                    // This calls the base OnClick directly and so skips the forcedState check in
-                    // the override below.
-                    base.OnClick(e);
+                    // Click follows on mouse up through the standard OnClick path.
+                    base.OnMouseDown(e);
                 }
                 else
                 {
