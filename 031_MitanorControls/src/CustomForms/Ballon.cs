@@ -76,16 +76,16 @@ namespace Mitanor.Controls.CustomForms
             {
 
                 case ShapeType.BallonEast:
-                    // The east, west and north branches assign the screen-based point to Location
-                    // without converting it back.
-                    this.Location = new Point(controlPoint.X - (int)arrowPos.X, controlPoint.Y + targetControlHeight / 2 - (int)arrowPos.Y);
+                    // The east, west and north branches convert the screen-based point back with
+                    // PointToClient, as the south branch does.
+                    this.Location = this.PointToClient(new Point(controlPoint.X - (int)arrowPos.X, controlPoint.Y + targetControlHeight / 2 - (int)arrowPos.Y));
                     break;
                 case ShapeType.BallonWest:
-                    this.Location = new Point(controlPoint.X + targetControlWidth - (int)arrowPos.X - 6, controlPoint.Y + targetControlHeight / 2 - (int)arrowPos.Y);
+                    this.Location = this.PointToClient(new Point(controlPoint.X + targetControlWidth - (int)arrowPos.X - 6, controlPoint.Y + targetControlHeight / 2 - (int)arrowPos.Y));
                     break;
                 case ShapeType.BallonNorthEast:
                 case ShapeType.BallonNorthWest:
-                    this.Location = new Point(controlPoint.X + targetControlWidth / 2 - (int)arrowPos.X, controlPoint.Y + targetControlHeight - Ballon.CONTROL_MARGIN - (int)arrowPos.Y);
+                    this.Location = this.PointToClient(new Point(controlPoint.X + targetControlWidth / 2 - (int)arrowPos.X, controlPoint.Y + targetControlHeight - Ballon.CONTROL_MARGIN - (int)arrowPos.Y));
                     break;
                 case ShapeType.BallonSouthWest:
                 case ShapeType.BallonSouthEast:
@@ -704,7 +704,7 @@ namespace Mitanor.Controls.CustomForms
             DrawText(g, imageRect);
             // Anchoring runs at the end of every paint. Moving Location here can cause another
             // repaint, which anchors again to the same place.
-            if (this.anchorToTarget && this.TargetControl != null)
+            if (this.anchorToTarget && this.TargetControl != null && this.TargetControl.Parent != null)
             {
                 Point offset = new Point();
                 // A target placed directly on a Form already has form-relative coordinates.
@@ -717,8 +717,8 @@ namespace Mitanor.Controls.CustomForms
                 }
                 else
                 {
-                    // The target must have a parent at this point: a null Parent is not a Form and
-                    // so reaches this branch.
+                    // The target has a parent at this point: anchoring is skipped above when its
+                    // Parent is null.
                     offset.X = this.TargetControl.Parent.Location.X;
                     offset.Y = this.TargetControl.Parent.Location.Y;
                 }
@@ -1108,11 +1108,11 @@ namespace Mitanor.Controls.CustomForms
             }
             set
             {
-                // The value is ignored when there is no list or when it is not below the list's
-                // Count. ImageList must therefore be set and filled before ImageIndex.
+                // The value is always kept; the repaint happens only when there is a list and the
+                // value is below the list's Count. Painting checks the Count again.
+                imageIndex = value;
                 if (imageList != null && value < imageList.Images.Count)
                 {
-                    imageIndex = value;
                     Refresh();
                 }
             }
