@@ -462,9 +462,12 @@ namespace Mitanor.Controls.EditBox.Advanced
                     {
                         // Declining a variable removes every "@name@" occurrence from the text,
                         // not just the last one typed, and moves the caret to the end. Setting
-                        // Text here raises TextChanged again, which re-enters CheckVariables on
-                        // the shortened text before this loop finishes.
+                        // Text here raises TextChanged again; detection is paused meanwhile so
+                        // CheckVariables is not re-entered before this loop finishes.
+                        bool detect = this.detectNewVariables;
+                        this.detectNewVariables = false;
                         this.txtResultPath.Text = this.txtResultPath.Text.Replace(string.Concat("@", Varname, "@"), string.Empty);
+                        this.detectNewVariables = detect;
                         this.txtResultPath.SelectionStart = this.txtResultPath.Text.Length;
                         this.txtResultPath.SelectionLength = 0;
                     }
@@ -964,8 +967,9 @@ namespace Mitanor.Controls.EditBox.Advanced
 
         /// <summary>
         /// Runs on every change to the text, including changes this control makes itself
-        /// (UpdateText, the removal in CheckVariables, InitializeControls clearing the text), so
-        /// each of those can raise the create-variable prompt again.
+        /// (UpdateText, the removal in CheckVariables, InitializeControls clearing the text);
+        /// variable detection runs only while DetectNewVariables is on, so UpdateText can raise
+        /// the create-variable prompt again.
         /// </summary>
         private void txtResultPath_TextChanged(object sender, EventArgs e)
         {
