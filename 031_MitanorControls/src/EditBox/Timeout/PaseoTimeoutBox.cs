@@ -275,7 +275,7 @@ namespace Mitanor.Controls.EditBox.Timeout
                 {
                     if ((TimeUnit)item.Value == value)
                     {
-                        cbxUnit.SelectedItem = cbxUnit.Items[value];
+                        cbxUnit.SelectedItem = item;
                         bFound = true;
                         break;
                     }
