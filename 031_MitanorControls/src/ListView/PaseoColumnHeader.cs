@@ -172,7 +172,7 @@ namespace Mitanor.Controls.ListView
                     this.visualStyle = value;
                     if (this.OnVisualStyleChanged != null)
                     {
-                        this.OnVisualStyleChanged(this, new EventArgs());
+                        this.OnVisualStyleChanged(this.editingControl, new EventArgs());
                     }
                 }
             }
@@ -192,7 +192,7 @@ namespace Mitanor.Controls.ListView
                     this.comboStyle = value;
                     if (this.OnComboStyleChanged != null)
                     {
-                        this.OnComboStyleChanged(this, new EventArgs());
+                        this.OnComboStyleChanged(this.editingControl, new EventArgs());
                     }
                 }
             }
@@ -276,6 +276,10 @@ namespace Mitanor.Controls.ListView
                     // throw.
                     this.OnComboStyleChanged(uiComboBox, new EventArgs());
                     this.OnVisualStyleChanged(uiComboBox, new EventArgs());
+                    if (this.itemList != null)
+                    {
+                        uiComboBox.Items.AddRange(this.itemList);
+                    }
                     this.editingControl = uiComboBox;
                     break;
                 case PaseoEditingControlType.PaseoVariableType:
