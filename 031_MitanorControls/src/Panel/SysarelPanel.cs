@@ -189,7 +189,11 @@ namespace Mitanor.Controls.Panel
 		
 			set
 			{
-				if (value <= 255)
+				if (value < 0)
+				{
+					this.alphaBlend = 0;
+				}
+				else if (value <= 255)
 				{
 					this.alphaBlend = value;
 				}
@@ -258,7 +262,7 @@ namespace Mitanor.Controls.Panel
 			if(this.borderSide == System.Windows.Forms.Border3DSide.All || 
 			   this.borderSide == System.Windows.Forms.Border3DSide.Middle)
 			{
-				ControlPaint.DrawBorder3D(e.Graphics, e.ClipRectangle, this.border3DStyle, this.borderSide);
+				ControlPaint.DrawBorder3D(e.Graphics, this.ClientRectangle, this.border3DStyle, this.borderSide);
 			}
   
 		
@@ -314,20 +318,20 @@ namespace Mitanor.Controls.Panel
 				}
 
 				// Dessin
-			    LineBrush = new LinearGradientBrush(e.ClipRectangle, 
+			    LineBrush = new LinearGradientBrush(this.ClientRectangle, 
 					this.firstColor, this.secondColor, this.gradientMode);
 
 				if(this.borderSide == System.Windows.Forms.Border3DSide.All || 
 				   this.borderSide == System.Windows.Forms.Border3DSide.Middle)
 				{
-					ControlPaint.DrawBorder3D(e.Graphics, e.ClipRectangle, this.border3DStyle, this.borderSide);
-					myRect = e.ClipRectangle;
+					ControlPaint.DrawBorder3D(e.Graphics, this.ClientRectangle, this.border3DStyle, this.borderSide);
+					myRect = this.ClientRectangle;
 					// Insets by 2 pixels on every side so the fill stays inside the 3D border. For
-					// example, a 100x50 clip at (0,0) gives a 96x46 fill at (2,2).
-					myRect.X = e.ClipRectangle.X + 2;
-					myRect.Y = e.ClipRectangle.Y + 2;
-					myRect.Width = e.ClipRectangle.Width - 4;
-					myRect.Height = e.ClipRectangle.Height - 4;
+					// example, a 100x50 client area at (0,0) gives a 96x46 fill at (2,2).
+					myRect.X = this.ClientRectangle.X + 2;
+					myRect.Y = this.ClientRectangle.Y + 2;
+					myRect.Width = this.ClientRectangle.Width - 4;
+					myRect.Height = this.ClientRectangle.Height - 4;
 					e.Graphics.FillRectangle(LineBrush, myRect);
 
 				}
@@ -335,8 +339,8 @@ namespace Mitanor.Controls.Panel
 				{
 					// For the other sides, the fill goes first and the border is drawn on top so
 					// the fill does not cover it.
-					e.Graphics.FillRectangle(LineBrush, e.ClipRectangle);
-					ControlPaint.DrawBorder3D(e.Graphics, e.ClipRectangle, this.border3DStyle, this.borderSide);
+					e.Graphics.FillRectangle(LineBrush, this.ClientRectangle);
+					ControlPaint.DrawBorder3D(e.Graphics, this.ClientRectangle, this.border3DStyle, this.borderSide);
 				}
 
 				// The brush holds a GDI+ resource, so it is disposed once the fill is done.
