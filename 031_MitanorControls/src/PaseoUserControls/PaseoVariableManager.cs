@@ -1101,7 +1101,10 @@ namespace Mitanor.Controls.PaseoUserControls
             
             // The cell shows the default's ToString form, e.g. 0 gives "0", false gives "False",
             // and a date uses the current culture.
-            this.lvVariables.Items[itemIndex].SubItems[pchValue.Index].Text = ((object)defaultValue).ToString();
+            if (showValueColumn)
+            {
+                this.lvVariables.Items[itemIndex].SubItems[pchValue.Index].Text = ((object)defaultValue).ToString();
+            }
             var.Value = defaultValue.ToString();
         }
 
@@ -1445,7 +1448,7 @@ namespace Mitanor.Controls.PaseoUserControls
         /// <param name="var">Variable à mettre à jour.</param>
         public void UpdateVariableValue(Variable var)
         {
-            if (pchValue != null)
+            if (pchValue != null && showValueColumn)
             {
                 // The row is found by its displayed name; a variable not shown under the current
                 // scope and filter is skipped without notice.
@@ -1465,7 +1468,7 @@ namespace Mitanor.Controls.PaseoUserControls
         /// <param name="variables">Collection de variables à mettre à jour.</param>
         public void UpdateVariableValue(VariableCollection variables)
         {
-            if (pchValue != null)
+            if (pchValue != null && showValueColumn)
             {
                 foreach (Variable newVar in variables)
                 {
