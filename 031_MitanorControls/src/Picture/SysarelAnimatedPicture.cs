@@ -96,8 +96,9 @@ namespace Mitanor.Controls.Picture
         {
             Control.CheckForIllegalCrossThreadCalls = false;
             interval = 500;
-            // System.Timers.Timer raises Elapsed on a thread-pool thread, not on the UI thread.
+            // Elapsed is marshalled onto the control's UI thread through SynchronizingObject.
             timer = new System.Timers.Timer(interval);
+            timer.SynchronizingObject = this;
             timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
 			// AutoReset keeps the timer firing every interval until Stop is called.
 			timer.AutoReset = true;
