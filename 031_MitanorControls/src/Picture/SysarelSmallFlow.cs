@@ -357,7 +357,7 @@ namespace Mitanor.Controls.Picture
 					selectionRectangle = new Rectangle(x,y,selectionRectangleSize.Width,selectionRectangleSize.Height);
 					Refresh();
 					// Send modification events
-					if (OnSelectionChanged != null)
+					if (OnSelectionChanged != null && Image != null)
 					{
 						// The rectangle is placed before the event is raised, so handlers receive
 						// its final clamped top-left corner in image space.
