@@ -287,6 +287,7 @@ namespace Mitanor.Controls.Toolbox
 					stream.Close();
 				}
 				catch{}
+				throw;
 			}
 		}
 
