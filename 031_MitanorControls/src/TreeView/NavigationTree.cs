@@ -509,6 +509,10 @@ namespace Mitanor.Controls.TreeView
     #region AddUserFolder
     private TreeNode AddUserFolder()
     {
+      if (SelectedNode == null)
+      {
+        return null;
+      }
       PaseoObjectType selectedType = GetNodeType(SelectedNode);
       // Folders can be added only under the root or another folder; otherwise nothing is added and
       // null is returned.
