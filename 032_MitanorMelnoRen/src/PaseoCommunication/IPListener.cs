@@ -79,21 +79,24 @@ namespace Mitanor.MelnoRen.PaseoCommunication
             try
             {
                 listenSockets[0].Bind(IPList[0]);
+                listenSockets[0].Listen(MAX_CONNECTIONS);
+                affectedIndex.Add(0, false);
             }
             catch (Exception ex)
             {
+                string msg = string.Format(RessMgr.GetRessource("Com.Error.SocketException"), "constructeur IPListener()", ex.Message);
                 if (OnDisplayInformation != null)
                 {
-                    string msg = string.Format(RessMgr.GetRessource("Com.Error.SocketException"), "constructeur IPListener()", ex.Message);
                     LogMedia[] medias = new LogMedia[2];
                     medias[0] = LogMedia.Console;
                     DisplayInformationEventArgs args = new DisplayInformationEventArgs(msg, NoteType.Error, medias);
                     OnDisplayInformation(this, args);
                 }
-                return;
+                else
+                {
+                    Console.WriteLine(msg);
+                }
             }
-            listenSockets[0].Listen(MAX_CONNECTIONS);
-            affectedIndex.Add(0, false);
 
             for (int i = 1; i < IPHost.AddressList.Length + 1; i++)
             {
@@ -119,7 +122,7 @@ namespace Mitanor.MelnoRen.PaseoCommunication
                 for (int i = 0; i < IPHost.AddressList.Length + 1; i++)
                 {
                     listeningTCPThreads[i] = new Thread(new ThreadStart(this.Listen));
-                    listeningTCPThreads[i].Name = "Listening Thread of " + listenSockets[i].LocalEndPoint.ToString();
+                    listeningTCPThreads[i].Name = "Listening Thread of " + IPList[i].ToString();
                     listeningTCPThreads[i].IsBackground = true;
                 }
             }
