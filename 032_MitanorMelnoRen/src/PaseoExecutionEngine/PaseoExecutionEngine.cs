@@ -198,7 +198,10 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 					|| lastCommand.Scenario.Status == PaseoStatus.NoResponse)
 				{
 					///Suppression du scenario de la liste
-					instanceStartedList.Remove(lastCommand.Header.JobID);
+					lock (instanceStartedList.SyncRoot)
+					{
+						instanceStartedList.Remove(lastCommand.Header.JobID);
+					}
 					LogInformation(string.Format(ResMgr.GetRessource("Execution.Info.JobIDCleaned"), lastCommand.Header.JobID), EventLogEntryType.Information);
 					GetFooterFiles(lastCommand.Footer);
 				}
@@ -246,6 +249,8 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 					case PaseoTaskType.None:
 						throw new MissingHeaderException();
 					case PaseoTaskType.Execution:
+						lock (instanceStartedList.SyncRoot)
+						{
 						//verification s'il n'y a pas de lancement multiple
 						if (instanceStartedList.ContainsKey(e.Command.Header.JobID))
 						{
@@ -279,6 +284,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 						myThread.Name = e.Command.Scenario.Name + "/" + e.Command.Header.JobID;
 						instanceStartedList.Add(e.Command.Header.JobID, instance);
 						myThread.Start();
+						}
 						break;
 					case PaseoTaskType.Refresh:
 						//verification s'il n'y a pas de lancement multiple
