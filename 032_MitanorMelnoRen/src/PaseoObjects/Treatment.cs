@@ -353,11 +353,14 @@ namespace Mitanor.MelnoRen.PaseoObjects
             newTrt.description = this.description;
 
             // A new layout object is built and its three values copied, rather than sharing the
-            // source's GFX; this throws if GFX is null, which the constructor never sets.
-            newTrt.gfx = new TreatmentGFX();
-            newTrt.gfx.ImageIndex = this.GFX.ImageIndex;
-            newTrt.gfx.Location = this.GFX.Location;
-            newTrt.gfx.Size = this.GFX.Size;
+            // source's GFX; a null GFX, which the constructor never sets, stays null on the clone.
+            if (this.gfx != null)
+            {
+                newTrt.gfx = new TreatmentGFX();
+                newTrt.gfx.ImageIndex = this.GFX.ImageIndex;
+                newTrt.gfx.Location = this.GFX.Location;
+                newTrt.gfx.Size = this.GFX.Size;
+            }
 
             // The clone keeps the source ID, so looking a treatment up by ID can find either copy.
             newTrt.id = this.id;
