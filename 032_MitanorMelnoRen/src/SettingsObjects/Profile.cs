@@ -211,7 +211,7 @@ namespace Mitanor.MelnoRen.SettingsObjects
             // Decrypt password
             string decryptedPasswd = CryptographyManager.Decrypt(this.CryptedPassword, CryptographyDisplayMode.NumericString);
 
-            string[] passwordArray = decryptedPasswd.Split("#".ToCharArray());
+            string[] passwordArray = decryptedPasswd.Split("#".ToCharArray(), 2);
             if (passwordArray.Length == 2)
                 return (passwordArray[1] == password);
             else
@@ -225,7 +225,7 @@ namespace Mitanor.MelnoRen.SettingsObjects
             string decryptedPasswd = CryptographyManager.Decrypt(this.CryptedPassword, CryptographyDisplayMode.NumericString);
 
             // Split decrypted password (password is prefixed)
-            string[] passwordArray = decryptedPasswd.Split("#".ToCharArray());
+            string[] passwordArray = decryptedPasswd.Split("#".ToCharArray(), 2);
             if (passwordArray.Length == 2)
                 return passwordArray[1];
             else
