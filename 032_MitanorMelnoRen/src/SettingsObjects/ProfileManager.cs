@@ -345,6 +345,10 @@ namespace Mitanor.MelnoRen.SettingsObjects
          
             // Get administrator group
             Group group = AdministratorsGroup;
+            if (group == null)
+                group = GetGroupByID(ADMINISTRATORS_GROUP_ID);
+            if (group == null)
+                return administratorsList;
 
             // Set all administrators to arraylist object
             foreach (Profile profile in group.Profiles)
