@@ -81,11 +81,13 @@ namespace Mitanor.MelnoRen.SettingsObjects
                 FileInfo fi = new FileInfo(xmlScenarioFilePath);
                 si.CreationDate = fi.CreationTime;
                 si.ModificationDate = fi.LastWriteTime;
-                si.OwnerGroupID = command.Scenario.Group;
-                si.OwnerProfileID = command.Scenario.Owner;
                 Scenario scenario = command.Scenario;
                 if (scenario != null)
+                {
+                    si.OwnerGroupID = scenario.Group;
+                    si.OwnerProfileID = scenario.Owner;
                     si.ScenarioName = scenario.Name;
+                }
             }
             ScenarioInfo s = this[xmlScenarioFilePath];
             if (s != null)
