@@ -61,7 +61,8 @@ namespace Mitanor.MelnoRen.ToolBox
 				case "-":
 					// Subtraction removes every occurrence of the right operand from the left:
 					// "banana" - "an" gives "ba".
-					computeResult.Replace(stringRightMember, String.Empty);
+					if (stringRightMember.Length > 0)
+						computeResult.Replace(stringRightMember, String.Empty);
 					break;
 				case "==":
 				case "=":
