@@ -580,9 +580,9 @@ namespace Mitanor.MelnoRen.ToolBox
             }
 
             int k = conditions.Length;
-            // The tail is used as a format string, so a brace in the condition text throws a
-            // FormatException.
-            sb.AppendFormat(conditions.Substring(m, k - m));
+            // The tail is appended as plain text, so braces in the condition text are kept as
+            // they are.
+            sb.Append(conditions.Substring(m, k - m));
 
             return sb.ToString();
         }
