@@ -157,9 +157,8 @@ namespace Mitanor.MelnoRen.ToolBox
 				{
 					hasBeenTreated = true;
 					Expression newExpression = new Expression(operationMatch);
-					// Replace rewrites every identical occurrence, so repeated identical
-					// sub-expressions are all computed at once.
-					returnedExpression = returnedExpression.Replace(newExpression.ToString(),  newExpression.ComputedValue.ToString());
+					// Only the matched text is rewritten, at its own position.
+					returnedExpression = returnedExpression.Remove(operationMatch.Index, operationMatch.Length).Insert(operationMatch.Index, newExpression.ComputedValue.ToString());
 					operationMatch = operationRegex.Match(returnedExpression);
 				}
 			}
@@ -192,6 +191,7 @@ namespace Mitanor.MelnoRen.ToolBox
 				//Problème d'affichage de dates en retour de calcul, on
 				// remplace le "/" (interprété operateur) par un '¤'
 
+				int offset = 0;
 				while(varMatch.Success)
 				{
 					Group fullNameGroup = varMatch.Groups[0];
@@ -209,17 +209,17 @@ namespace Mitanor.MelnoRen.ToolBox
 							case PaseoCustomType.Text:
 								// Text values are put in double quotes so that the operator rules
 								// treat them as a single literal.
-								newString = newString.Replace(currentCapture.ToString(), string.Format("\"{0}\"", currentVariable.GetStringValue()));
+								newString = ReplaceCapture(newString, currentCapture, string.Format("\"{0}\"", currentVariable.GetStringValue()), ref offset);
 								break;
 							case PaseoCustomType.Date:
-								newString = newString.Replace(currentCapture.ToString(), 
-									currentVariable.GetStringValue().Replace("/", "¤"));
+								newString = ReplaceCapture(newString, currentCapture, 
+									currentVariable.GetStringValue().Replace("/", "¤"), ref offset);
 								break;
 							case PaseoCustomType.Numeric:
 							case PaseoCustomType.Boolean:
 							case PaseoCustomType.Password:
 							case PaseoCustomType.System:
-								newString = newString.Replace(currentCapture.ToString(), currentVariable.GetStringValue());
+								newString = ReplaceCapture(newString, currentCapture, currentVariable.GetStringValue(), ref offset);
 								break;
 						}
 
@@ -366,6 +366,14 @@ namespace Mitanor.MelnoRen.ToolBox
 				linkMatch = PaseoRegexObjects.LinkError.Match(toAnalyse);
 			}
 			return results;
+		}
+
+		private static string ReplaceCapture(string text, Capture capture, string value, ref int offset)
+		{
+			int start = capture.Index + offset;
+			string result = text.Substring(0, start) + value + text.Substring(start + capture.Length);
+			offset += value.Length - capture.Length;
+			return result;
 		}
 
 		private void ExtractLink(Match m, LinkModelType type, ref Hashtable results)
