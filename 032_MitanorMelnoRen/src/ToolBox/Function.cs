@@ -602,7 +602,7 @@ namespace Mitanor.MelnoRen.ToolBox
 			        break;
 			    case PaseoCustomType.All :
 			    case PaseoCustomType.Date :
-			        result = ReplaceDivide(result.ToString());
+			        result = result == null ? null : ReplaceDivide(result.ToString());
 			        break;
 			    case PaseoCustomType.System:
 			        break;
