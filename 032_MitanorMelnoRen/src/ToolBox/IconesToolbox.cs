@@ -127,6 +127,7 @@ namespace Mitanor.MelnoRen.ToolBox
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                return ImageErrors.FileNotFound;
             }
             return ImageErrors.None;
         }
@@ -235,6 +236,7 @@ namespace Mitanor.MelnoRen.ToolBox
                 catch (Exception exep)
                 {
                     MessageBox.Show(exep.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    break;
                 }
             } while (true);
 
@@ -623,7 +625,9 @@ namespace Mitanor.MelnoRen.ToolBox
 
             // On relit le fichier temporaire pour convertir l'icone
             FileStream FileIconeTemp = new FileStream(iconeTempFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            Bitmap bitmap = new Bitmap(FileIconeTemp);
+            Bitmap bitmap;
+            using (Bitmap source = new Bitmap(FileIconeTemp))
+                bitmap = new Bitmap(source);
             FileIconeTemp.Close();
 
             // On détruit le fichier temporaire
