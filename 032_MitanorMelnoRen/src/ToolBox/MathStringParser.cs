@@ -220,9 +220,9 @@ namespace Mitanor.MelnoRen.ToolBox
                         strResult = ComputeStringOperations(left.ToString(), _operator.ToString(), right.ToString());
                         break;
                 }
-                // Replace swaps every occurrence of the reduced text, not only the leading one, so
-                // an identical pair later in the expression is reduced in the same step.
-                expression = expression.Replace(overallMatch.Captures[0].ToString(), strResult);
+                // Only the leading pair is swapped for its result, so an identical pair later in
+                // the expression is left for a later step.
+                expression = expression.Remove(overallMatch.Index, overallMatch.Length).Insert(overallMatch.Index, strResult);
                 // The patterns are anchored with ^, so each pass re-matches from the start and
                 // reduces strictly left to right with no operator precedence. For example "2 + 3 *
                 // 4" becomes "5 * 4", then "20". The loop ends when the leading pair no longer
