@@ -53,7 +53,7 @@ namespace Mitanor.MelnoRen.ToolBox
                 // The name of the everyone group depends on the system language. For any culture
                 // other than fr-FR, en-EN or en-US, the everyone rights are never granted and only
                 // SYSTEM has access.
-                switch (System.Globalization.CultureInfo.CurrentCulture.Name)
+                switch (System.Globalization.CultureInfo.InstalledUICulture.Name)
                 {
                     case "fr-FR":
                         msq.SetPermissions(USER_EVERYONE_FR, everyoneRights, AccessControlEntryType.Allow);
