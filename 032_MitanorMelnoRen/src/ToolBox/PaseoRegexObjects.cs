@@ -511,9 +511,9 @@ namespace Mitanor.MelnoRen.ToolBox
         {
             get
             {
-                // The value 9 matches the highest PATTERN_OPERATORS_PRIORITY constant, not the six
-                // entries in Operators, which the constructor uses to build Expressions.
-                return 9;
+                // The value is the last index of Operators, which the constructor uses to build
+                // Expressions.
+                return Operators.Length - 1;
             }
         }
         #endregion
@@ -602,6 +602,9 @@ namespace Mitanor.MelnoRen.ToolBox
                     // optional after any amount of white space.
                     return String.Format(@"({0}{1}{2}{1}{3}\s*{4})", PATTERN_DAY, PATTERN_DATE_SEPARATOR, PATTERN_MONTH, PATTERN_YEAR, PATTERN_TIME);
                 case "MM/dd/yyyy":
+                case "MM/dd/yy":
+                case "M/d/yyyy":
+                case "M/d/yy":
                 case "MM-dd-yyyy":
                 case "MM.dd.yyyy":
                     return String.Format(@"({0}{1}{2}{1}{3}\s*{4})", PATTERN_MONTH, PATTERN_DATE_SEPARATOR,PATTERN_DAY, PATTERN_YEAR, PATTERN_TIME);
@@ -611,8 +614,7 @@ namespace Mitanor.MelnoRen.ToolBox
                     // Year-first cultures: "2023-12-25" matches.
                     return String.Format(@"({0}{1}{2}{1}{3}\s*{4})", PATTERN_YEAR, PATTERN_DATE_SEPARATOR,PATTERN_MONTH, PATTERN_DAY, PATTERN_TIME);
                 default:
-                    // Any unlisted format, including two-digit-year month-first formats, falls
-                    // back to day-first order.
+                    // Any unlisted format falls back to day-first order.
                     return String.Format(@"({0}{1}{2}{1}{3}\s*{4})", PATTERN_DAY, PATTERN_DATE_SEPARATOR,PATTERN_MONTH, PATTERN_YEAR, PATTERN_TIME);
             }
         }
