@@ -124,15 +124,15 @@ namespace Mitanor.MelnoRen.ToolBox
                     case PaseoObjects.PaseoCustomType.Text:
                         return true;
                     case PaseoObjects.PaseoCustomType.Boolean:
-                        return RegexEvaluate(RegExpTools.PATTERN_BOOL, Value);
+                        return RegexEvaluate("^" + RegExpTools.PATTERN_BOOL + "$", Value);
                     case PaseoObjects.PaseoCustomType.Date:
                         // The date pattern follows the current culture's short date format, so the
                         // same string can pass on one machine and fail on another.
                         return RegexEvaluate(PaseoRegexObjects.GetDateTimeRegularExp(), Value);
                     case PaseoObjects.PaseoCustomType.Numeric:
-                        // The pattern is not anchored, so any string containing a digit, such as
-                        // "abc1", matches.
-                        return RegexEvaluate(RegExpTools.PATTERN_NUMBER, Value);
+                        // The pattern is anchored, so the whole string must be a number; white
+                        // space around it is allowed, as the numeric parse allows it.
+                        return RegexEvaluate(@"^\s*" + RegExpTools.PATTERN_NUMBER + @"\s*$", Value);
                     case PaseoObjects.PaseoCustomType.Password:
                         return true;
                     default:
