@@ -34,7 +34,7 @@ namespace Mitanor.MelnoRen.XML
 		private const string ATTR_VALUE = "value";
 		private const string ATTR_TYPE = "type";
 		private const string ATTR_LABEL = "label";
-		private const string ATTR_TEXT_LENGTH = "textLength";
+		private const string ATTR_TEXT_LENGTH = "textlength";
 		private const string ATTR_MIN = "min";
 		private const string ATTR_MAX = "max";
 		private const string ATTR_NAME = "name";
@@ -101,9 +101,10 @@ namespace Mitanor.MelnoRen.XML
 			}
 			catch(Exception ex)
 			{
-				// Other failures, such as a missing file, are only logged; documentIsReady keeps
-				// its prior value, false on first load but true on a reload.
+				// Other failures, such as a missing file, are logged and the document marked not
+				// ready.
 				EventLogToolBox.WriteToLog(parametersLog, EventLogEntryType.Error, string.Format("Exception dans ParamLoader.Load({0}). Message système: {1}", docFileToLoad, ex.Message));
+				documentIsReady=false;
 			}
 		}
 
@@ -150,7 +151,7 @@ namespace Mitanor.MelnoRen.XML
 							foreach ( XmlAttribute att in node.Attributes)
 							{
 								// Attribute names are lower-cased before matching, so the
-								// constants must stay lower case; textLength can never match.
+								// constants must stay lower case.
 								switch (att.Name.ToLower())
 								{
 									case ATTR_KEY:
@@ -381,8 +382,7 @@ namespace Mitanor.MelnoRen.XML
 		/// </summary>
 		public void RefreshDocument()
 		{
-			// Reloads into the same document; a failure that is not an XmlException leaves the
-			// ready flag true.
+			// Reloads into the same document; any failure clears the ready flag.
 			if (documentIsReady)
 				LoadParameterFile(savePath);
 		}
