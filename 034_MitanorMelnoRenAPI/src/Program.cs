@@ -30,7 +30,7 @@ namespace Mitanor.MelnoRen.API
         public const string PATTERN_SWITCH_T = "(?<Switch>/T:)";
         public const string PATTERN_SWITCH_D = "(?<Switch>/D:)";
         public const string PATTERN_FILENAME = @"(?<FileName>[\w\.\s:\\-]+.[Xx][Mm][Ll])";
-        public const string PATTERN_TEXT = @"(?<Text>[\w\s]+)";
+        public const string PATTERN_TEXT = @"(?<Text>.+)";
         public const string PATTERN_IP = @"(?<IP>\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3})";
         public const string PATTERN_PORT = @",(?<Port>\d{1,5})";
         public const int ERROR_WRONG_NUMBER_ARGUMENTS = -1;
