@@ -190,15 +190,20 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 try
                 {
                     scenarioList = SerializationTools.DeserializeScenarioInfoFile(docPath);
-                    // A null result from a file that exists leaves scenarioList null after the
-                    // warning; only a missing file creates an empty list.
+                    // A null result from a file that exists shows a warning and then falls back to
+                    // an empty list, as a missing file does.
                     if (scenarioList == null)
+                    {
                         MessageBox.Show(this.resMgr.GetRessource("ScenarioDesigner.ScenarioInfoFileCorrupted"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        scenarioList = new ScenarioInfoFile();
+                    }
 
                 }
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (scenarioList == null)
+                        scenarioList = new ScenarioInfoFile();
                 }
             }
             else
