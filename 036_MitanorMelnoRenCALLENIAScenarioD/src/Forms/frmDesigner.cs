@@ -294,11 +294,11 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             }
             catch (Exception e)
             {
-                // Any exception from a step above skips every later step, yet the form is still
-                // built and returned. The user sees only the stack trace, not the exception
-                // message, and the form then runs with whatever was set up before the failure.
-                MessageBox.Show( e.StackTrace, Application.ProductName,
+                // Any exception from a step above skips every later step, so the full error is
+                // shown and the user rights are still applied to the controls built so far.
+                MessageBox.Show( e.ToString(), Application.ProductName,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand );
+                ApplyRights();
             }
 		}
 				
