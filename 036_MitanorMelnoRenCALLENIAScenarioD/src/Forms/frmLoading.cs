@@ -465,6 +465,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		private void btnIndependentConnection_Click(object sender, EventArgs e)
 		{
+			// Without a readable profile file, sign-in cannot proceed.
+			if (loadedUsers == null)
+				return;
 			ToggleToLawfulConnection(loadedUsers.IndependentProfile);
 		}
 
@@ -489,6 +492,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 				cbLogin.Focus();
 				return;
 			}
+
+			// Without a readable profile file, sign-in cannot proceed.
+			if (loadedUsers == null)
+				return;
 
 			Profile profile = loadedUsers.GetProfileByLogin(cbLogin.Text);
 			if (profile == null)
