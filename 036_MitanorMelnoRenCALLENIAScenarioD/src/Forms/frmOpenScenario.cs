@@ -1201,14 +1201,14 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             {
                 if (this.lvScenarioFiles.SelectedItems.Count == 1)
                 {
-                    this.mnuDelete.Enabled = Janus.Windows.UI.InheritableBoolean.True;
-                    this.mnuRenameScenario.Enabled = Janus.Windows.UI.InheritableBoolean.True;
+                    this.mnuDelete.Enabled = Rights.CanWrite(this.connectedProfile.ProfileRights) ? Janus.Windows.UI.InheritableBoolean.True : Janus.Windows.UI.InheritableBoolean.False;
+                    this.mnuRenameScenario.Enabled = Rights.CanWrite(this.connectedProfile.ProfileRights) ? Janus.Windows.UI.InheritableBoolean.True : Janus.Windows.UI.InheritableBoolean.False;
                     this.mnuCopyScenario.Enabled = Janus.Windows.UI.InheritableBoolean.True;
                     this.mnuOpen.Enabled = Janus.Windows.UI.InheritableBoolean.True;
                 }
                 else if (this.lvScenarioFiles.SelectedItems.Count > 1)
                 {
-                    this.mnuDelete.Enabled = Janus.Windows.UI.InheritableBoolean.True;
+                    this.mnuDelete.Enabled = Rights.CanWrite(this.connectedProfile.ProfileRights) ? Janus.Windows.UI.InheritableBoolean.True : Janus.Windows.UI.InheritableBoolean.False;
                     this.mnuRenameScenario.Enabled = Janus.Windows.UI.InheritableBoolean.False;
                     this.mnuCopyScenario.Enabled = Janus.Windows.UI.InheritableBoolean.True;
                     this.mnuOpen.Enabled = Janus.Windows.UI.InheritableBoolean.True;
