@@ -1928,7 +1928,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     }
                 }
 
-                categoriesChanged = (nodes.Count > 0);
+                categoriesChanged |= (nodes.Count > 0 || remove);
 
                 foreach (TreeNode tn in nodes)
                 {
