@@ -203,7 +203,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
         {
             try
             {
-                this.Cursor = Cursors.WaitCursor;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.Cursor = Cursors.WaitCursor;
+                });
                 // open data file
                 // --------------
                 System.IO.FileStream fs = new System.IO.FileStream(this.inputFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
@@ -214,7 +217,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
                 // Convert.ToInt32 throws OverflowException for files of 2 GB or more. The catch
                 // below then runs, no event fires, and the form stays open until Cancel.
-                this.pbInsertFile.Maximum = iLength;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.pbInsertFile.Maximum = iLength;
+                });
 
                 // create a buffer to hold the file
                 // --------------------------------
@@ -238,15 +244,18 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     // the loop, gives "", and still fires the event.
                     builder.Append(fileData[i].ToString() + ":");
                     // Update progress bar
-                    this.pbInsertFile.Value = i;
-                    Application.DoEvents();
-                    this.pbInsertFile.Invalidate();
-                    // Past halfway the percentage text turns white to stay readable on the dark
-                    // fill. For a 10-byte file the switch happens at i = 6.
-                    if (i > fileData.Length / 2) // More than 50%
+                    this.Invoke((MethodInvoker)delegate
                     {
-                        this.pbInsertFile.ProgressFormatStyle.ForeColor = Color.White;
-                    }
+                        this.pbInsertFile.Value = i;
+                        this.pbInsertFile.Invalidate();
+                        // Past halfway the percentage text turns white to stay readable on the dark
+                        // fill. For a 10-byte file the switch happens at i = 6.
+                        if (i > fileData.Length / 2) // More than 50%
+                        {
+                            this.pbInsertFile.ProgressFormatStyle.ForeColor = Color.White;
+                        }
+                    });
+                    Application.DoEvents();
                 }
 
                 // close input file
@@ -258,17 +267,29 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 this.outputString = builder.ToString();
 
                 // File is loaded -> fire event
-                if (this.h != null)
-                    this.h(this, new EventArgs());
-
-                this.Cursor = Cursors.Default;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.Cursor = Cursors.Default;
+                    if (this.h != null)
+                        this.h(this, new EventArgs());
+                });
             }
             catch (Exception ex)
             {
                 // On failure the message goes only to the console. OutputString keeps its previous
                 // value and the finished event does not fire.
                 Console.WriteLine(ex.Message);
-                this.Cursor = Cursors.Default;
+                try
+                {
+                    this.BeginInvoke((MethodInvoker)delegate
+                    {
+                        this.Cursor = Cursors.Default;
+                    });
+                }
+                catch (InvalidOperationException)
+                {
+                    // The form may already be closed.
+                }
             }
         }
         #endregion
