@@ -489,6 +489,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		public void SaveScenarioSheet(string filePath)
 		{
+			bool saved = false;
 			try
 			{
 				masterView.CompleteScenario(scenarioCmd.Scenario);
@@ -519,6 +520,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 				
 				SerializationTools.SerializePaseoCommand(scenarioCmd, filePath);
+				saved = true;
 				masterDesigner.ScenarioList.AddScenarioInfo(filePath);
 				SerializationTools.SerializeScenarioInfoFile(masterDesigner.ScenarioList, ScenarioInfoFile.GetScenarioInfoFilePath());
 			}
@@ -528,8 +530,11 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			}
 			finally
 			{
-				scenarioSavePath = filePath;
-				IsModified = false; 
+				if (saved)
+				{
+					scenarioSavePath = filePath;
+					IsModified = false; 
+				}
 			}
 		}
 
