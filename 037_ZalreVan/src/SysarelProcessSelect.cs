@@ -103,7 +103,7 @@ namespace ZalreVan
             Mitanor.MelnoRen.RegistryOps.RegistryManager Registry = new Mitanor.MelnoRen.RegistryOps.RegistryManager();
 
             // Clé de registre des services sous Windows.
-            string servicesKey = @"SYSTEM\ControlSet001\Services";
+            string servicesKey = @"SYSTEM\CurrentControlSet\Services";
 
             // Classe permettant d'extraire les icones windows des documents, des exécutables et des dlls.
             Mitanor.MelnoRen.ToolBox.ExtractSystemIcon ExtractedIcons = new Mitanor.MelnoRen.ToolBox.ExtractSystemIcon();
@@ -136,10 +136,9 @@ namespace ZalreVan
 
                 // On récupère la clé registre du service en cours dans la boucle.
                 string fullKeyServices = string.Format(@"{0}\{1}", servicesKey, service.ServiceName);
-                // The ImagePath value is read under ControlSet001, while descriptions are read
-                // under CurrentControlSet; ToString() here assumes every listed service has an
-                // ImagePath value.
-                string sPath = Registry.GetHKLMValue(fullKeyServices, "ImagePath").ToString();
+                // The ImagePath value is read under CurrentControlSet, like the descriptions; a
+                // service without an ImagePath value gets an empty path and the default icon.
+                string sPath = Convert.ToString(Registry.GetHKLMValue(fullKeyServices, "ImagePath"));
 
                 // Expression régulière pour récupérer le nom ne contenant pas d'espace du fichier 
                 // exécutable du service présent dans la clé registre.
