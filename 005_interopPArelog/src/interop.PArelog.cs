@@ -193,7 +193,7 @@ namespace interop.PArelog
         /// through the wrong slot.
         /// </summary>
         [SpecialName]
-        void _VtblGap20();
+        void _VtblGap1_20();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030001)]
         void RunT([In] short vData);
         [DispId(0x60030005), MethodImpl(MethodImplOptions.InternalCall)]
