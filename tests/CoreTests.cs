@@ -57,6 +57,10 @@ namespace Paseo.Tests
 				FormulaComputor computor = new FormulaComputor(scenario);
 				Assert.Equal("true", computor.Resolve("$length(@name@) + @count@ * 2 > 8 && $ucase(@name@) = \"ABC\"").ToLower());
 				Assert.Equal("false", computor.Resolve("$max(@count@; 2) > 5").ToLower());
+				// A computed pair is replaced where it stands, not inside a longer operand, and
+				// removing an empty text leaves the text as it is.
+				Assert.Equal("true", computor.Resolve("2 * 3 + 12 * 3 = 42").ToLower());
+				Assert.Equal("true", computor.Resolve("@name@ - \"\" = \"abc\"").ToLower());
 				Assert.Throws<Mitanor.MelnoRen.Exceptions.MissingVariableException>(() => computor.Resolve("@unknown@ > 1"));
 			}
 			finally
@@ -71,7 +75,8 @@ namespace Paseo.Tests
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
 			File.WriteAllText(path,
 				"<PaseoCommonParams><Group id=\"PaseoExecutionEngine\" resourceKey=\"k\" type=\"Service\">" +
-				"<Parameter key=\"CycleInterval\" value=\"250\" min=\"10\" max=\"1000\" /></Group></PaseoCommonParams>");
+				"<Parameter key=\"CycleInterval\" value=\"250\" min=\"10\" max=\"1000\" />" +
+				"<Parameter key=\"Name\" value=\"engine\" textLength=\"12\" /></Group></PaseoCommonParams>");
 			try
 			{
 				Hashtable groups = new ParamManager(path).GetParameters("PaseoExecutionEngine", "Missing");
@@ -79,6 +84,7 @@ namespace Paseo.Tests
 				Assert.Single(groups);
 				Assert.Equal("250", group["CycleInterval"].Value);
 				Assert.Equal(1000, group["CycleInterval"].Max);
+				Assert.Equal(12, group["Name"].TextLength);
 			}
 			finally
 			{
