@@ -47,7 +47,7 @@ namespace interop.DalbeRia
         {
             lock(this)
             {
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < n; i++)
                 {
                     __WordXl_SinkHelper tmp = (__WordXl_SinkHelper)m_aEventSinkHelpers[i];
@@ -97,7 +97,7 @@ namespace interop.DalbeRia
         {
             lock(this)
             {
-                int n = m_aEventSinkHelpers.Count;
+                int n = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < n; i++)
                 {
                     __WordXl_SinkHelper tmp = (__WordXl_SinkHelper)m_aEventSinkHelpers[i];
@@ -128,6 +128,21 @@ namespace interop.DalbeRia
 
         public void Dispose()
         {
+            lock(this)
+            {
+                if (null != m_ConnectionPoint)
+                {
+                    int n = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < n; i++)
+                    {
+                        __WordXl_SinkHelper tmp = (__WordXl_SinkHelper)m_aEventSinkHelpers[i];
+                        m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             typeof(Object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
