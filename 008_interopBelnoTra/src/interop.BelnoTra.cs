@@ -49,7 +49,7 @@ internal sealed partial class __Ras_EventProvider : __Ras_Event, IDisposable {
     {
         lock ( this )
         {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = ( this.m_aEventSinkHelpers == null ) ? 0 : this.m_aEventSinkHelpers.Count;
         for ( int i = 0; i < count; i++ )
         {
             __Ras_SinkHelper sinkhelper = (__Ras_SinkHelper)(m_aEventSinkHelpers[ i ]);
@@ -93,7 +93,7 @@ internal sealed partial class __Ras_EventProvider : __Ras_Event, IDisposable {
     {
         lock ( this )
         {
-        int count = this.m_aEventSinkHelpers.Count;
+        int count = ( this.m_aEventSinkHelpers == null ) ? 0 : this.m_aEventSinkHelpers.Count;
         for ( int i = 0; i < count; i++ )
         {
             __Ras_SinkHelper sinkhelper = (__Ras_SinkHelper)(m_aEventSinkHelpers[ i ]);
@@ -123,6 +123,21 @@ internal sealed partial class __Ras_EventProvider : __Ras_Event, IDisposable {
     #endregion Constructor, Destructor
 
      public void Dispose() {
+        lock ( this )
+        {
+        if ( m_ConnectionPoint != null )
+        {
+            int count = this.m_aEventSinkHelpers.Count;
+            for ( int i = 0; i < count; i++ )
+            {
+                __Ras_SinkHelper sinkhelper = (__Ras_SinkHelper)(m_aEventSinkHelpers[ i ]);
+                m_ConnectionPoint.Unadvise( sinkhelper.m_dwCookie );
+            }
+            Marshal.ReleaseComObject( m_ConnectionPoint );
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
+        }
         GC.SuppressFinalize( this );
     }
 
