@@ -167,6 +167,21 @@ namespace interop.TelneVan
       #region IDisposable
       public void Dispose()
       {
+         lock (this)
+         {
+            if (m_ConnectionPoint != null)
+            {
+               int count = m_aEventSinkHelpers.Count;
+               for (int index = 0; index < count; index++)
+               {
+                  __CalculVar_SinkHelper helper = (__CalculVar_SinkHelper) m_aEventSinkHelpers[index];
+                  m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+               }
+               System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+               m_ConnectionPoint = null;
+               m_aEventSinkHelpers = null;
+            }
+         }
          // Runs the non-public Finalize by reflection, then suppresses finalization so the
          // collector does not run it a second time.
          GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
