@@ -75,7 +75,7 @@ namespace interop.PAgenf
 				global::System.Threading.Monitor.Enter(this);
 				try
 				{
-					int count = this.m_aEventSinkHelpers.Count;
+					int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
 					if (0 < count)
 					{
 						int num = 0;
@@ -140,7 +140,7 @@ namespace interop.PAgenf
 				global::System.Threading.Monitor.Enter(this);
 				try
 				{
-					int count = this.m_aEventSinkHelpers.Count;
+					int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
 					if (0 < count)
 					{
 						int num = 0;
@@ -182,6 +182,26 @@ namespace interop.PAgenf
 
 		public void Dispose()
 		{
+			global::System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (this.m_ConnectionPoint != null)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					for (int num = 0; num < count; num++)
+					{
+						global::interop.PAgenf.__GenFichier_SinkHelper _GenFichier_SinkHelper = (global::interop.PAgenf.__GenFichier_SinkHelper)this.m_aEventSinkHelpers[num];
+						this.m_ConnectionPoint.Unadvise(_GenFichier_SinkHelper.m_dwCookie);
+					}
+					global::System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+					this.m_ConnectionPoint = null;
+					this.m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				global::System.Threading.Monitor.Exit(this);
+			}
 			typeof(object).GetMethod("Finalize", global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance).Invoke(this, null);
 			global::System.GC.SuppressFinalize(this);
 		}
