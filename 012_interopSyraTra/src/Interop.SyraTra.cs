@@ -49,7 +49,7 @@ namespace interop.SyraTra
             {
                 checked
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     if (0 < count)
                     {
@@ -100,8 +100,21 @@ namespace interop.SyraTra
             m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Dispose()
         {
+            if (m_ConnectionPoint != null)
+            {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; index < count; index++)
+                {
+                    __cFTP_SinkHelper sinkHelper = (__cFTP_SinkHelper)m_aEventSinkHelpers[index];
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
             typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
@@ -143,7 +156,7 @@ namespace interop.SyraTra
             {
                 checked
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     if (0 < count)
                     {
@@ -198,7 +211,7 @@ namespace interop.SyraTra
             {
                 checked
                 {
-                    int count = m_aEventSinkHelpers.Count;
+                    int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                     int index = 0;
                     if (0 < count)
                     {
@@ -243,8 +256,21 @@ namespace interop.SyraTra
             m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Dispose()
         {
+            if (m_ConnectionPoint != null)
+            {
+                int count = m_aEventSinkHelpers.Count;
+                for (int index = 0; index < count; index++)
+                {
+                    __FTPproc_SinkHelper sinkHelper = (__FTPproc_SinkHelper)m_aEventSinkHelpers[index];
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
             typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
