@@ -43,7 +43,7 @@ namespace interop.PAdecf
         public void remove_Complete(__DecFichier_CompleteEventHandler ptr)
         {
             lock(this) {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int Index = 0;
                 if (0 < count) {
                     do  {
@@ -91,7 +91,7 @@ namespace interop.PAdecf
         public void remove_Progress(__DecFichier_ProgressEventHandler ptr)
         {
             lock(this) {
-                int count = m_aEventSinkHelpers.Count;
+                int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int Index = 0;
                 if (0 < count) {
                     do  {
@@ -127,6 +127,18 @@ namespace interop.PAdecf
 
         public void Dispose()
         {
+            lock(this) {
+                if (m_ConnectionPoint != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int Index = 0; Index < count; Index++) {
+                        __DecFichier_SinkHelper CurElement = (__DecFichier_SinkHelper)m_aEventSinkHelpers[Index];
+                        m_ConnectionPoint.Unadvise(CurElement.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
