@@ -57,7 +57,7 @@ namespace interop.LantaDor {
 		public void remove_Complete(__PopCli_CompleteEventHandler handler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count) {
 					do {
@@ -103,7 +103,7 @@ namespace interop.LantaDor {
 		public void remove_Progress(__PopCli_ProgressEventHandler handler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count) {
 					do {
@@ -136,6 +136,21 @@ namespace interop.LantaDor {
 					 ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
 		}
 		public void Dispose() {
+			System.Threading.Monitor.Enter(this);
+			try {
+				if (m_ConnectionPoint != null) {
+					int count = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < count; index++) {
+						interop.LantaDor.__PopCli_SinkHelper sinkHelper = (interop.LantaDor.__PopCli_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			} finally {
+				System.Threading.Monitor.Exit(this);
+			}
 			System.GC.SuppressFinalize(this);
 		}
 	}
