@@ -51,7 +51,7 @@ using System;
 		public void remove_Complete(__AffichV_CompleteEventHandler handler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index++) {
 					__AffichV_SinkHelper sinkHelper = ((__AffichV_SinkHelper)(this.m_aEventSinkHelpers[index]));
 					// Only the first matching sink is removed, so a handler added twice needs two
@@ -98,7 +98,7 @@ using System;
 		public void remove_Progress(__AffichV_ProgressEventHandler handler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = this.m_aEventSinkHelpers.Count;
+				int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index++) {
 					__AffichV_SinkHelper sinkHelper = ((__AffichV_SinkHelper)(this.m_aEventSinkHelpers[index]));
 					if (sinkHelper.m_ProgressDelegate != null && sinkHelper.m_ProgressDelegate.Equals(handler)) {
@@ -126,6 +126,26 @@ using System;
 
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        __AffichV_SinkHelper sinkHelper = ((__AffichV_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(((object)(this.m_ConnectionPoint)));
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
 	}
