@@ -194,6 +194,26 @@ namespace interop.PAextch
 
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    int len = this.m_aEventSinkHelpers.Count;
+                    for (int i_local = 0; (i_local < len); i_local = (i_local + 1))
+                    {
+                        __ExtractionChaine_SinkHelper sink = ((__ExtractionChaine_SinkHelper)(this.m_aEventSinkHelpers[i_local]));
+                        this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(((object)(this.m_ConnectionPoint)));
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.Reflection.MethodInfo finalizeMethod;
             finalizeMethod = typeof(object).GetMethod("Finalize", (System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
             finalizeMethod.Invoke(this, null);
