@@ -135,6 +135,21 @@ namespace interop.PAdecpi
 
         public void Dispose()
         {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        __DecPing_SinkHelper sinkHelper = (__DecPing_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             // Runs the type's Finalize through reflection, then suppresses finalization so the GC
             // does not run it a second time.
             typeof(__DecPing_EventProvider)
