@@ -31,7 +31,7 @@ namespace interop.Papresd {
 
         public void remove_Complete(__PresDon_CompleteEventHandler d) {
             lock(this) {
-                int cnt = m_aEventSinkHelpers.Count;
+                int cnt = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < cnt; index++) {
                     __PresDon_SinkHelper helper = (__PresDon_SinkHelper)m_aEventSinkHelpers[index];
                     // Helpers made for the other event leave this delegate null and are skipped.
@@ -72,7 +72,7 @@ namespace interop.Papresd {
 
         public void remove_Progress(__PresDon_ProgressEventHandler d) {
             lock(this) {
-                int cnt = m_aEventSinkHelpers.Count;
+                int cnt = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int index = 0; index < cnt; index++) {
                     __PresDon_SinkHelper helper = (__PresDon_SinkHelper)m_aEventSinkHelpers[index];
                     if ((helper.m_ProgressDelegate != null) && helper.m_ProgressDelegate.Equals(d)) {
@@ -98,6 +98,18 @@ namespace interop.Papresd {
         }
 
         public void Dispose() {
+            lock(this) {
+                if (m_ConnectionPoint != null) {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < cnt; index++) {
+                        __PresDon_SinkHelper helper = (__PresDon_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
