@@ -52,7 +52,7 @@ namespace interop.PAreqs
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index++)
 				{
 					__ReqSQL_SinkHelper h;
@@ -107,7 +107,7 @@ namespace interop.PAreqs
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index++)
 				{
 					__ReqSQL_SinkHelper h;
@@ -139,6 +139,26 @@ namespace interop.PAreqs
 
 		public void Dispose()
 		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < count; index++)
+					{
+						__ReqSQL_SinkHelper h = (__ReqSQL_SinkHelper)(m_aEventSinkHelpers[index]);
+						m_ConnectionPoint.Unadvise(h.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 			System.GC.SuppressFinalize(this);
 		}
 	}
