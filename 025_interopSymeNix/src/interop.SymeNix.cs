@@ -52,7 +52,7 @@ namespace interop.SymeNix
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int nCount = m_aEventSinkHelpers.Count;
+				int nCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < nCount)
 				{
@@ -115,7 +115,7 @@ namespace interop.SymeNix
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int nCount = m_aEventSinkHelpers.Count;
+				int nCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < nCount)
 				{
@@ -158,6 +158,26 @@ namespace interop.SymeNix
 		}
 		public void Dispose()
 		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int nCount = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < nCount; index++)
+					{
+						__DecInfoSyst_SinkHelper sinkHelper = (__DecInfoSyst_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 			System.GC.SuppressFinalize(this);
 		}
 	}
