@@ -58,7 +58,7 @@ namespace interop.TalsaTec
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				Int32 numHelpers=m_aEventSinkHelpers.Count;
+				Int32 numHelpers=(null==m_aEventSinkHelpers)?0:m_aEventSinkHelpers.Count;
 				Int32 index=0;
 				if(0<numHelpers)
 				{
@@ -118,7 +118,7 @@ namespace interop.TalsaTec
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				Int32 numHelpers=m_aEventSinkHelpers.Count;
+				Int32 numHelpers=(null==m_aEventSinkHelpers)?0:m_aEventSinkHelpers.Count;
 				Int32 index=0;
 				if(0<numHelpers)
 				{
@@ -154,6 +154,26 @@ namespace interop.TalsaTec
 
 		public void Dispose()
 		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if(null!=m_ConnectionPoint)
+				{
+					Int32 numHelpers=m_aEventSinkHelpers.Count;
+					for(Int32 index=0;index<numHelpers;index++)
+					{
+						__DecSvc_SinkHelper helper=(__DecSvc_SinkHelper)m_aEventSinkHelpers[index];
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					this.m_ConnectionPoint=null;
+					this.m_aEventSinkHelpers=null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
 			GetType().GetMethod("Finalize",BindingFlags.NonPublic|BindingFlags.Instance).Invoke(this,null);
 			GC.SuppressFinalize(this);
 		}
