@@ -41,6 +41,6 @@ namespace Janus.Windows.Common
 
 namespace Janus.Windows.ExplorerBar
 {
-	// Only imported by a caller (frmScenarioView.3); the namespace needs a type to exist.
+	// Only imported by a caller (frmScenarioView.Events); the namespace needs a type to exist.
 	internal static class NamespaceAnchor { }
 }
