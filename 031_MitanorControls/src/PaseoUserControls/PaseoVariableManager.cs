@@ -1103,7 +1103,7 @@ namespace Mitanor.Controls.PaseoUserControls
             // and a date uses the current culture.
             if (showValueColumn)
             {
-                this.lvVariables.Items[itemIndex].SubItems[pchValue.Index].Text = ((object)defaultValue).ToString();
+                this.lvVariables.Items[itemIndex].SubItems[pchValue.Index].Text = defaultValue.ToString();
             }
             var.Value = defaultValue.ToString();
         }
