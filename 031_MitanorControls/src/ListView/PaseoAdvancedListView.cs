@@ -191,7 +191,7 @@ namespace Mitanor.Controls.ListView
 
                 if (control is UIComboBox)
                 {
-                    UIComboBoxItem selected = ((UIComboBoxItem)((UIComboBox)control).SelectedItem);
+                    UIComboBoxItem selected = ((UIComboBox)control).SelectedItem;
                     if (selected != null)
                     {
                         newText = selected.Text;

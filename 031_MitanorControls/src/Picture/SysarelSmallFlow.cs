@@ -179,8 +179,8 @@ namespace Mitanor.Controls.Picture
 			float	rectWidth;
 			float	rectHeight;
 			// Make sure the view selected is inside the border of the image
-			xRatio	= (float)PageViewSize.Width / (float)Image.Width;
-			yRatio	= (float)PageViewSize.Height / (float)Image.Height;
+			xRatio	= PageViewSize.Width / (float)Image.Width;
+			yRatio	= PageViewSize.Height / (float)Image.Height;
 
 			rectWidth = (this.Width * xRatio)/zoomFactor;
 			if (rectWidth>this.Width)
@@ -203,8 +203,8 @@ namespace Mitanor.Controls.Picture
 			float	xRatio;
 			float	yRatio;
 			// Make sure the view selected is inside the border of the image
-			xRatio	= (float)this.Width / (float)Image.Width;
-			yRatio	= (float)this.Height / (float)Image.Height;
+			xRatio	= this.Width / (float)Image.Width;
+			yRatio	= this.Height / (float)Image.Height;
 
 			PointF currentPoint = new PointF();
 			currentPoint.X = ObjectPosition.X;
@@ -244,8 +244,8 @@ namespace Mitanor.Controls.Picture
 			float	xRatio;
 			float	yRatio;
 			// Converts a single point the control space to the destination image space.
-			xRatio = (float)Image.Width / (float)this.Width;
-			yRatio = (float)Image.Height / (float)this.Height;
+			xRatio = Image.Width / (float)this.Width;
+			yRatio = Image.Height / (float)this.Height;
 			float	x;
 			float	y;
 			x = (float)(controlPoint.X * xRatio);

@@ -1072,7 +1072,7 @@ namespace Mitanor.Controls.TreeView
         if (!e.Item.Equals(rootNode))
         {
           TreeNode nd = (TreeNode)e.Item;
-          TreeNode parentNode = (TreeNode)nd.Parent;
+          TreeNode parentNode = nd.Parent;
           // The root is excluded above, so Parent is not null here. Children of a Loop cannot be
           // dragged.
           NavigationNode nn = (NavigationNode)parentNode.Tag;

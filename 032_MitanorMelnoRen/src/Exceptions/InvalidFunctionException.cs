@@ -15,7 +15,7 @@ namespace Mitanor.MelnoRen.Exceptions
         {
             // The error number is set always; the localized message is filled only when a resource
             // manager is available, otherwise it keeps whatever the base constructor set.
-            PaseoErrorNumber = (Int32)InvalidEntryException.ERROR_INVALID_FUNCTION;
+            PaseoErrorNumber = InvalidEntryException.ERROR_INVALID_FUNCTION;
             if (RessMgr != null)
             {
                 LocalizedMessage = String.Format(RessMgr.GetRessource("Exceptions.Invalid.Function"), functionName);

@@ -318,7 +318,7 @@ namespace Mitanor.MelnoRen.PaseoExecutionEngine
 						}
 					break;
 					default:
-						throw new Exception(string.Format(ResMgr.GetRessource("Execution.Error.TakTypeNotImplemented"),((PaseoTaskType)e.Command.Header.TaskType).ToString()));
+						throw new Exception(string.Format(ResMgr.GetRessource("Execution.Error.TakTypeNotImplemented"),e.Command.Header.TaskType.ToString()));
 				}//switch (e.Command.Header.TaskType)
 
 			} 

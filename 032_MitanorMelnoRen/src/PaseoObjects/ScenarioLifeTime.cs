@@ -14,7 +14,7 @@ namespace Mitanor.MelnoRen.PaseoObjects
         /// The whole-number value is widened to double for Delay, so the lifetime cannot hold a
         /// fraction.
         /// </summary>
-        public ScenarioLifeTime(int val, TimeUnit unit) : base((double)val, unit)
+        public ScenarioLifeTime(int val, TimeUnit unit) : base(val, unit)
         {
         }
 

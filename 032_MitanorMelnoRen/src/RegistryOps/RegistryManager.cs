@@ -1418,7 +1418,7 @@ namespace Mitanor.MelnoRen.RegistryOps
         /// <param name="language">Choosen language, French or ohter</param>
         public void SetLanguage(int language)
         {
-            this.SetValue(PaseoKeys.Configuration, String.Empty, "Lang", (int)language);
+            this.SetValue(PaseoKeys.Configuration, String.Empty, "Lang", language);
         }
 
         #endregion LANGUAGE MANAGING

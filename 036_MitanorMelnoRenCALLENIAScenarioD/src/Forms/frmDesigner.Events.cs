@@ -278,7 +278,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             activeScenarioSheet = (frmScenarioView)this.ActiveMdiChild;
             if (activeScenarioSheet != null)
             {
-                PaseoDefLink defLink = ((PaseoAddFlow)activeScenarioSheet.MasterView).CurrentDefLink;
+                PaseoDefLink defLink = activeScenarioSheet.MasterView.CurrentDefLink;
                 // Group 0 holds the default link models, keyed by the LinkModelType name. A sheet
                 // with no current link selects None.
                 if (defLink == null)
@@ -428,7 +428,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             // flow.
             UpdateVariableManager(false);
             if ((e.NewVariable != null) && (e.OldVariable != null))
-                ((PaseoAddFlow)this.activeScenarioSheet.MasterView).ApplyVariableNewName(e.OldVariable.Name, e.NewVariable.Name);
+                this.activeScenarioSheet.MasterView.ApplyVariableNewName(e.OldVariable.Name, e.NewVariable.Name);
         }
 
         private void paseoVarMgr_OnVariableCopied(object sender, VariableCopiedEventArgs e)
@@ -664,7 +664,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     if(dr1.Equals(DialogResult.OK))
                     {
                         ButtonBarItem bbi = new ButtonBarItem(fle.LinkEdited.Name);
-                        bbi.Image = (Image)ControlTools.GetColorizedImage(fle.LinkEdited.DrawColor, 16);
+                        bbi.Image = ControlTools.GetColorizedImage(fle.LinkEdited.DrawColor, 16);
                         bbi.Tag = fle.LinkEdited;
                         bbi.ToolTipText = fle.LinkEdited.PatternFormula;
                         customLinksGroup.Items.Add(bbi);
@@ -682,7 +682,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                         if(dr2.Equals(DialogResult.OK))
                         {
                             btbSequences.SelectedItem.Text = fle2.LinkEdited.Name;
-                            btbSequences.SelectedItem.Image = (Image)ControlTools.GetColorizedImage(fle2.LinkEdited.DrawColor, 16);
+                            btbSequences.SelectedItem.Image = ControlTools.GetColorizedImage(fle2.LinkEdited.DrawColor, 16);
                             btbSequences.SelectedItem.Tag = fle2.LinkEdited;
                             btbSequences.SelectedItem.ToolTipText = fle2.LinkEdited.PatternFormula;
                         }

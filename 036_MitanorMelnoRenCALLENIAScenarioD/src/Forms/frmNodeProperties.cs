@@ -242,15 +242,15 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 					this.chkCritical.Enabled = false;
 					this.txtFormulaOne.LabelText = resMgr.GetRessource("ScenarioDesigner.TriggerCondition");
 					this.txtFormulaTwo.LabelText = resMgr.GetRessource("ScenarioDesigner.RepeatCondition");
-					this.txtFormulaOne.Text = ((Mitanor.MelnoRen.PaseoObjects.Condition)((Mitanor.Controls.AddFlow.LoopNode)this.node).TriggerCondition).Formula;
+					this.txtFormulaOne.Text = ((Mitanor.Controls.AddFlow.LoopNode)this.node).TriggerCondition.Formula;
 					// Places the caret at the end so operator insertion appends by default.
 					this.txtFormulaOne.SelectionStart = this.txtFormulaOne.Text.Length;
-					this.txtFormulaTwo.Text = ((Mitanor.MelnoRen.PaseoObjects.Condition)((Mitanor.Controls.AddFlow.LoopNode)this.node).RepeatCondition).Formula;
+					this.txtFormulaTwo.Text = ((Mitanor.Controls.AddFlow.LoopNode)this.node).RepeatCondition.Formula;
 					this.txtFormulaTwo.SelectionStart = this.txtFormulaTwo.Text.Length;
 					// The loop timeout is not editable and is not saved on accept.
 					this.treatmentTimeout.Enabled = false;
 					// The edited state of a loop comes from its trigger condition only.
-					this.formulaEdited = ((Mitanor.MelnoRen.PaseoObjects.Condition)((Mitanor.Controls.AddFlow.LoopNode)this.node).TriggerCondition).Edited;
+					this.formulaEdited = ((Mitanor.Controls.AddFlow.LoopNode)this.node).TriggerCondition.Edited;
 					break;
 
 				case "TreatmentNode":
@@ -260,14 +260,14 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 					this.lblIsTriggerValue.Text = Mitanor.Controls.Toolbox.ControlTools.ConvertToYesNo(treatmentNode.IsTrigger);
 					this.chkCritical.Checked = treatmentNode.Critical;
 					this.txtFormulaOne.LabelText = resMgr.GetRessource("ScenarioDesigner.TreatementCondition");
-					this.txtFormulaOne.Text = ((Mitanor.MelnoRen.PaseoObjects.Condition)((Mitanor.Controls.AddFlow.TreatmentNode)this.node).Condition).Formula;
+					this.txtFormulaOne.Text = ((Mitanor.Controls.AddFlow.TreatmentNode)this.node).Condition.Formula;
 					this.txtFormulaOne.SelectionStart = this.txtFormulaOne.Text.Length;
 					// Convert.ToInt32 rounds the double to the nearest integer, with halves going
 					// to even (2.5 gives 2). On save the value is cast back to double, and the box
 					// limits it to 0..99999.
-					this.treatmentTimeout.Value = System.Convert.ToInt32(((Mitanor.MelnoRen.PaseoObjects.Delay)treatmentNode.TimeOut).DelayValue);
-					this.treatmentTimeout.Unit = ((Mitanor.MelnoRen.PaseoObjects.Delay)treatmentNode.TimeOut).DelayUnit;
-					this.formulaEdited = ((Mitanor.MelnoRen.PaseoObjects.Condition)((Mitanor.Controls.AddFlow.TreatmentNode)this.node).Condition).Edited;
+					this.treatmentTimeout.Value = System.Convert.ToInt32(treatmentNode.TimeOut.DelayValue);
+					this.treatmentTimeout.Unit = treatmentNode.TimeOut.DelayUnit;
+					this.formulaEdited = ((Mitanor.Controls.AddFlow.TreatmentNode)this.node).Condition.Edited;
 					// If the catalog lookup throws, the node code is shown as the type instead.
 					try
 					{
@@ -346,10 +346,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 				{
 					Mitanor.Controls.AddFlow.TreatmentNode treatmentNode = (Mitanor.Controls.AddFlow.TreatmentNode)this.node;
 					treatmentNode.Critical = this.chkCritical.Checked;
-					((Mitanor.MelnoRen.PaseoObjects.Condition)treatmentNode.Condition).Formula = this.txtFormulaOne.Text;
-					((Mitanor.MelnoRen.PaseoObjects.Condition)treatmentNode.Condition).Edited = this.formulaEdited;
-					((Mitanor.MelnoRen.PaseoObjects.Delay)treatmentNode.TimeOut).DelayValue = (double)this.treatmentTimeout.Value;
-					((Mitanor.MelnoRen.PaseoObjects.Delay)treatmentNode.TimeOut).DelayUnit = this.treatmentTimeout.Unit;
+					treatmentNode.Condition.Formula = this.txtFormulaOne.Text;
+					treatmentNode.Condition.Edited = this.formulaEdited;
+					treatmentNode.TimeOut.DelayValue = this.treatmentTimeout.Value;
+					treatmentNode.TimeOut.DelayUnit = this.treatmentTimeout.Unit;
 				}
 				else if (this.node is Mitanor.Controls.AddFlow.LoopNode)
 				{
@@ -357,10 +357,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 					// saved as not edited. Description, criticality and timeout are not written
 					// for loops.
 					Mitanor.Controls.AddFlow.LoopNode loopNode = (Mitanor.Controls.AddFlow.LoopNode)this.node;
-					((Mitanor.MelnoRen.PaseoObjects.Condition)loopNode.TriggerCondition).Formula = this.txtFormulaOne.Text;
-					((Mitanor.MelnoRen.PaseoObjects.Condition)loopNode.RepeatCondition).Formula = this.txtFormulaTwo.Text;
-					((Mitanor.MelnoRen.PaseoObjects.Condition)loopNode.TriggerCondition).Edited = this.formulaEdited;
-					((Mitanor.MelnoRen.PaseoObjects.Condition)loopNode.RepeatCondition).Edited = false;
+					loopNode.TriggerCondition.Formula = this.txtFormulaOne.Text;
+					loopNode.RepeatCondition.Formula = this.txtFormulaTwo.Text;
+					loopNode.TriggerCondition.Edited = this.formulaEdited;
+					loopNode.RepeatCondition.Edited = false;
 				}
 
 				// Called only after the node has been updated.

@@ -736,7 +736,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             {
                 // The strikeout font is built from the designer's preferred font so crossed-out
                 // rows keep the same family and size as the others.
-                lvi.Font = new Font(originalFont.FontFamily, (float)originalFont.Size, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
+                lvi.Font = new Font(originalFont.FontFamily, originalFont.Size, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
                 lvi.ForeColor = Color.Red;
                 
             }
@@ -754,13 +754,13 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     {
                         // Gray is applied after red, so a missing file the user may not access
                         // shows gray, and OpenScenarios then reports it as a rights problem.
-                        lvi.Font = new Font(originalFont.FontFamily, (float)originalFont.Size, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
+                        lvi.Font = new Font(originalFont.FontFamily, originalFont.Size, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
                         lvi.ForeColor = Color.Gray;
                     }
                 }
                 else
                 {
-                    lvi.Font = new Font(originalFont.FontFamily, (float)originalFont.Size, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
+                    lvi.Font = new Font(originalFont.FontFamily, originalFont.Size, FontStyle.Strikeout, GraphicsUnit.Point, ((byte)(0)));
                     lvi.ForeColor = Color.Gray;
                 }
             }

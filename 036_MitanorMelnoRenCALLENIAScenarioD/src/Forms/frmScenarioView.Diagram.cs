@@ -151,8 +151,8 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		private void ControlMenusStates()
 		{
 			bool design = this.scenarioView == ScenarioViewMode.Design;
-			bool hasSelection = this.currentAddFlow != null && ((AddFlow)this.currentAddFlow).SelectedItem != null;
-			bool nodeSelected = hasSelection && ((AddFlow)this.currentAddFlow).SelectedItem is UniqueNode;
+			bool hasSelection = this.currentAddFlow != null && this.currentAddFlow.SelectedItem != null;
+			bool nodeSelected = hasSelection && this.currentAddFlow.SelectedItem is UniqueNode;
 			InheritableBoolean edit = ControlTools.ConvertToInheritableBoolean(design && hasSelection);
 			this.mnuCut.Enabled = edit;
 			this.mnuCopy.Enabled = edit;
@@ -160,8 +160,8 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			this.mnuRename.Enabled = ControlTools.ConvertToInheritableBoolean(design && nodeSelected);
 			this.mnuImplement.Enabled = ControlTools.ConvertToInheritableBoolean(design && nodeSelected);
 			this.mnuNodeProperties.Enabled = ControlTools.ConvertToInheritableBoolean(nodeSelected);
-			this.mnuWrapperHelp.Enabled = ControlTools.ConvertToInheritableBoolean(hasSelection && ((AddFlow)this.currentAddFlow).SelectedItem is TreatmentNode);
-			this.mnuClear.Enabled = ControlTools.ConvertToInheritableBoolean(design && this.currentAddFlow != null && ((AddFlow)this.currentAddFlow).Nodes.Count > 0);
+			this.mnuWrapperHelp.Enabled = ControlTools.ConvertToInheritableBoolean(hasSelection && this.currentAddFlow.SelectedItem is TreatmentNode);
+			this.mnuClear.Enabled = ControlTools.ConvertToInheritableBoolean(design && this.currentAddFlow != null && this.currentAddFlow.Nodes.Count > 0);
 			ControlPasteMenu();
 		}
 
@@ -215,9 +215,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		private void AutomaticLayout(UICommand command)
 		{
 			// Places the nodes of the current diagram on a grid, in their order.
-			int columns = Math.Max(1, (int)Math.Sqrt(((AddFlow)this.currentAddFlow).Nodes.Count));
+			int columns = Math.Max(1, (int)Math.Sqrt(this.currentAddFlow.Nodes.Count));
 			int i = 0;
-			foreach (Node node in ((AddFlow)this.currentAddFlow).Nodes)
+			foreach (Node node in this.currentAddFlow.Nodes)
 			{
 				if (!(node is NoteNode))
 				{
@@ -303,7 +303,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			ArrayList names = new ArrayList();
 			foreach (PaseoAddFlow flow in AllFlows())
 			{
-				foreach (Node node in ((AddFlow)flow).Nodes)
+				foreach (Node node in flow.Nodes)
 				{
 					if (node is TreatmentNode)
 					{
@@ -352,7 +352,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		{
 			foreach (PaseoAddFlow flow in AllFlows())
 			{
-				foreach (Node node in ((AddFlow)flow).Nodes)
+				foreach (Node node in flow.Nodes)
 				{
 					if (node is UniqueNode && ((UniqueNode)node).UniqueIdentifierString == navigationNode.ID)
 						return (UniqueNode)node;
@@ -546,7 +546,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
 		private void ChangeStatus(PaseoStatus status)
 		{
-			foreach (Item item in ((AddFlow)this.currentAddFlow).SelectedItems)
+			foreach (Item item in this.currentAddFlow.SelectedItems)
 			{
 				if (item is TreatmentNode)
 				{
@@ -632,7 +632,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			{
 				foreach (PaseoAddFlow flow in AllFlows())
 				{
-					foreach (Node node in ((AddFlow)flow).Nodes)
+					foreach (Node node in flow.Nodes)
 					{
 						if (node is TreatmentNode && ((TreatmentNode)node).UniqueIdentifierString == treatment.ID)
 							((TreatmentNode)node).Status = treatment.Status;
@@ -708,7 +708,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		/// </summary>
 		private void ViewTreatmentLog()
 		{
-			TreatmentNode node = ((AddFlow)this.currentAddFlow).SelectedItem as TreatmentNode;
+			TreatmentNode node = this.currentAddFlow.SelectedItem as TreatmentNode;
 			PaseoObjects.Treatment treatment = node == null ? null : this.scenarioCmd.Scenario.Treatments[node.UniqueIdentifierString];
 			if (treatment == null)
 				return;

@@ -285,7 +285,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
             // The queried node becomes the only selection, so the forwarded command acts on that
             // node alone.
             currentAddFlow.DeselectAllNodes();
-            ((AddFlow) currentAddFlow).SelectedItem = (Item) node;
+            currentAddFlow.SelectedItem = node;
             uiCommandMgr_CommandClick(this,e);
         }
 
@@ -296,7 +296,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #region mnuClearXYZ
                 case "mnuClear":
                     // Clearing an empty diagram is skipped.
-                    if (((AddFlow) currentAddFlow).Nodes.Count > 0)
+                    if (currentAddFlow.Nodes.Count > 0)
                     {
                         currentAddFlow.DeleteAll();
                         AfterDeleteNodes();
@@ -392,7 +392,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuDeleteAllBreakpoints
                 case "mnuDeleteAllBreakpoints":
-                    foreach (UniqueNode node in ((AddFlow)currentAddFlow).Nodes)
+                    foreach (UniqueNode node in currentAddFlow.Nodes)
                     {
                         if (node is TreatmentNode)
                         {
@@ -400,7 +400,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                             treatment.BreakPoint.Enabled = false;
                         }
                     }
-                    ((PaseoAddFlow)currentAddFlow).Invalidate();
+                    currentAddFlow.Invalidate();
                     break;
                 #endregion
                 #region mnuDisable
@@ -460,21 +460,21 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 case "mnuImplement":
                     if (currentAddFlow != null)
                     {
-                        if (((AddFlow) currentAddFlow).SelectedItem is TreatmentNode)
+                        if (currentAddFlow.SelectedItem is TreatmentNode)
                         {
-                            ImplementWrapper((TreatmentNode) ((AddFlow) currentAddFlow).SelectedItem);
+                            ImplementWrapper((TreatmentNode) currentAddFlow.SelectedItem);
                         }
-                        else if (((AddFlow) currentAddFlow).SelectedItem is LoopNode)
+                        else if (currentAddFlow.SelectedItem is LoopNode)
                         {
-                            ShowLoopDetails((LoopNode) ((AddFlow) currentAddFlow).SelectedItem);
+                            ShowLoopDetails((LoopNode) currentAddFlow.SelectedItem);
                         }
                     }
                     break;
                 #endregion
                 #region mnuNodeProperties
                 case "mnuNodeProperties":
-                    if (((AddFlow) currentAddFlow).SelectedItem != null &&
-                        ((AddFlow) currentAddFlow).SelectedItem is Node)
+                    if (currentAddFlow.SelectedItem != null &&
+                        currentAddFlow.SelectedItem is Node)
                     {
                         ShowNodeProperties();
                     }
@@ -512,10 +512,10 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuRename
                 case "mnuRename":
-                    if (((AddFlow) currentAddFlow).SelectedItem != null &&
-                        ((AddFlow) currentAddFlow).SelectedItem is Node)
+                    if (currentAddFlow.SelectedItem != null &&
+                        currentAddFlow.SelectedItem is Node)
                     {
-                        Node node = (Node) ((AddFlow) currentAddFlow).SelectedItem;
+                        Node node = (Node) currentAddFlow.SelectedItem;
                         node.BeginEdit();
                     }
                     break;
@@ -611,7 +611,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                 #endregion
                 #region mnuToggleBreakpoint
                 case "mnuToggleBreakpoint":
-                    foreach (Item item in ((AddFlow)currentAddFlow).SelectedItems)
+                    foreach (Item item in currentAddFlow.SelectedItems)
                     {
                         if (item is TreatmentNode)
                         {
@@ -619,7 +619,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                             treatment.BreakPoint.Enabled = !treatment.BreakPoint.Enabled;
                         }
                     }
-                    ((PaseoAddFlow)currentAddFlow).Invalidate();
+                    currentAddFlow.Invalidate();
                     break;
                 #endregion
                 #region mnuWrapperHelp

@@ -553,7 +553,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 			loopFlow.Preferences		= Program.DesignerPreferences;
 			// Loop flows start with the master view's current default link, so links drawn there
 			// look like those in the master diagram.
-			loopFlow.CurrentDefLink	= ((PaseoAddFlow) masterView).CurrentDefLink;
+			loopFlow.CurrentDefLink	= masterView.CurrentDefLink;
 			
 			// Initialized before it is placed on the page, the same way as the master view in the
 			// constructor.
@@ -627,7 +627,7 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 		public void ApplyPreferences()
 		{
 			this.Font									= Program.DesignerPreferences.GetFont();
-			((PaseoAddFlow) this.masterView).Preferences	= Program.DesignerPreferences;
+			this.masterView.Preferences	= Program.DesignerPreferences;
 			
 			// Loop flows get the same preference object as the master view, so a change of
 			// preferences reaches every open loop tab.
