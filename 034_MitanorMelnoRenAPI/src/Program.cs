@@ -147,7 +147,7 @@ namespace Mitanor.MelnoRen.API
                 }
 
                 // cas d'un scénario qui n'est pas issu d'un utilisateur connu.
-                if (command.Scenario.Owner != "44444444-4444-4444-4444-444444444444")
+                if (command.Scenario.Owner != ProfileManager.INDEPENDENTPROFILE_ID)
                 {
 
                     // Vérification des informations d'identification

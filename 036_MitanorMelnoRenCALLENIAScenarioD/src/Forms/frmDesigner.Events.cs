@@ -616,11 +616,11 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                     // The profile with this fixed ID, and read-only profiles, cannot change their
                     // password. The same test is repeated after the dialog so that the stored
                     // password is rewritten only for other profiles.
-                    if (Program.ConnectedProfile.ID == "44444444-4444-4444-4444-444444444444" ||
+                    if (Program.ConnectedProfile.ID == ProfileManager.INDEPENDENTPROFILE_ID ||
                         Program.ConnectedProfile.ReadOnly == true)
                         fp.DisableChangePasswordGroupBox();
                     DialogResult dr = fp.ShowDialog();
-                    if ((dr.Equals(DialogResult.OK)) && (Program.ConnectedProfile.ID != "44444444-4444-4444-4444-444444444444") && Program.ConnectedProfile.ReadOnly == false)
+                    if ((dr.Equals(DialogResult.OK)) && (Program.ConnectedProfile.ID != ProfileManager.INDEPENDENTPROFILE_ID) && Program.ConnectedProfile.ReadOnly == false)
                     {
                         // The new password is encrypted and the whole profile file is saved again,
                         // not just the connected profile.
