@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using File = System.IO.File;
 using Mitanor.MelnoRen.PaseoObjects;
 using Mitanor.MelnoRen.RegistryOps;
@@ -62,10 +64,51 @@ namespace Paseo.Tests
 				Assert.Equal("true", computor.Resolve("2 * 3 + 12 * 3 = 42").ToLower());
 				Assert.Equal("true", computor.Resolve("@name@ - \"\" = \"abc\"").ToLower());
 				Assert.Throws<Mitanor.MelnoRen.Exceptions.MissingVariableException>(() => computor.Resolve("@unknown@ > 1"));
+				Assert.Throws<Mitanor.MelnoRen.Exceptions.InvalidResultException>(() => computor.Resolve("7 / 0 > 1"));
+				// A numeric variable given text is not stored, and the function says so.
+				Assert.Equal("false", computor.Resolve("$setvariable(total;Numeric;abc)").ToLower());
 			}
 			finally
 			{
 				registry.DeleteSubKey(PaseoKeys.Variables, scenario, true);
+			}
+		}
+
+		[Fact]
+		public void ClonedScenarioKeepsItsSettingsAndRenamesWholeReferences()
+		{
+			PaseoCommand command = new PaseoCommand();
+			command.Scenario.Description = "nightly";
+			command.Scenario.Technology = Technology.Java;
+			command.Scenario.SelectedExecutionMode = ExecutionMode.StepByStep;
+			command.Scenario.LinksStyle = LinkGraphicalType.Line;
+			Treatment treatment = new Treatment("T");
+			treatment.Condition.Formula = "@a.Status@ = Error & @data.Status@ = Ended";
+			command.Scenario.Treatments.Add(treatment);
+			command.Scenario.Variables.Add(new Variable("a.Status", "Error", PaseoCustomType.Text, PaseoScope.Treatment));
+
+			// Save as and copy work on a clone.
+			Scenario copy = ((PaseoCommand)command.Clone()).Scenario;
+			Assert.Equal(new object[] { "nightly", Technology.Java, ExecutionMode.StepByStep, LinkGraphicalType.Line },
+				new object[] { copy.Description, copy.Technology, copy.SelectedExecutionMode, copy.LinksStyle });
+			copy.Variables.RenameAll("a", "b");
+			Assert.Equal("@b.Status@ = Error & @data.Status@ = Ended", ((Treatment)copy.Treatments[0]).Condition.Formula);
+		}
+
+		[Fact]
+		public void TypedValuesReadBackUnchangedUnderADotGroupingCulture()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal("1.5", new Variable("n", "1,5", PaseoCustomType.Numeric, PaseoScope.Scenario).Value);
+				string noon = new DateTime(2024, 1, 15, 12, 0, 0).ToOADate().ToString(CultureInfo.InvariantCulture);
+				Assert.Equal(noon, new Variable("d", "15.01.2024 12:00:00", PaseoCustomType.Date, PaseoScope.Scenario).Value);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
 			}
 		}
 

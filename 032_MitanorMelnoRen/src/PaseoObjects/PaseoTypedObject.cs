@@ -121,8 +121,13 @@ namespace Mitanor.MelnoRen.PaseoObjects
 						{
 							double result;
 							//Cas numérique en format français
+							// Without group separators, so the decimal point of a date stored in
+							// invariant format is never read as grouping.
 							if (Double.TryParse(this.paseoValue, 
-								NumberStyles.Number,
+								NumberStyles.AllowLeadingWhite |
+								NumberStyles.AllowLeadingSign |
+								NumberStyles.AllowTrailingSign |
+								NumberStyles.AllowDecimalPoint,
 								CultureInfo.CurrentCulture,
 								out result))
 							{
@@ -259,9 +264,8 @@ namespace Mitanor.MelnoRen.PaseoObjects
 									CultureInfo.InvariantCulture,
 									out dblResult))
 								{
-									// This branch stores the value in current-culture format,
-									// while the next branch stores it in invariant format, so the
-									// stored text depends on which parse succeeds first.
+									// Every branch stores the value in current-culture format,
+									// which is the format the getter reads first.
 									paseoValue = dblResult.ToString(CultureInfo.CurrentCulture);
 									break;
 								}
@@ -270,7 +274,7 @@ namespace Mitanor.MelnoRen.PaseoObjects
 									CultureInfo.CurrentCulture,
 									out dblResult))
 								{
-									paseoValue = dblResult.ToString(CultureInfo.InvariantCulture);
+									paseoValue = dblResult.ToString(CultureInfo.CurrentCulture);
 									break;
 								}
 								if (Double.TryParse(value,

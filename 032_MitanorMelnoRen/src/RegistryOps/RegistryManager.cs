@@ -1262,7 +1262,7 @@ namespace Mitanor.MelnoRen.RegistryOps
         /// </summary>
         /// <param name="scenarioName">The scenario name</param>
         /// <param name="var">The variable to create</param>
-        /// <returns>The registry key of the variable</returns>
+        /// <returns>The registry key of the variable, or null when it could not be written</returns>
         public RegistryKey WriteVariableToRegistry(string scenarioName, Variable var)
         {
             RegistryKey sKey = null;
@@ -1352,6 +1352,9 @@ namespace Mitanor.MelnoRen.RegistryOps
                 catch (Exception e)
                 {
                     Console.WriteLine(String.Format("Variable affectation error : scenario Name {0} var Name {1} var value {2} message : {3}", scenarioName, var.Name, var.GetStringValue(), e.Message));
+                    // The values are not all written, so no key is returned, as when the key
+                    // cannot be created.
+                    sKey = null;
                 }
             }
             return sKey;

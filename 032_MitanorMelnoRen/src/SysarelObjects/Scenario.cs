@@ -227,10 +227,10 @@ namespace Mitanor.MelnoRen.PaseoObjects
 			set
 			{
 				variables = value;
-				// The handler is added only when IsVariableRenamedEventHooked returns true, so a
-				// collection set here, by the XML deserializer or by Clone, is kept in sync only
-				// in that case. A null value throws.
-				if (variables.IsVariableRenamedEventHooked())
+				// The handler is added unless the collection already has one, so a collection set
+				// here, by the XML deserializer or by Clone, keeps the formulas in sync. A null
+				// value throws.
+				if (!variables.IsVariableRenamedEventHooked())
 				{
 					variables.OnVariableRenamed += new VariableCollection.VariableRenamedEventHandler(Scenario_OnVariableRenamed);
 				}
@@ -368,8 +368,8 @@ namespace Mitanor.MelnoRen.PaseoObjects
 		}
 
 		/// <summary>
-		/// Replacement is plain substring substitution, so renaming "a" to "b" also changes "data"
-		/// to "dbtb". Conditions whose formula does not contain the old name are left alone.
+		/// Only whole references are replaced: renaming "a" to "b" changes "@a@" and leaves "@data@".
+		/// Conditions whose formula does not contain the old name are left alone.
 		/// </summary>
 		public void Scenario_OnVariableRenamed(string oldVariableName, string newVariableName)
 		{
@@ -377,7 +377,7 @@ namespace Mitanor.MelnoRen.PaseoObjects
 			{
 				if (t.Condition.Formula.Contains(oldVariableName))
 				{
-					t.Condition.Formula = t.Condition.Formula.Replace(oldVariableName, newVariableName);
+					t.Condition.Formula = t.Condition.Formula.Replace("@" + oldVariableName + "@", "@" + newVariableName + "@");
 				}
 			}
 
@@ -385,11 +385,11 @@ namespace Mitanor.MelnoRen.PaseoObjects
 			{
 				if (t.TriggerCondition.Formula.Contains(oldVariableName))
 				{
-					t.TriggerCondition.Formula = t.TriggerCondition.Formula.Replace(oldVariableName, newVariableName);
+					t.TriggerCondition.Formula = t.TriggerCondition.Formula.Replace("@" + oldVariableName + "@", "@" + newVariableName + "@");
 				}
 				if (t.RepeatCondition.Formula.Contains(oldVariableName))
 				{
-					t.RepeatCondition.Formula = t.RepeatCondition.Formula.Replace(oldVariableName, newVariableName);
+					t.RepeatCondition.Formula = t.RepeatCondition.Formula.Replace("@" + oldVariableName + "@", "@" + newVariableName + "@");
 				}
 			}
 		}
@@ -405,6 +405,10 @@ namespace Mitanor.MelnoRen.PaseoObjects
 			scenarioCopy.version = this.version;
 			scenarioCopy.owner = this.owner;
 			scenarioCopy.group = this.group;
+			scenarioCopy.description = this.description;
+			scenarioCopy.technology = this.technology;
+			scenarioCopy.selectedExecutionMode = this.selectedExecutionMode;
+			scenarioCopy.linksStyle = this.linksStyle;
 			scenarioCopy.autoRefresh.DelayUnit = this.autoRefresh.DelayUnit;
 			scenarioCopy.autoRefresh.DelayValue = this.autoRefresh.DelayValue;
 			scenarioCopy.lifeTime.DelayUnit = this.lifeTime.DelayUnit;

@@ -100,8 +100,7 @@ namespace Mitanor.MelnoRen.ToolBox
 					res = d1 - d2;
 					return res.ToString();
 				case "/":
-					// Dividing by zero does not throw: it breaks out and the left operand is
-					// returned unchanged, so 7 / 0 gives 7.
+					// Dividing by zero breaks out to the InvalidResultException below.
 					if (d2 != 0)
 					{
 						res = d1 / d2;
@@ -134,9 +133,8 @@ namespace Mitanor.MelnoRen.ToolBox
 					throw new InvalidOperatorException(_operator, PaseoCustomType.Numeric.ToString());	
 			}
 
-			// Only division by zero reaches this line.
-			res = d1;
-			return res.ToString();
+			// Only division by zero reaches this line: there is no quotient to give.
+			throw new InvalidResultException();
 		}
 
 		public static string ComputeBoolean(string leftMember, string _operator, string rightMember)
