@@ -79,6 +79,14 @@ namespace Paseo.Tests
 			byte[] bytes = File.ReadAllBytes(pdf);
 			Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(bytes, 0, 4));
 			Assert.Contains("/Subtype/Image", System.Text.Encoding.ASCII.GetString(bytes));
+
+			// A section two levels down gets an empty parent section at level 1.
+			ScenarioToPdf nested = new ScenarioToPdf();
+			nested.Open(DocumentationType.Execution, fixture.Home, DocScenario("DocPdfNested"), images);
+			nested.AddChapter("Nested");
+			nested.AddSection(2, new iTextSharp.text.Paragraph("deep"));
+			Assert.NotNull(nested.CurrentSections[1]);
+			nested.Close();
 		}
 	}
 }

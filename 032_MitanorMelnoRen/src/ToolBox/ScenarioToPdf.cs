@@ -248,7 +248,7 @@ namespace Mitanor.MelnoRen.ToolBox
 				for (int i = 1; i < level; i++)
 				{
 					if (currentSections[i] == null)
-						currentSections[level]	= currentSections[level - 1].AddSection(pTmp, NumberDepth);
+						currentSections[i]	= currentSections[i - 1].AddSection(pTmp, NumberDepth);
 				}
 				// level must stay below currentSections.Length, which Open sizes from the scenario
 				// depth.
