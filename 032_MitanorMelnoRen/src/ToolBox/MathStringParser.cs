@@ -44,12 +44,12 @@ namespace Mitanor.MelnoRen.ToolBox
     private const string PATTERN_TEXT_OPERATOR = @"\s*(?<Operator>[\-\+])\s*";
     private const string PATTERN_BOOL_OPERATOR = @"\s*(?<Operator>&&|\|\|)\s*";
 
-    // Mes Patterns (dd/mm/yyyy hh:mm:ss)
+    // Mes Patterns (dd/mm/yyyy hh:mm:ss); day, month and hour may have one digit, and the time an AM/PM mark
     private const string PATTERN_DATE_SEPARATOR = @"[-/.]";
     private const string PATTERN_YEAR = @"((19|20)\d\d)";
-    private const string PATTERN_MONTH = @"(0[1-9]|1[012])";
-    private const string PATTERN_DAY = @"(0[1-9]|[12][0-9]|3[01])";
-    private const string PATTERN_TIME = @"(([01]\d|2[0-3]):[0-5]\d:[0-5]\d)?";
+    private const string PATTERN_MONTH = @"(0?[1-9]|1[012])";
+    private const string PATTERN_DAY = @"(0?[1-9]|[12][0-9]|3[01])";
+    private const string PATTERN_TIME = @"(([01]?\d|2[0-3]):[0-5]\d:[0-5]\d(\s*[AaPp][Mm])?)?";
     private const string PATTERN_FUNC_NOW = "[Nn]ow\\(\\)";
     /// <summary>
     /// The argument width limits the shift per call. For example, Year allows up to 99, Day up to
@@ -317,12 +317,15 @@ namespace Mitanor.MelnoRen.ToolBox
                 // pattern uses "yy". The time part is optional.
                 return string.Format("({0}{1}{2}{1}{3}\\s*{4})", PATTERN_DAY, PATTERN_DATE_SEPARATOR, PATTERN_MONTH, PATTERN_YEAR, PATTERN_TIME);
             case "MM/dd/yyyy":
+            case "M/d/yyyy":
             case "MM-dd-yyyy":
             case "MM.dd.yyyy":
                 return string.Format("({0}{1}{2}{1}{3}\\s*{4})", PATTERN_MONTH, PATTERN_DATE_SEPARATOR, PATTERN_DAY, PATTERN_YEAR, PATTERN_TIME);
             case "yyyy/MM/dd":
             case "yyyy-MM-dd":
             case "yyyy.MM.dd":
+            case "yyyy/M/d":
+            case "yyyy-M-d":
                 return string.Format("({0}{1}{2}{1}{3}\\s*{4})", PATTERN_YEAR, PATTERN_DATE_SEPARATOR, PATTERN_MONTH, PATTERN_DAY, PATTERN_TIME);
             // Any unlisted culture pattern falls back to day-month-year order.
             default:
