@@ -670,7 +670,7 @@ namespace Mitanor.MelnoRen.ToolBox
             {
                 MessageBox.Show(xe.Message);
             }
-            return new MODELPARAMS("dbuser", "<DB_PASSWORD>", "db-server.example", "CockpitV6", "res\\Xml\\Modèles", "res\\Ressources");
+            return new MODELPARAMS(string.Empty, string.Empty, "db-server.example", "CockpitV6", "res\\Xml\\Modèles", "res\\Ressources");
         }
 
         /// <summary>
