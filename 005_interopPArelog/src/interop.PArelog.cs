@@ -88,12 +88,13 @@ namespace interop.PArelog
             set;
         }
         /// <summary>
-        /// Placeholder that keeps vtable offsets aligned: the next 20 slots belong to the property
-        /// accessors declared above, so RunT lands in the slot the native object expects. Removing
-        /// or moving this shifts every later method onto the wrong native entry.
+        /// Placeholder that keeps vtable offsets aligned: with the 14 slots of the property accessors
+        /// declared above, its 6 slots make the 20 that _RlogProc reserves, so RunT lands in the slot
+        /// the native object expects. Removing or moving this shifts every later method onto the
+        /// wrong native entry.
         /// </summary>
         [SpecialName]
-        void _VtblGap20();
+        void _VtblGap1_6();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030001)]
         void RunT([In] short vData);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030005)]

@@ -118,11 +118,12 @@ namespace interop.PAextch
         }
 
         /// <summary>
-        /// This placeholder reserves vtable slots the component defines but this interface does not
-        /// expose. Removing or moving it puts every following member on the wrong slot.
+        /// This placeholder reserves the 6 vtable slots the component defines but this interface does
+        /// not expose: with the 14 accessor slots above, RunT comes 20 slots after IDispatch, as in
+        /// _ExtractionChaine. Removing or moving it puts every following member on the wrong slot.
         /// </summary>
         [SpecialName]
-        void _VtblGap20();
+        void _VtblGap1_6();
 
         /// <summary>
         /// Slot position, not DispId, decides which member a vtable call reaches. The DispId

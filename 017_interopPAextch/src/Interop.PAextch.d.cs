@@ -197,10 +197,10 @@ namespace interop.PAextch
 
 		/// <summary>
 		/// The gap sits after the seven properties here too; with those properties taking their own
-		/// slots, the gap still has to keep RunT and the methods after it in the same slots as in
+		/// 14 slots, the gap's 6 slots keep RunT and the methods after it in the same slots as in
 		/// _ExtractionChaine.
 		/// </summary>
-		void _VtblGap20(); // Reserve
+		void _VtblGap1_6(); // Reserve
 
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1610809347)]
 		void RunT([In] short vData);

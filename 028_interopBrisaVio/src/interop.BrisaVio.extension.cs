@@ -39,11 +39,12 @@ namespace interop.BrisaVio
         [DispId(0x40030006)]
         object Bouton { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x40030006)] [return: MarshalAs(UnmanagedType.IDispatch)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x40030006)] [param: In, MarshalAs(UnmanagedType.IDispatch)] set; }
         /// <summary>
-        /// This placeholder reserves vtable slots so that RunT lands at the offset the component
-        /// expects. It is never called, and removing or moving it misaligns every member below.
+        /// This placeholder reserves 6 vtable slots so that, after the 14 accessor slots above, RunT
+        /// lands 20 slots after IDispatch, the offset the component expects. It is never called, and
+        /// removing or moving it misaligns every member below.
         /// </summary>
         [SpecialName]
-        void _VtblGap20();
+        void _VtblGap1_6();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030001)]
         void RunT([In] short vData);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60030005)]
