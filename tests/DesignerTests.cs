@@ -120,6 +120,46 @@ namespace Paseo.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void ShowNavigationCommand_OpensTheNavigationPanel()
+        {
+            using (frmDesigner designer = ScenarioEditingTests.NewDesigner())
+            {
+                typeof(frmDesigner).GetMethod("frmDesigner_Load", Private).Invoke(designer, new object[] { designer, EventArgs.Empty });
+                designer.Show();
+                Application.DoEvents();
+                Janus.Windows.UI.Dock.UIPanel navigation = (Janus.Windows.UI.Dock.UIPanel)typeof(frmDesigner).GetField("uiPanelNavigation", Private).GetValue(designer);
+                Assert.True(navigation.Closed);
+
+                UICommand show = (UICommand)typeof(frmDesigner).GetField("mnuShowNavigation", Private).GetValue(designer);
+                typeof(frmDesigner).GetMethod("uiCommandMgr_CommandClick", Private).Invoke(designer, new object[] { designer, new CommandEventArgs(show) });
+                Application.DoEvents();
+
+                Assert.False(navigation.Closed);
+                Assert.True(show.IsChecked);
+            }
+        }
+
+        [Fact]
+        public void FileExchangeDialog_AcceptedWithoutTheLastPutRow_DropsItsFile()
+        {
+            Mitanor.MelnoRen.PaseoObjects.FileExchangeList list = new Mitanor.MelnoRen.PaseoObjects.FileExchangeList();
+            foreach (string id in new[] { "0", "1" })
+            {
+                Mitanor.MelnoRen.PaseoObjects.File file = new Mitanor.MelnoRen.PaseoObjects.File(id, Path.Combine(Path.GetTempPath(), id + ".in"), Path.Combine(Path.GetTempPath(), id + ".out"), Mitanor.MelnoRen.PaseoObjects.PaseoFileType.Binary, ":", false);
+                file.Data = "data" + id;
+                list.PutList.Add(file);
+            }
+            using (frmFileExchange dialog = new frmFileExchange(FileExchangeMode.Put, Guid.NewGuid().ToString(), list))
+            {
+                ((ListView)typeof(frmFileExchange).GetField("lvFilesToPut", Private).GetValue(dialog)).Items.RemoveAt(1);
+                dialog.btnAccept_Click(dialog, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.Equal(1, list.PutList.Count);
+            Assert.Equal("data0", list.PutList[0].Data);
+        }
+
         /// <summary>Fills the login form and presses its OK button; a refusal message is closed.</summary>
         private static void Login(frmLoading login, string name, string password)
         {

@@ -778,7 +778,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
         private void uiPanelNavigation_VisibleChanged(object sender, EventArgs e)
         {
-            // The navigation panel is forced closed whenever its visibility changes.
+            // The navigation panel starts closed: it is closed the first time its visibility
+            // changes, and the Show navigation command opens it from then on.
+            this.uiPanelNavigation.VisibleChanged -= uiPanelNavigation_VisibleChanged;
             this.uiPanelNavigation.Closed = true;
         }
         #endregion

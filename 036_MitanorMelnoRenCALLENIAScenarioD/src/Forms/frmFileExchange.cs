@@ -866,18 +866,26 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
                         this.filesList.PutList.Add(file);
                     }
                 }
+                // Each remaining row holds the entry named by its index, so an entry whose ID is
+                // not the index of a row belonged to a removed row.
+                for (int i = this.filesList.PutList.Count - 1; i >= 0; i--)
+                {
+                    int row;
+                    if (!int.TryParse(this.filesList.PutList[i].ID, out row) || row >= this.lvFilesToPut.Items.Count)
+                        this.filesList.PutList.RemoveAt(i);
+                }
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                // As after a cancel, the dialog stays open and is not accepted.
+                return;
             }
             finally
             {
                 base.Cursor = Cursors.Default;
             }
-            // This also runs after an exception has been caught and shown above.
             base.Accept();
         }
         private void cmList_Popup(object sender, EventArgs e)

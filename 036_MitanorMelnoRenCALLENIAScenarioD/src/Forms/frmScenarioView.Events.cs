@@ -710,7 +710,9 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
         private void uiPanelNavigation_VisibleChanged(object sender, EventArgs e)
         {
-            // The navigation panel is closed every time its visibility changes.
+            // The navigation panel starts closed: it is closed the first time its visibility
+            // changes, and stays as the user sets it from then on.
+            uiPanelNavigation.VisibleChanged -= uiPanelNavigation_VisibleChanged;
             uiPanelNavigation.Closed = true;
         }
 
