@@ -362,6 +362,13 @@ namespace Mitanor.MelnoRen.CALLENIAScenarioDesigner.Forms
 
         private void listener_OnDisplayInformation(object sender, DisplayInformationEventArgs e)
         {
+            // The listener reports from its own threads; the list is updated, and DoEvents run,
+            // on the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)delegate { DebugInformation(e.Message); });
+                return;
+            }
             DebugInformation(e.Message);
         }
         #endregion
